@@ -1,0 +1,9 @@
+using System;
+
+namespace App.Events.Results
+{
+	public class CameraEventArgs : EventArgs
+	{
+		public CameraEventArgs() { }
+	}
+}

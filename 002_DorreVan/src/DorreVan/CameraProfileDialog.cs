@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace App.PanTiltUi
+{
+    public partial class CameraProfileDialog : Form
+    {
+    }
+}
