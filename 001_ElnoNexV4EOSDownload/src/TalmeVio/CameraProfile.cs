@@ -7,7 +7,7 @@ using System.Resources;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;
-using SOLDAFEN.EDSDK;
+using static SOLDAFEN.EDSDK;
 using TalmeVio.Props;
 using SOLDAFEN;
 using CameraSdk;

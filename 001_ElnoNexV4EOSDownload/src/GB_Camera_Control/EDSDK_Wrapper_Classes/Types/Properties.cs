@@ -18,6 +18,14 @@ namespace App.Events.Core
 			return ( String.Format( "{0}='{1}'{2}", Name, StrValue, FlagsText() ) );
 		}
 
+		/// <summary>
+		/// Flags that a written value changed the camera's state: its allowed values are read again.
+		/// </summary>
+		protected void SetStateChanged()
+		{
+			DescNeedsReading = true;
+		}
+
 		public override PropertyResult ReadValue( nint context ) // Obtain current status from device
 		{
 			PropertyResult result = PropertyResult.Ok;

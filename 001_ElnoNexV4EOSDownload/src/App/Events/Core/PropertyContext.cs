@@ -1,0 +1,548 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using SOLDAFEN;
+using TalmeVio.Properties;
+
+namespace App.Events.Core
+{
+    /// <summary>
+    ///     Facade for all SDK function calls of the default EDSDK, and the base of the facades of the other
+    ///     EDSDK versions: camera list, SDK life cycle, and the labels and values of the settings.
+    /// </summary>
+    public partial class PropertyContext
+    {
+        #region Imports
+
+        /// <summary>
+        ///     The default EDSDK.
+        /// </summary>
+        private static class Native
+        {
+            [DllImport("EDSDK.dll")]
+            public static extern uint EdsInitializeSDK();
+
+            [DllImport("EDSDK.dll")]
+            public static extern uint EdsTerminateSDK();
+
+            [DllImport("EDSDK.dll")]
+            public static extern uint EdsSetCameraAddedHandler(EDSDK.EdsCameraAddedHandler inHandler, IntPtr inContext);
+
+            [DllImport("EDSDK.dll")]
+            public static extern uint EdsSetPropertyEventHandler(IntPtr inCamera, uint inEvent, EDSDK.EdsPropertyEventHandler inHandler, IntPtr inContext);
+
+            [DllImport("EDSDK.dll")]
+            public static extern uint EdsSetObjectEventHandler(IntPtr inCamera, uint inEvent, EDSDK.EdsObjectEventHandler inHandler, IntPtr inContext);
+
+            [DllImport("EDSDK.dll")]
+            public static extern uint EdsSetCameraStateEventHandler(IntPtr inCamera, uint inEvent, EDSDK.EdsStateEventHandler inHandler, IntPtr inContext);
+
+            [DllImport("EDSDK.dll")]
+            public static extern uint EdsGetCameraList(out IntPtr outCameraList);
+
+            [DllImport("EDSDK.dll")]
+            public static extern uint EdsGetChildCount(IntPtr inRef, out int outCount);
+
+            [DllImport("EDSDK.dll")]
+            public static extern uint EdsGetChildAtIndex(IntPtr inRef, int inIndex, out IntPtr outRef);
+
+            [DllImport("EDSDK.dll")]
+            public static extern uint EdsGetDeviceInfo(IntPtr inCamera, out EDSDK.EdsDeviceInfo outDeviceInfo);
+
+            [DllImport("EDSDK.dll")]
+            public static extern uint EdsOpenSession(IntPtr inCameraRef);
+
+            [DllImport("EDSDK.dll")]
+            public static extern uint EdsCloseSession(IntPtr inCameraRef);
+
+            [DllImport("EDSDK.dll")]
+            public static extern uint EdsRelease(IntPtr inRef);
+
+            [DllImport("EDSDK.dll")]
+            public static extern uint EdsGetPropertySize(IntPtr inRef, uint inPropertyID, int inParam, out EDSDK.EdsDataType outDataType, out int outSize);
+
+            [DllImport("EDSDK.dll")]
+            public static extern uint EdsGetPropertyData(IntPtr inRef, uint inPropertyID, int inParam, int inPropertySize, IntPtr outPropertyData);
+
+            [DllImport("EDSDK.dll")]
+            public static extern uint EdsSetPropertyData(IntPtr inRef, uint inPropertyID, int inParam, int inPropertySize, [In, MarshalAs(UnmanagedType.AsAny)] object inPropertyData);
+
+            [DllImport("EDSDK.dll")]
+            public static extern uint EdsGetPropertyDesc(IntPtr inRef, uint inPropertyID, out EDSDK.EdsPropertyDesc outPropertyDesc);
+
+            [DllImport("EDSDK.dll")]
+            public static extern uint EdsGetDirectoryItemInfo(IntPtr inDirItemRef, out DirectoryItemRecord outDirItemInfo);
+
+            [DllImport("EDSDK.dll")]
+            public static extern uint EdsDeleteDirectoryItem(IntPtr inDirItemRef);
+
+            [DllImport("EDSDK.dll")]
+            public static extern uint EdsSendCommand(IntPtr inCameraRef, uint inCommand, int inParam);
+
+            [DllImport("EDSDK.dll")]
+            public static extern uint EdsSendStatusCommand(IntPtr inCameraRef, uint inStatusCommand, int inParam);
+
+            [DllImport("EDSDK.dll")]
+            public static extern uint EdsSetCapacity(IntPtr inCameraRef, EDSDK.EdsCapacity inCapacity);
+
+            [DllImport("EDSDK.dll")]
+            public static extern uint EdsGetVolumeInfo(IntPtr inVolumeRef, out EDSDK.EdsVolumeInfo outVolumeInfo);
+
+            [DllImport("EDSDK.dll")]
+            public static extern uint EdsCreateFileStream(string inFileName, EDSDK.EdsFileCreateDisposition inCreateDisposition, EDSDK.EdsAccess inDesiredAccess, out IntPtr outStream);
+
+            [DllImport("EDSDK.dll")]
+            public static extern uint EdsSetProgressCallback(IntPtr inRef, EDSDK.EdsProgressCallback inProgressFunc, EDSDK.EdsProgressOption inProgressOption, IntPtr inContext);
+
+            [DllImport("EDSDK.dll")]
+            public static extern uint EdsDownload(IntPtr inDirItemRef, uint inReadSize, IntPtr outStream);
+
+            [DllImport("EDSDK.dll")]
+            public static extern uint EdsDownloadComplete(IntPtr inDirItemRef);
+
+            [DllImport("EDSDK.dll")]
+            public static extern uint EdsDownloadCancel(IntPtr inDirItemRef);
+
+            [DllImport("EDSDK.dll")]
+            public static extern uint EdsDownloadThumbnail(IntPtr inDirItemRef, IntPtr outStream);
+
+            [DllImport("EDSDK.dll")]
+            public static extern uint EdsCreateMemoryStream(uint inBufferSize, out IntPtr outStream);
+
+            [DllImport("EDSDK.dll")]
+            public static extern uint EdsCreateMemoryStreamFromPointer(IntPtr inUserBuffer, uint inBufferSize, out IntPtr outStream);
+
+            [DllImport("EDSDK.dll")]
+            public static extern uint EdsGetPointer(IntPtr inStreamRef, out IntPtr outPointer);
+
+            [DllImport("EDSDK.dll")]
+            public static extern uint EdsGetLength(IntPtr inStreamRef, out uint outLength);
+
+            [DllImport("EDSDK.dll")]
+            public static extern uint EdsCreateImageRef(IntPtr inStreamRef, out IntPtr outImageRef);
+
+            [DllImport("EDSDK.dll")]
+            public static extern uint EdsGetImageInfo(IntPtr inImageRef, EDSDK.EdsImageSource inImageSource, out EDSDK.EdsImageInfo outImageInfo);
+
+            [DllImport("EDSDK.dll")]
+            public static extern uint EdsGetImage(IntPtr inImageRef, EDSDK.EdsImageSource inImageSource, EDSDK.EdsTargetImageType inImageType, EDSDK.EdsRect inSrcRect, EDSDK.EdsSize inDstSize, IntPtr outStreamRef);
+
+            [DllImport("EDSDK.dll")]
+            public static extern uint EdsCreateEvfImageRef(IntPtr inStreamRef, out IntPtr outEvfImageRef);
+
+            [DllImport("EDSDK.dll")]
+            public static extern uint EdsDownloadEvfImage(IntPtr inCameraRef, IntPtr outEvfImageRef);
+        }
+
+        /// <summary>
+        ///     Directory item as EDSDK 2 lays it out.
+        /// </summary>
+        private struct DirectoryItemRecord
+        {
+            public uint Size;
+            public int IsFolder;
+            public uint GroupId;
+            public uint Option;
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
+            public string FileName;
+            public uint Reserved;
+        }
+
+        #endregion Imports
+
+        #region SDK functions, as the facades override them
+
+        public virtual uint x(IntPtr item) { return Native.EdsDeleteDirectoryItem(item); }
+
+        public virtual uint A() { return Native.EdsInitializeSDK(); }
+
+        public virtual uint a() { return Native.EdsTerminateSDK(); }
+
+        public virtual uint B(EDSDK.EdsCameraAddedHandler handler, IntPtr context) { return Native.EdsSetCameraAddedHandler(handler, IntPtr.Zero); }
+
+        public virtual uint b(IntPtr camera, uint propEvent, EDSDK.EdsPropertyEventHandler handler, IntPtr context) { return Native.EdsSetPropertyEventHandler(camera, propEvent, handler, context); }
+
+        public virtual uint C(IntPtr camera, uint objEvent, EDSDK.EdsObjectEventHandler handler, IntPtr context) { return Native.EdsSetObjectEventHandler(camera, objEvent, handler, context); }
+
+        public virtual uint c(IntPtr camera, uint stateEvent, EDSDK.EdsStateEventHandler handler, IntPtr context) { return Native.EdsSetCameraStateEventHandler(camera, stateEvent, handler, context); }
+
+        public virtual uint D(out IntPtr list) { return Native.EdsGetCameraList(out list); }
+
+        public virtual uint d(IntPtr reference, out int count) { return Native.EdsGetChildCount(reference, out count); }
+
+        public virtual uint E(IntPtr reference, int index, out IntPtr child) { return Native.EdsGetChildAtIndex(reference, index, out child); }
+
+        public virtual uint e(IntPtr camera, out EDSDK.EdsDeviceInfo info) { return Native.EdsGetDeviceInfo(camera, out info); }
+
+        public virtual uint F(IntPtr camera) { return Native.EdsOpenSession(camera); }
+
+        public virtual uint f(IntPtr camera) { return Native.EdsCloseSession(camera); }
+
+        /// <summary>
+        ///     Releases a reference; returns the remaining reference count.
+        /// </summary>
+        public virtual uint G(IntPtr reference) { return Native.EdsRelease(reference); }
+
+        public virtual uint g(IntPtr reference, uint propID, int param, out EDSDK.EdsDataType type, out int size) { return Native.EdsGetPropertySize(reference, propID, param, out type, out size); }
+
+        public virtual uint H(IntPtr reference, uint propID, int param, out uint property) { return Read(reference, propID, param, out property); }
+
+        public virtual uint h(IntPtr reference, uint propID, int param, out EDSDK.EdsTime property) { return Read(reference, propID, param, out property); }
+
+        public virtual uint I(IntPtr reference, uint propID, int param, out string property)
+        {
+            EDSDK.EdsDataType type;
+            int size;
+            Native.EdsGetPropertySize(reference, propID, 0, out type, out size);
+            if (size == 0) size = 256;
+            var ptr = Marshal.AllocHGlobal(size);
+            var result = Native.EdsGetPropertyData(reference, propID, param, size, ptr);
+            property = Marshal.PtrToStringAnsi(ptr);
+            Marshal.FreeHGlobal(ptr);
+            return result;
+        }
+
+        public virtual uint i(IntPtr reference, uint propID, int param, out string property) { return I(reference, propID, param, out property); }
+
+        public virtual uint J(IntPtr reference, uint propID, int param, out EDSDK.EdsFocusInfo property) { return Read(reference, propID, param, out property); }
+
+        /// <summary>
+        ///     Focus information of EDSDK 2.10, with 128 focus points.
+        /// </summary>
+        public virtual uint GetFocusInfo(IntPtr reference, uint propID, int param, out EDSDK.EdsFocusInfo210 property) { return Read(reference, propID, param, out property); }
+
+        public virtual uint K(IntPtr reference, uint propID, int param, out EDSDK.EdsRational property) { return Read(reference, propID, param, out property); }
+
+        public virtual uint k(IntPtr reference, uint propID, int param, out EDSDK.EdsPoint property) { return Read(reference, propID, param, out property); }
+
+        public virtual uint L(IntPtr reference, uint propID, int param, out EDSDK.EdsRect property) { return Read(reference, propID, param, out property); }
+
+        public virtual uint l(IntPtr reference, uint propID, int param, out EDSDK.EdsSize property) { return Read(reference, propID, param, out property); }
+
+        public virtual uint M(IntPtr reference, uint propID, int param, out EDSDK.EdsHistogram property) { return Read(reference, propID, param, out property); }
+
+        public virtual uint m(IntPtr item, out EDSDK.EdsDirectoryItemInfo info)
+        {
+            DirectoryItemRecord record;
+            var result = Native.EdsGetDirectoryItemInfo(item, out record);
+            info.Size = record.Size;
+            info.isFolder = record.IsFolder;
+            info.GroupID = record.GroupId;
+            info.Option = record.Option;
+            info.szFileName = record.FileName;
+            return result;
+        }
+
+        public virtual uint N(IntPtr camera, uint command, int param) { return Native.EdsSendCommand(camera, command, param); }
+
+        public virtual uint n(IntPtr camera, uint command, int param) { return Native.EdsSendStatusCommand(camera, command, param); }
+
+        public virtual uint O(IntPtr reference, uint propID, int param, int size, [In, MarshalAs(UnmanagedType.AsAny)] object value) { return Native.EdsSetPropertyData(reference, propID, param, size, value); }
+
+        public virtual uint o(IntPtr reference, uint propID, out EDSDK.EdsPropertyDesc desc) { return Native.EdsGetPropertyDesc(reference, propID, out desc); }
+
+        public virtual uint P(string file, EDSDK.EdsFileCreateDisposition disposition, EDSDK.EdsAccess access, out IntPtr stream) { return Native.EdsCreateFileStream(file, disposition, access, out stream); }
+
+        public virtual uint p(IntPtr reference, EDSDK.EdsProgressCallback callback, EDSDK.EdsProgressOption option, IntPtr context) { return Native.EdsSetProgressCallback(reference, callback, option, context); }
+
+        public virtual uint Q(IntPtr item, uint size, IntPtr stream) { return Native.EdsDownload(item, size, stream); }
+
+        public virtual uint q(IntPtr stream, out IntPtr image) { return Native.EdsCreateImageRef(stream, out image); }
+
+        public virtual uint R(IntPtr image, EDSDK.EdsImageSource source, out EDSDK.EdsImageInfo info) { return Native.EdsGetImageInfo(image, source, out info); }
+
+        public virtual uint r(IntPtr buffer, uint size, out IntPtr stream) { return Native.EdsCreateMemoryStreamFromPointer(buffer, size, out stream); }
+
+        public virtual uint S(IntPtr image, EDSDK.EdsImageSource source, EDSDK.EdsTargetImageType type, EDSDK.EdsRect rect, EDSDK.EdsSize size, IntPtr stream) { return Native.EdsGetImage(image, source, type, rect, size, stream); }
+
+        public virtual uint s(IntPtr stream, out IntPtr pointer) { return Native.EdsGetPointer(stream, out pointer); }
+
+        public virtual uint T(IntPtr item, IntPtr stream) { return Native.EdsDownloadThumbnail(item, stream); }
+
+        public virtual uint t(IntPtr stream, out uint length) { return Native.EdsGetLength(stream, out length); }
+
+        public virtual uint U(uint size, out IntPtr stream) { return Native.EdsCreateMemoryStream(size, out stream); }
+
+        public virtual uint u(IntPtr stream, out IntPtr evfImage) { return Native.EdsCreateEvfImageRef(stream, out evfImage); }
+
+        public virtual uint V(IntPtr camera, IntPtr evfImage) { return Native.EdsDownloadEvfImage(camera, evfImage); }
+
+        public virtual uint v(IntPtr item) { return Native.EdsDownloadCancel(item); }
+
+        public virtual uint W(IntPtr item) { return Native.EdsDownloadComplete(item); }
+
+        public virtual uint w(IntPtr camera, EDSDK.EdsCapacity capacity) { return Native.EdsSetCapacity(camera, capacity); }
+
+        public virtual uint X(IntPtr volume, out EDSDK.EdsVolumeInfo info) { return Native.EdsGetVolumeInfo(volume, out info); }
+
+        private static uint Read<T>(IntPtr reference, uint propID, int param, out T property)
+        {
+            var size = Marshal.SizeOf(typeof(T));
+            var ptr = Marshal.AllocHGlobal(size);
+            var result = Native.EdsGetPropertyData(reference, propID, param, size, ptr);
+            property = result == EDSDK.EDS_ERR_OK ? (T)Marshal.PtrToStructure(ptr, typeof(T)) : default(T);
+            Marshal.FreeHGlobal(ptr);
+            return result;
+        }
+
+        #endregion
+
+        #region The same functions under the names the controller, the storage browser and the property types use
+
+        public uint Initialize() { return A(); }
+        public uint SendCommand(IntPtr camera, uint command, int param) { return N(camera, command, param); }
+        public uint GetPropertySize(IntPtr reference, uint propID, int param, out EDSDK.EdsDataType type, out int size) { return g(reference, propID, param, out type, out size); }
+        public uint GetPropertyUInt(IntPtr reference, uint propID, int param, out uint value) { return H(reference, propID, param, out value); }
+        public uint SetPropertyValue(IntPtr reference, uint propID, int param, int size, object value) { return O(reference, propID, param, size, value); }
+        public uint ReleaseRef(IntPtr reference) { return G(reference); }
+
+        public uint EdsGetChildCount(IntPtr reference, out int count) { return d(reference, out count); }
+        public uint EdsGetChildAtIndex(IntPtr reference, int index, out IntPtr child) { return E(reference, index, out child); }
+        public uint EdsRelease(IntPtr reference) { return G(reference); }
+        public uint EdsGetVolumeInfo(IntPtr volume, out EDSDK.EdsVolumeInfo info) { return X(volume, out info); }
+        public uint EdsGetDirectoryItemInfo(IntPtr item, out EDSDK.EdsDirectoryItemInfo info) { return m(item, out info); }
+
+        public uint GetPropertyData(IntPtr reference, uint propID, int param, out uint value) { return H(reference, propID, param, out value); }
+        public uint GetPropertyData(IntPtr reference, uint propID, int param, out EDSDK.EdsTime value) { return h(reference, propID, param, out value); }
+        public uint GetPropertyData(IntPtr reference, uint propID, int param, out EDSDK.EdsRational value) { return K(reference, propID, param, out value); }
+        public uint GetPropertyData(IntPtr reference, uint propID, int param, out EDSDK.EdsFocusInfo value) { return J(reference, propID, param, out value); }
+        public uint GetPropertyData(IntPtr reference, uint propID, int param, out EDSDK.EdsFocusInfo210 value) { return GetFocusInfo(reference, propID, param, out value); }
+        public uint GetPropertyData(IntPtr reference, uint propID, int param, out EDSDK.EdsRect value) { return L(reference, propID, param, out value); }
+        public uint GetPropertyData(IntPtr reference, uint propID, int param, out EDSDK.EdsPoint value) { return k(reference, propID, param, out value); }
+        public uint GetPropertyData(IntPtr reference, uint propID, int param, out EDSDK.EdsSize value) { return l(reference, propID, param, out value); }
+        public uint GetPropertyData(IntPtr reference, uint propID, int param, out EDSDK.EdsHistogram value) { return M(reference, propID, param, out value); }
+        public uint SetPropertyData(IntPtr reference, uint propID, int param, int size, object value) { return O(reference, propID, param, size, value); }
+        public uint SetCapacity(IntPtr camera, EDSDK.EdsCapacity capacity) { return w(camera, capacity); }
+
+        #endregion
+
+        #region Configuration
+
+        /// <summary>SDK label and generation, set by each facade.</summary>
+        protected string nn = "EDSDK";
+        protected int no = 1;
+
+        /// <summary>Display name of a camera: model, then serial number.</summary>
+        public static string nm = "{0} SN{1}";
+
+        /// <summary>Cameras share the SDK object that connected them instead of getting one of their own.</summary>
+        public static bool nk;
+
+        /// <summary>The controller keeps the SDK object it is given.</summary>
+        public static bool UseExistingInstance;
+
+        /// <summary>The controller's worker thread runs at the highest priority.</summary>
+        public static bool UseHighPriority;
+
+        /// <summary>The window that the controller posts its results to.</summary>
+        public static Form OwnerForm;
+
+        public static bool IsUnlicensed;
+
+        /// <summary>The cameras found by the last scan, as CameraDescriptor.</summary>
+        public static ArrayList Cameras = new ArrayList();
+
+        #endregion
+
+        #region Camera list
+
+        /// <summary>
+        ///     A camera as a session is opened for it: model name, port and serial number.
+        /// </summary>
+        public class CameraInfo
+        {
+            public string Name = "";
+            public string b = "";
+            public string B = "";
+            public IntPtr Handle;
+        }
+
+        /// <summary>
+        ///     A camera found by a scan.
+        /// </summary>
+        public class CameraDescriptor : CameraInfo
+        {
+            public bool IsAvailable = true;
+        }
+
+        #endregion
+
+        #region SDK life cycle
+
+        private EDSDK.EdsCameraAddedHandler cameraAddedHandler;
+
+        /// <summary>
+        ///     Registers for cameras that are plugged in; after Initialize.
+        /// </summary>
+        public void Start()
+        {
+            cameraAddedHandler = new EDSDK.EdsCameraAddedHandler(OnCameraAdded);
+            uint error = B(cameraAddedHandler, IntPtr.Zero);
+            if (error != EDSDK.EDS_ERR_OK)
+                throw new CameraException(Resources.EDSDK_InitializeFailed + Resources.EDSDK_CameraAddedHandler, error);
+        }
+
+        private uint OnCameraAdded(IntPtr context)
+        {
+            return EDSDK.EDS_ERR_OK;
+        }
+
+        public void Stop()
+        {
+            uint error = a();
+            if (error != EDSDK.EDS_ERR_OK)
+                throw new CameraException(Resources.EDSDK_TerminateFailed, error);
+        }
+
+        /// <summary>
+        ///     Refills Cameras with the cameras the SDK lists; those with an open session stay as they are.
+        /// </summary>
+        public void ScanForCameras()
+        {
+            IntPtr list;
+            int count;
+            uint error = D(out list);
+            if (error != EDSDK.EDS_ERR_OK)
+                throw new CameraException(string.Format(Resources.EDSDK_NoCameraList, error), error);
+            try
+            {
+                error = d(list, out count);
+                if (error != EDSDK.EDS_ERR_OK)
+                    throw new CameraException(string.Format(Resources.EDSDK_CantGetCameraCount, error), error);
+                var found = new ArrayList();
+                for (int index = 0; index < count; index++)
+                {
+                    IntPtr camera;
+                    EDSDK.EdsDeviceInfo info;
+                    error = E(list, index, out camera);
+                    if (error == EDSDK.EDS_ERR_OK)
+                        error = e(camera, out info);
+                    else
+                        info = new EDSDK.EdsDeviceInfo();
+                    if (error != EDSDK.EDS_ERR_OK)
+                        throw new CameraException(string.Format(Resources.EDSDK_CantGetDeviceAtIndex, index, error), error);
+                    CameraDescriptor known = null;
+                    lock (Cameras)
+                        foreach (CameraDescriptor descriptor in Cameras)
+                            if (!descriptor.IsAvailable && descriptor.b == info.szPortName && descriptor.Name == info.szDeviceDescription)
+                                known = descriptor;
+                    if (known != null)
+                    {
+                        G(camera);
+                        found.Add(known);
+                    }
+                    else
+                        found.Add(new CameraDescriptor { Name = info.szDeviceDescription, b = info.szPortName, Handle = camera });
+                }
+                lock (Cameras)
+                {
+                    foreach (CameraDescriptor descriptor in Cameras)
+                        if (descriptor.IsAvailable && !found.Contains(descriptor))
+                            G(descriptor.Handle);
+                    Cameras.Clear();
+                    Cameras.AddRange(found);
+                }
+                if (count == 0)
+                    throw new CameraException(string.Format(Resources.EDSDK_NoCamerasDetected, error), error);
+            }
+            finally
+            {
+                G(list);
+            }
+        }
+
+        #endregion
+
+        #region Labels and values
+
+        /// <summary>
+        ///     Member names and values of a value table; empty for a type that is not an enum.
+        /// </summary>
+        public virtual Dictionary<string, int> Y(Type enumType)
+        {
+            var map = new Dictionary<string, int>();
+            if (enumType != null && enumType.IsEnum)
+                foreach (object value in Enum.GetValues(enumType))
+                    map[Enum.GetName(enumType, value)] = unchecked((int)Convert.ToInt64(value));
+            return map;
+        }
+
+        /// <summary>
+        ///     Member name of a raw value, or null when the table has none.
+        /// </summary>
+        public virtual string y(Type t, int value)
+        {
+            if (t == null || !t.IsEnum)
+                return null;
+            object member = Enum.ToObject(t, Enum.GetUnderlyingType(t) == typeof(uint) ? (object)unchecked((uint)value) : value);
+            return Enum.IsDefined(t, member) ? Enum.GetName(t, member) : null;
+        }
+
+        /// <summary>
+        ///     The label of a member name: T1_125 is "1/125", T0s3 is 0"3, f5_6 is "f5.6", ISO_100 is "100",
+        ///     M1_1_3 is "-1 1/3"; a half-stop name (_1_2) has the label of its third-stop twin. Labels and
+        ///     other names are returned as they are.
+        /// </summary>
+        public static string Z(Type t, string name)
+        {
+            if (name == null || name.Length < 2 || !char.IsDigit(name[1]) && !name.StartsWith("ISO_"))
+                return name;
+            if (t == typeof(EDSDK.EdsTv) && name[0] == 'T')
+            {
+                string body = HalfStopless(name.Substring(1));
+                return body.Contains("s") ? body.Replace('s', '"') : body.Replace('_', '/');
+            }
+            if (t == typeof(EDSDK.EdsAv) && name[0] == 'f')
+                return HalfStopless(name).Replace('_', '.');
+            if (t == typeof(EDSDK.EdsISO) && name.StartsWith("ISO_"))
+                return name.Substring(4);
+            if (t == typeof(EDSDK.EdsExposureCompensation) && (name[0] == 'P' || name[0] == 'M'))
+            {
+                string sign = name[0] == 'M' ? "-" : "";
+                string[] parts = name.Substring(1).Split('_');
+                if (parts.Length == 3)
+                    return string.Format("{0}{1} {2}/{3}", sign, parts[0], parts[1], parts[2]);
+                if (parts.Length == 2)
+                    return string.Format("{0}{1}/{2}", sign.Length > 0 ? "- " : "", parts[0], parts[1]);
+                return sign + parts[0];
+            }
+            return name;
+        }
+
+        private static string HalfStopless(string name)
+        {
+            return name.EndsWith("_1_2") && name.Length > 4 ? name.Substring(0, name.Length - 4) : name;
+        }
+
+        /// <summary>
+        ///     The number behind a member name or label: Tv in seconds, Av as an f-number, ISO, exposure
+        ///     compensation in EV. dflt where there is none ("Bulb", "Auto", "").
+        /// </summary>
+        public static double Z(Type t, string nameOrLabel, double dflt)
+        {
+            string label = Z(t, nameOrLabel);
+            if (label == null)
+                return dflt;
+            if (string.Compare(label, "Zero", true) == 0)
+                return 0.0;
+            label = label.TrimStart('f').Replace('"', '.').Replace("- ", "-");
+            double sign = label.StartsWith("-") ? -1.0 : 1.0;
+            double value = 0.0;
+            foreach (string part in label.TrimStart('-').Split(' '))
+            {
+                string[] fraction = part.Split('/');
+                double numerator, denominator = 1.0;
+                if (!double.TryParse(fraction[0], NumberStyles.Float, CultureInfo.InvariantCulture, out numerator)
+                    || fraction.Length > 1 && !double.TryParse(fraction[1], NumberStyles.Float, CultureInfo.InvariantCulture, out denominator))
+                    return dflt;
+                value += numerator / denominator;
+            }
+            return sign * value;
+        }
+
+        #endregion
+    }
+}
