@@ -1195,7 +1195,7 @@ namespace TalmeVio
 			if (item != null)
 			{
 				item.NewStrValue = val;
-				cam.shutterController.SetPropertyValue(cam, item);
+				cam.shutterController.WriteProperty(cam, item);
 			}
 
 		} // SetByNameAndValue
@@ -1213,13 +1213,13 @@ namespace TalmeVio
 				DialogResult result = DialogResult.OK;
 				string msg = string.Format("Please set the camera {0} to {1}", name, val);
 
-				cam.shutterController.GetPropertyValue(cam, item);
+				cam.shutterController.ReadProperty(cam, item);
 				while (result == DialogResult.OK && item.StrValue != val)
 				{
 					result = MessageBox.Show(msg, desc,
 						MessageBoxButtons.OKCancel, MessageBoxIcon.Warning,
 						MessageBoxDefaultButton.Button1);
-					cam.shutterController.GetPropertyValue(cam, item);
+					cam.shutterController.ReadProperty(cam, item);
 				}
 			}
 
@@ -1255,7 +1255,7 @@ namespace TalmeVio
 			{
 				int rv = int.Parse(rval);
 				item.StepValue(rv);
-				cam.shutterController.SetPropertyValue(cam, item);
+				cam.shutterController.WriteProperty(cam, item);
 			}
 
 		} // SetByNameAndValueRelative

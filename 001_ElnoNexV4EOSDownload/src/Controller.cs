@@ -842,7 +842,7 @@ namespace App.Events.Items
                                             1
                                         );
                                         if (!busyCounted)
-                                            request.Camera.cameraModel.modelProfile.stats.AddBusyEvents(
+                                            request.Camera.cameraModel.modelProfile.stats.AddBusyCount(
                                                 1
                                             );
                                         busyCounted = true;
@@ -909,7 +909,7 @@ namespace App.Events.Items
                                             1
                                         );
                                         if (!busyCounted)
-                                            request.Camera.cameraModel.modelProfile.stats.AddBusyEvents(
+                                            request.Camera.cameraModel.modelProfile.stats.AddBusyCount(
                                                 1
                                             );
                                         busyCounted = true;
@@ -1063,7 +1063,7 @@ namespace App.Events.Items
                                             1
                                         );
                                         if (!busyCounted)
-                                            request.Camera.cameraModel.modelProfile.stats.AddBusyEvents(
+                                            request.Camera.cameraModel.modelProfile.stats.AddBusyCount(
                                                 1
                                             );
                                         busyCounted = true;
@@ -1124,7 +1124,7 @@ namespace App.Events.Items
                                             1
                                         );
                                         if (!busyCounted)
-                                            request.Camera.cameraModel.modelProfile.stats.AddBusyEvents(
+                                            request.Camera.cameraModel.modelProfile.stats.AddBusyCount(
                                                 1
                                             );
                                         busyCounted = true;
@@ -1321,7 +1321,7 @@ namespace App.Events.Items
                                             1
                                         );
                                         if (!busyCounted)
-                                            request.Camera.cameraModel.modelProfile.stats.AddBusyEvents(
+                                            request.Camera.cameraModel.modelProfile.stats.AddBusyCount(
                                                 1
                                             );
                                         busyCounted = true;
@@ -1695,7 +1695,7 @@ namespace App.Events.Items
                         {
                             try
                             {
-                                request.Camera.stateTracker.FindNewestFile(request.BoolArg);
+                                request.Camera.stateTracker.Scan(request.BoolArg);
                             }
                             catch (System.Exception ex)
                             {
@@ -1729,11 +1729,11 @@ namespace App.Events.Items
                                     if (image != null && image.Rating == 0x81)
                                     {
                                         // count failed attempts
-                                        request.Camera.cameraModel.modelProfile.stats.AddDownloadBusyRetries(
+                                        request.Camera.cameraModel.modelProfile.stats.AddBusyRetriesDownload(
                                             1
                                         );
                                         if (!busyCounted)
-                                            request.Camera.cameraModel.modelProfile.stats.AddDownloadBusyEvents(
+                                            request.Camera.cameraModel.modelProfile.stats.AddBusyCountDownload(
                                                 1
                                             );
                                         busyCounted = true;
@@ -1808,7 +1808,7 @@ namespace App.Events.Items
                                 {
                                     tries++;
                                     if (request.ImagePointer == System.IntPtr.Zero)
-                                        request.ImagePointer = request.Camera.stateTracker.GetItemPointer(request.Camera.stateTracker.NewestItem);
+                                        request.ImagePointer = request.Camera.stateTracker.FindFile(request.Camera.stateTracker.newestName);
                                     if (request.ImagePointer != System.IntPtr.Zero)
                                     {
                                         image = request.Sdk.DownloadCameraItem(request.ImagePointer, request.Camera);
@@ -1824,11 +1824,11 @@ namespace App.Events.Items
                                     if (image != null && image.Rating == 0x81)
                                     {
                                         // count failed attempts
-                                        request.Camera.cameraModel.modelProfile.stats.AddDownloadBusyRetries(
+                                        request.Camera.cameraModel.modelProfile.stats.AddBusyRetriesDownload(
                                             1
                                         );
                                         if (!busyCounted)
-                                            request.Camera.cameraModel.modelProfile.stats.AddDownloadBusyEvents(
+                                            request.Camera.cameraModel.modelProfile.stats.AddBusyCountDownload(
                                                 1
                                             );
                                         busyCounted = true;
@@ -1895,7 +1895,7 @@ namespace App.Events.Items
                                 {
                                     tries++;
                                     if (request.ImagePointer == System.IntPtr.Zero)
-                                        request.ImagePointer = request.Camera.stateTracker.GetItemPointer(request.Camera.stateTracker.NewestItem);
+                                        request.ImagePointer = request.Camera.stateTracker.FindFile(request.Camera.stateTracker.newestName);
                                     if (request.ImagePointer != System.IntPtr.Zero)
                                     {
                                         image = request.Sdk.DownloadCameraStorageItem(request.ImagePointer, request.Camera);
@@ -1911,11 +1911,11 @@ namespace App.Events.Items
                                     if (image != null && image.Rating == 0x81)
                                     {
                                         // count failed attempts
-                                        request.Camera.cameraModel.modelProfile.stats.AddDownloadBusyRetries(
+                                        request.Camera.cameraModel.modelProfile.stats.AddBusyRetriesDownload(
                                             1
                                         );
                                         if (!busyCounted)
-                                            request.Camera.cameraModel.modelProfile.stats.AddDownloadBusyEvents(
+                                            request.Camera.cameraModel.modelProfile.stats.AddBusyCountDownload(
                                                 1
                                             );
                                         busyCounted = true;

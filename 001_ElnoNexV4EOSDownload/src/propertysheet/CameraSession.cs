@@ -281,7 +281,7 @@ namespace App.Events.Commands
             cameraModel = null;
             shutterButtonState = EDSDK.EdsShutterButton.CameraCommand_ShutterButton_OFF;
             uiLockCount = 0;
-            timelapse = null;
+            timelapse = new ShutterTimer();
             liveView = new IntervalTimer(this);
             bulbRunning = false;
             continuousRunning = false;
@@ -401,7 +401,7 @@ namespace App.Events.Commands
                 ownerForm = form;
                 if (PropertyContext.nk)
                 {
-                    shutterController = new CameraController(this, form, null);
+                    shutterController = new CameraController(this, form, host);
                 }
                 else
                 {
@@ -410,16 +410,16 @@ namespace App.Events.Commands
                 }
                 RegisterEventHandlers();
 
-                downloadCompletedHandler += new CameraController.ProgressHandler(HandleImageDownloaded);
-                dataReceivedHandler += new CameraController.StatusHandler(SetShutterButtonState);
-                progressHandler += new CameraController.BoolUintHandler(HandleDownloadResult);
+                downloadCompletedHandler += new CameraController.ProgressHandler(SetShutterButtonState);
+                dataReceivedHandler += new CameraController.StatusHandler(HandleBulbShutter);
+                progressHandler += new CameraController.BoolUintHandler(HandleLiveViewChanged);
                 errorHandler += new CameraController.ValueHandler(ShutterRelease);
                 shutdownHandler += new CameraController.UintHandler(ShutterReleaseTimelapse);
-                stateHandler += new CameraController.ResultHandler(HandleBulbShutter);
-                statusHandler += new CameraController.ResultHandler(HandleLiveViewChanged);
+                stateHandler += new CameraController.ResultHandler(HandleImageDownloaded);
+                statusHandler += new CameraController.ResultHandler(HandleDownloadResult);
 
 
-                 cameraModel.modelProfile.stats.us();
+                 cameraModel.modelProfile.stats.OpenConnection();
                 label = cameraModel.ModelName + "-SN" + serialNumber;
 
                 connected = true;
@@ -433,18 +433,18 @@ namespace App.Events.Commands
             connected = false;
             if(shutterController!=null)
             { 
-            downloadCompletedHandler -= new CameraController.ProgressHandler(HandleImageDownloaded);
-            dataReceivedHandler -= new CameraController.StatusHandler(SetShutterButtonState);
-            progressHandler -= new CameraController.BoolUintHandler(HandleDownloadResult);
+            downloadCompletedHandler -= new CameraController.ProgressHandler(SetShutterButtonState);
+            dataReceivedHandler -= new CameraController.StatusHandler(HandleBulbShutter);
+            progressHandler -= new CameraController.BoolUintHandler(HandleLiveViewChanged);
             errorHandler -= new CameraController.ValueHandler(ShutterRelease);
             shutdownHandler -= new CameraController.UintHandler(ShutterReleaseTimelapse);
-            stateHandler -= new CameraController.ResultHandler(HandleBulbShutter);
-            statusHandler -= new CameraController.ResultHandler(HandleLiveViewChanged);
+            stateHandler -= new CameraController.ResultHandler(HandleImageDownloaded);
+            statusHandler -= new CameraController.ResultHandler(HandleDownloadResult);
             }
-            cameraModel.modelProfile.stats.uu();
+            cameraModel.modelProfile.stats.CloseConnection();
             if(saveProfileOnClose)
             {
-                cameraModel.modelProfile.ur();
+                cameraModel.modelProfile.PrepareForSave();
                 cameraModel.SaveCameraProfile();
             }
             OnPropertyChanged -= new PropertyChangeHandler(OnPropertyChangedEvent);
@@ -650,7 +650,7 @@ namespace App.Events.Commands
             {
                 case StateEventShutdown:
                     if (cameraModel != null)
-                        cameraModel.modelProfile.stats.K(1);
+                        cameraModel.modelProfile.stats.AddShutDownCount(1);
 
                     HasShutdown =true;
                     NotifyOnShutdown(new ShutdownEventArgs(context));
@@ -672,7 +672,7 @@ namespace App.Events.Commands
                             dpc = fallbackDecrement;
                         DownloadsPendingCounter -= dpc;
                     }
-                    cameraModel.modelProfile.stats.g(1);
+                    cameraModel.modelProfile.stats.AddErrors(1);
                     NotifyOnCaptureError(new CaptureErrorEventArgs(parameter, context));
                     break;
                 case StateEventInternalError:
@@ -891,7 +891,7 @@ namespace App.Events.Commands
                         { 
                             shutterController.FindNewestFile(this, true);
                         }
-                        cameraModel.modelProfile.stats.j(1);
+                        cameraModel.modelProfile.stats.AddImageCount(1);
                         shutterController.DownloadCameraItem(this, inRef);
                         if (continuousShooting && continuousInBurstMode)
                             continuousCount++;
@@ -899,7 +899,7 @@ namespace App.Events.Commands
                     case ObjectEventDirItemRequestTransfer:
                         if (Logger != null)
                             Logger(string.Format(string.Format("CameraEOS ObjectEvent_DirItemRequestTransfer inref={0:x}", inRef)));
-                        cameraModel.modelProfile.stats.j(1);
+                        cameraModel.modelProfile.stats.AddImageCount(1);
                         shutterController.DownloadImage(this, inRef);
                         break;
                     case ObjectEventVolumeUpdateItems:
@@ -1012,7 +1012,7 @@ namespace App.Events.Commands
 
             if (shutterpErr == EDSDK.EDS_ERR_OK)
             {
-                cameraModel.modelProfile.stats.J(1);
+                cameraModel.modelProfile.stats.AddShutterCount(1);
                 lock (syncLock)
                 {
                     DownloadsPendingCounter += releasesPerShot;
@@ -1060,7 +1060,7 @@ namespace App.Events.Commands
                     if (result == EDSDK.EDS_ERR_OK)
                     {
                         shutterButtonState = EDSDK.EdsShutterButton.CameraCommand_ShutterButton_Completely;
-                        cameraModel.modelProfile.stats.J(1);
+                        cameraModel.modelProfile.stats.AddShutterCount(1);
                     }
                     break;
                 case (uint)EDSDK.EdsShutterButton.CameraCommand_ShutterButton_OFF:
@@ -1249,7 +1249,7 @@ namespace App.Events.Commands
                 if (l)
                 {
                     bulbRunning = true;
-                    cameraModel.modelProfile.stats.J(1);
+                    cameraModel.modelProfile.stats.AddShutterCount(1);
                     NotifyOnBulbEvent(new BulbEventArgs(cameraHandle, l));
 
                 }
@@ -1712,7 +1712,7 @@ namespace App.Events.Commands
         {
             if (ae == EDSDK.EDS_ERR_OK)
             {
-                cameraModel.modelProfile.stats.J(1);
+                cameraModel.modelProfile.stats.AddShutterCount(1);
                 lock (syncLock)
                 {
                     DownloadsPendingCounter += releasesPerShot;
@@ -1767,7 +1767,7 @@ namespace App.Events.Commands
 
             try
             {
-                cameraModel.modelProfile.stats.k(1);
+                cameraModel.modelProfile.stats.AddLiveViewImageCount(1);
                 NotifyOnNewEvfImage(new ImageArgs(image));
             }
             catch
@@ -1839,7 +1839,7 @@ namespace App.Events.Commands
                     liveView.Tick += new IntervalTimer.TickHandler(OnLiveViewTick);
                     liveView.ForceTick();
                     NotifyOnLiveViewEvent(new LiveViewEventArgs(cameraHandle, l));
-                    cameraModel.modelProfile.stats.uw();
+                    cameraModel.modelProfile.stats.OpenLiveView();
                 }
                 else
                 {
@@ -1848,7 +1848,7 @@ namespace App.Events.Commands
 
                     NotifyOnLiveViewEvent(new LiveViewEventArgs(cameraHandle, l));
                     if (cameraModel != null)
-                        cameraModel.modelProfile.stats.ux();
+                        cameraModel.modelProfile.stats.CloseLiveView();
                 }
             }
             else

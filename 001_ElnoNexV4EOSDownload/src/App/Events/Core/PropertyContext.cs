@@ -1,10 +1,16 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Globalization;
+using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using SOLDAFEN;
+using App.Camera;
+using App.Events.Commands;
+using App.Events.Jobs;
+using App.Events.Shutdown;
 using TalmeVio.Properties;
 
 namespace App.Events.Core
@@ -366,6 +372,7 @@ namespace App.Events.Core
         public class CameraDescriptor : CameraInfo
         {
             public bool IsAvailable = true;
+            public CameraSession Session;
         }
 
         #endregion
@@ -452,6 +459,131 @@ namespace App.Events.Core
             {
                 G(list);
             }
+        }
+
+        /// <summary>
+        ///     Opens a session with a scanned camera and connects a CameraSession to it.
+        /// </summary>
+        public bool Connect(CameraDescriptor info)
+        {
+            uint error = F(info.Handle);
+            if (error != EDSDK.EDS_ERR_OK)
+                throw new CameraException(string.Format(Resources.EDSDK_CantGetCameraAtIndex, Cameras.IndexOf(info), error), error);
+            string serial;
+            if (I(info.Handle, 0x15, 0, out serial) == EDSDK.EDS_ERR_OK)
+                info.B = serial;
+            var session = new CameraSession(this, info);
+            if (!session.Open(info.Handle, OwnerForm, no))
+                throw new CameraException(Resources.EDSDK_CantConnect, error);
+            info.Session = session;
+            info.IsAvailable = false;
+            return true;
+        }
+
+        public void Disconnect(CameraSession session)
+        {
+            session.Disconnect();
+            uint error = f(session.cameraHandle);
+            lock (Cameras)
+                foreach (CameraDescriptor descriptor in Cameras)
+                    if (descriptor.Session == session)
+                    {
+                        descriptor.Session = null;
+                        descriptor.IsAvailable = true;
+                    }
+            if (error != EDSDK.EDS_ERR_OK)
+                throw new SdkFailure("Can't close the camera's session", error);
+        }
+
+        #endregion
+
+        #region Images
+
+        /// <summary>
+        ///     Downloads the image that the camera asks to transfer into the session's folder (the temp
+        ///     folder where it has none); Rating is EDS_ERR_DEVICE_BUSY when the camera is busy.
+        /// </summary>
+        public ImageFile DownloadImage(IntPtr item, CameraSession session)
+        {
+            var image = new ImageFile();
+            EDSDK.EdsDirectoryItemInfo info;
+            uint error = m(item, out info);
+            if (error == EDSDK.EDS_ERR_OK)
+            {
+                string folder = string.IsNullOrEmpty(session.lastFolderName) ? Path.GetTempPath() : session.lastFolderName;
+                string path = Path.Combine(folder, info.szFileName);
+                IntPtr stream;
+                error = P(path, EDSDK.EdsFileCreateDisposition.CreateAlways, EDSDK.EdsAccess.ReadWrite, out stream);
+                if (error == EDSDK.EDS_ERR_OK)
+                {
+                    error = Q(item, info.Size, stream);
+                    if (error == EDSDK.EDS_ERR_OK)
+                        error = W(item);
+                    else
+                        v(item);
+                    G(stream);
+                }
+                image.Name = info.szFileName;
+                image.Size = info.Size;
+                image.GroupID = info.GroupID;
+                image.FullPathName = path;
+                image.IsRawFile = !info.szFileName.ToUpper().EndsWith(".JPG");
+                session.lastFileName = path;
+            }
+            if (error == EDSDK.EDS_ERR_DEVICE_BUSY)
+                image.Rating = EDSDK.EDS_ERR_DEVICE_BUSY;
+            else if (error != EDSDK.EDS_ERR_OK)
+                throw new SdkFailure(string.Format("Can't download {0}", image.Name), error);
+            return image;
+        }
+
+        /// <summary>
+        ///     Downloads an image that was saved on the card.
+        /// </summary>
+        public ImageFile DownloadCameraItem(IntPtr item, CameraSession session)
+        {
+            return DownloadImage(item, session);
+        }
+
+        /// <summary>
+        ///     Downloads an image found by browsing the card.
+        /// </summary>
+        public ImageFile DownloadCameraStorageItem(IntPtr item, CameraSession session)
+        {
+            return DownloadImage(item, session);
+        }
+
+        /// <summary>
+        ///     Fetches a live view frame with its settings; null while the camera has none ready.
+        /// </summary>
+        public ImageFile GetEvfImage(CameraSession session)
+        {
+            IntPtr stream, evf, pointer;
+            uint length;
+            ImageFile image = null;
+            uint error = U(0, out stream);
+            if (error != EDSDK.EDS_ERR_OK)
+                throw new SdkFailure("Can't create a live view stream", error);
+            error = u(stream, out evf);
+            if (error == EDSDK.EDS_ERR_OK)
+            {
+                if (V(session.cameraHandle, evf) == EDSDK.EDS_ERR_OK && s(stream, out pointer) == EDSDK.EDS_ERR_OK
+                    && t(stream, out length) == EDSDK.EDS_ERR_OK)
+                {
+                    image = new ImageFile(this);
+                    var bytes = new byte[length];
+                    Marshal.Copy(pointer, bytes, 0, (int)length);
+                    image.Image = bytes;
+                    image.Size = length;
+                    image.Preview = new Bitmap(new MemoryStream(bytes));
+                    image.Dimensions = new ImageSize(image.Preview.Width, image.Preview.Height);
+                    foreach (CameraSdk.PropertyBase property in image.EvfSettings)
+                        property.ReadValue(evf);
+                }
+                G(evf);
+            }
+            G(stream);
+            return image;
         }
 
         #endregion
