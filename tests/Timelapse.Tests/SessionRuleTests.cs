@@ -73,6 +73,18 @@ namespace Timelapse.Tests
             Assert.Equal(255.0, histogram.MaxIndex);
         }
 
+        [Fact]
+        public void Custom_and_HDR_releases_stay_with_the_Pro_version()
+        {
+            var shutter = new CameraShutter { Action = CameraShutter.ShutterAction.CustomRelease };
+            shutter.customShutterSequence.Name = "WB bracketing";
+            Assert.False(CameraShutter.proShutterEnabled);
+            Assert.Equal("WB bracketing needs the Pro version", Assert.Throws<System.InvalidOperationException>(() => shutter.ReleasePress(null)).Message);
+            shutter.Action = CameraShutter.ShutterAction.BulbRelease;
+            shutter.AutoRamper.Active = shutter.AutoRamper.UseHDR = true;
+            Assert.Throws<System.InvalidOperationException>(() => shutter.ReleasePress(null));
+        }
+
         [Theory]
         [InlineData("Canon EOS 5D Mark III", "EOS_5D_Mark_III")]
         [InlineData("Canon EOS 5D Mark II", "EOS_5D_Mark_II")]
