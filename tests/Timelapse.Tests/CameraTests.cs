@@ -11,10 +11,12 @@ namespace Timelapse.Tests
     public class CameraTests
     {
         [Fact]
-        public void Scan_connect_read_and_set_a_setting()
+        public void Scan_connect_read_and_set_a_setting_then_disconnect()
         {
-            using (var camera = new StandInCamera())
+            var camera = new StandInCamera();
+            using (camera)
             {
+                Assert.False(camera.Descriptor.IsAvailable);
                 var model = camera.Session.cameraModel;
                 Assert.Equal("Canon EOS 5D Mark III", camera.Session.Name);
                 Assert.Equal("083021002345", camera.Session.SerialNumber);
@@ -27,6 +29,8 @@ namespace Timelapse.Tests
                 Assert.Equal("1/30", model.propertyTv.StrValue);
                 Assert.Equal(0x60u, model.propertyTv.IntValue);
             }
+            Assert.True(camera.Descriptor.IsAvailable);
+            Assert.Null(camera.Descriptor.Session);
         }
 
         [Fact]
@@ -143,13 +147,21 @@ namespace Timelapse.Tests
         }
 
         [Fact]
-        public void Continuous_shooting_asks_for_a_continuous_drive_mode()
+        public void Continuous_shooting_asks_for_a_continuous_drive_mode_then_shoots_while_pressed()
         {
             using (var camera = new StandInCamera())
             {
                 var drive = camera.Session.cameraModel.propertyDriveMode;
                 camera.Set(drive, "Single");
                 Assert.Equal("Please set DriveMode to Continuous", camera.Session.CheckContinuousSettings());
+                camera.Set(drive, "Continuous");
+                Assert.Null(camera.Session.CheckContinuousSettings());
+                int before = camera.Images.Count;
+                camera.Session.StartShutter(true);
+                Ui.PumpUntil(() => false, 1000);
+                camera.Session.StopShutter(true);
+                StandInCamera.Wait(() => camera.Images.Count >= before + 3, "a burst");
+                camera.Set(drive, "Single");
             }
         }
     }

@@ -85,6 +85,23 @@ namespace Timelapse.Tests
             Assert.Throws<System.InvalidOperationException>(() => shutter.ReleasePress(null));
         }
 
+        [Fact]
+        public void A_lens_table_corrects_the_f_stops_it_lists()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, "8,9.5\n4,4\n");
+            var lens = new CameraLens();
+            Assert.Equal("", lens.ReadSeries(file));
+            Assert.Equal(2, lens.Table.Count);
+            Assert.Equal(4.0, ((CameraLens.AvSetting)lens.Table[0]).X);
+            Assert.Equal(CameraLens.AvStopBase16(9.5), lens.AvStop(8));
+            Assert.Equal(CameraLens.AvStopBase16(11), lens.AvStop(11));
+            File.WriteAllText(file, "8,0.5\n");
+            Assert.StartsWith("Av value can't be less than 1.0", lens.ReadSeries(file));
+            Assert.Equal(2, lens.Table.Count);
+            File.Delete(file);
+        }
+
         [Theory]
         [InlineData("Canon EOS 5D Mark III", "EOS_5D_Mark_III")]
         [InlineData("Canon EOS 5D Mark II", "EOS_5D_Mark_II")]

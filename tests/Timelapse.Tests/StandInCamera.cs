@@ -18,6 +18,7 @@ namespace Timelapse.Tests
         public readonly Form Form = new Form();
         public readonly CameraController Controller;
         public readonly CameraSession Session;
+        public readonly PropertyContext.CameraDescriptor Descriptor;
         public readonly string Folder = Path.Combine(Path.GetTempPath(), "stand-in-" + Guid.NewGuid().ToString("N"));
         public ArrayList Images = new ArrayList();
         public ArrayList LiveViewFrames = new ArrayList();
@@ -38,6 +39,7 @@ namespace Timelapse.Tests
             Controller.ConnectCamera(Controller.Sdk, (PropertyContext.CameraDescriptor)cameras[0]);
             Wait(() => connected != null, "connect");
             Session = connected.Session;
+            Descriptor = connected;
             Directory.CreateDirectory(Folder);
             Session.lastFolderName = Folder;
             Session.OnNewItemCreated += (sender, e) => Images.Add(e.Item);
