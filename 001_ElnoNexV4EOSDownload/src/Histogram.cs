@@ -78,6 +78,10 @@ namespace TalmeVio
 				Uniform = 0,		// Take the whole image, all pixels have weight = 1
 				FeatheredSubrect,
 				Subrect,			// pixels off the rect have weight = 0
+				// the same methods as the luminance settings name them
+				EvalModeUniform = Uniform,
+				EvalModeWeighted = FeatheredSubrect,
+				EvalModeSubrect = Subrect,
 			}
 
 			private HistMethods histMethod;

@@ -220,7 +220,7 @@ namespace TordeVex {
             if(cSettings.ContinuousNumbering)
                 sb.AppendLine(cSettings.BuildFileName(cSettings.StartingNumber));
             else
-                sb.AppendLine(cSettings.BuildFileName((Camera)null));
+                sb.AppendLine(cSettings.BuildFileName((App.Events.Commands.CameraSession)null));
 
             try {
                 sb.Append("Available space: ");

@@ -1,6 +1,5 @@
 using GBOptions;
 using TordeVex;
-using GBUtility;
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -1327,7 +1327,7 @@ namespace App.PanTiltUi
                 cameraProfile.usesJobStatusChanged = checkBoxUsesJobStatusChanged.Checked;
                 cameraProfile.downloadInBlocks = checkBoxDownloadInBlocks.Checked;
                 cameraProfile.downloadBlockSizeInK = (int)numericUpDownDownloadBlockSizeInK.Value;
-                cameraProfile.SetImageNumber(int.Parse(labelImageNumber.Text) - 1);
+                cameraProfile.ImageNumber = int.Parse(labelImageNumber.Text) - 1;
                 cameraProfile.ftpFolder = textBoxFtpFolder.Text.Trim();
                 cameraProfile.overrideCameraOrientation = checkBoxOverrideCameraOrientation.Checked;
                 if (radioButtonDown.Checked)
@@ -1344,11 +1344,11 @@ namespace App.PanTiltUi
                 cameraProfile.bulbMinimumMX2 = (double)(double)numericUpDownBulbMinimumMX2.Value;
                 cameraProfile.bulbSwitch = (double)(double)numericUpDownBulbSwitch.Value;
                 cameraProfile.useNonAFBulbMode = checkBoxUseNonAFBulbMode.Checked;
-                cameraProfile.SetDefaultLensTwistFStop((double)(double)numericUpDownDefaultLensTwistFStop.Value);
-                cameraProfile.SetFastBulbBracketing(checkBoxUseFastBulbBracketing.Checked);
-                cameraProfile.SetImageProcessingISOPause((double)(double)numericUpDownBulbBracketPauseISO.Value);
-                cameraProfile.SetImageProcessingNormalPause((int)numericUpDownBulbBracketPauseNormal.Value);
-                cameraProfile.SetImageProcessingLongPause((int)numericUpDownBulbBracketPauseLong.Value);
+                cameraProfile.DefaultLensTwistFStop = (double)(double)numericUpDownDefaultLensTwistFStop.Value;
+                cameraProfile.UseFastBulbBracketing = checkBoxUseFastBulbBracketing.Checked;
+                cameraProfile.BulbBracketPauseISO = (double)(double)numericUpDownBulbBracketPauseISO.Value;
+                cameraProfile.BulbBracketPauseNormal = (int)numericUpDownBulbBracketPauseNormal.Value;
+                cameraProfile.BulbBracketPauseLong = (int)numericUpDownBulbBracketPauseLong.Value;
 
                 return cameraProfile;
             }
@@ -1380,7 +1380,7 @@ namespace App.PanTiltUi
                 checkBoxUsesJobStatusChanged.Checked = cameraProfile.usesJobStatusChanged ;
                 checkBoxDownloadInBlocks.Checked = cameraProfile.downloadInBlocks ;
                 numericUpDownDownloadBlockSizeInK.Value = cameraProfile.downloadBlockSizeInK ;
-                labelImageNumber.Text = (cameraProfile.GetImageNumber() + 1).ToString();
+                labelImageNumber.Text = (cameraProfile.ImageNumber + 1).ToString();
                 textBoxFtpFolder.Text = cameraProfile.ftpFolder;
                 checkBoxOverrideCameraOrientation.Checked = cameraProfile.overrideCameraOrientation ;
                 switch (cameraProfile.cameraOrientation)
@@ -1409,21 +1409,21 @@ namespace App.PanTiltUi
                 numericUpDownBulbSwitch.Value = GetValidUpDownValue(numericUpDownBulbSwitch, 
                     (decimal) cameraProfile.bulbSwitch);
                 numericUpDownDefaultLensTwistFStop.Value = GetValidUpDownValue(numericUpDownDefaultLensTwistFStop, 
-                    (decimal) cameraProfile.GetDefaultLensTwistFStop());
+                    (decimal) cameraProfile.DefaultLensTwistFStop);
                 string reason = "";
-                bool imageProcessingConfigured = cameraProfile.IsImageProcessingConfigured(out reason);
+                bool imageProcessingConfigured = cameraProfile.BuildCfnReport(out reason);
                 textBoxImageProcessing.Text = reason;
-                checkBoxUseFastBulbBracketing.Checked = cameraProfile.GetFastBulbBracketing();
+                checkBoxUseFastBulbBracketing.Checked = cameraProfile.UseFastBulbBracketing;
                 checkBoxUseFastBulbBracketing.Enabled = !imageProcessingConfigured;
                 numericUpDownBulbBracketPauseNormal.Enabled = !imageProcessingConfigured;
                 numericUpDownBulbBracketPauseISO.Enabled = !imageProcessingConfigured;
                 numericUpDownBulbBracketPauseLong.Enabled = !imageProcessingConfigured;
                 numericUpDownBulbBracketPauseNormal.Value = GetValidUpDownValue(numericUpDownBulbBracketPauseNormal,
-                    cameraProfile.GetImageProcessingNormalPause());
+                    cameraProfile.BulbBracketPauseNormal);
                 numericUpDownBulbBracketPauseISO.Value = GetValidUpDownValue(numericUpDownBulbBracketPauseISO,
-                    (int) cameraProfile.GetImageProcessingISOPause());
+                    (int) cameraProfile.BulbBracketPauseISO);
                 numericUpDownBulbBracketPauseLong.Value = GetValidUpDownValue(numericUpDownBulbBracketPauseLong,
-                    cameraProfile.GetImageProcessingLongPause());
+                    cameraProfile.BulbBracketPauseLong);
             }
         }
 
@@ -1491,7 +1491,7 @@ namespace App.PanTiltUi
             ucPropertyStringCopyright.ListeningForCameraPropertyChanges = false;
             ucPropertyStringOwner.ListeningForCameraPropertyChanges = false;
 
-            cameraProfile.SetImageNumber(int.Parse(this.labelImageNumber.Text) - 1);
+            cameraProfile.ImageNumber = int.Parse(this.labelImageNumber.Text) - 1;
 
             ucPropertyStringBodyID.PerformPropertyValueChanged();
             ucPropertyStringFirmwareVersion.PerformPropertyValueChanged();

@@ -4,5 +4,9 @@ namespace App.PanTiltUi
 {
     public partial class CameraProfileDialog : Form
     {
+        public CameraProfileDialog()
+        {
+            InitializeComponent();
+        }
     }
 }

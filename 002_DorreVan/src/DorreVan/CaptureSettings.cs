@@ -241,17 +241,17 @@ namespace TordeVex
             }
         }
 
-        public string BuildFileName(Camera imageNumber)
+        public string BuildFileName(App.Events.Commands.CameraSession imageNumber)
         {
             int imageIndex;
             if (imageNumber == null)
                 imageIndex = 1;
             else
-                imageIndex = imageNumber.Get();
+                imageIndex = imageNumber.ImageNumber;
             return BuildFileName(imageIndex);
         }
 
-        public string GetNextImagePathName(Camera imageNumber)
+        public string GetNextImagePathName(App.Events.Commands.CameraSession imageNumber)
         {
             string newPathName = BuildFolderName(this.BeginNewSession, false);
             if (!System.IO.Directory.Exists(newPathName))
@@ -264,28 +264,28 @@ namespace TordeVex
                 {
                 }
             }
-            bool newFolderChange = (this.BeginNewSession == true || (resetImageNumbersWithNewSession == true && String.Compare(imageNumber.folderPathName, newPathName, true) != 0));
+            bool newFolderChange = (this.BeginNewSession == true || (resetImageNumbersWithNewSession == true && String.Compare(imageNumber.PreviousFolderName, newPathName, true) != 0));
             if (newFolderChange == true)
             {
                 BeginNewSession = false;
-                if ((continuousNumbering == false) || (imageNumber.Get() > imageNumberMaximum)) // 210625 - In continuous numbering mode, this will only be reached after the specified subfolder has been full.
+                if ((continuousNumbering == false) || (imageNumber.ImageNumber > imageNumberMaximum)) // 210625 - In continuous numbering mode, this will only be reached after the specified subfolder has been full.
                 {
                     if (resetImageNumbersWithNewSession == true)
-                        imageNumber.Set(0); // First image will be 1
+                        imageNumber.ImageNumber = 0; // First image will be 1
                 }
                 else if (continuousNumbering == true)
-                    imageNumber.Set(startingNumber - 1); // First image will be startingNumber, maybe because the user aborted camera capture while a new session folder and images were detected.
+                    imageNumber.ImageNumber = startingNumber - 1; // First image will be startingNumber, maybe because the user aborted camera capture while a new session folder and images were detected.
             }
-            imageNumber.folderPathName = newPathName;
+            imageNumber.PreviousFolderName = newPathName;
             if (incrementImageNumber == true)
-                imageNumber.Set(imageNumber.Get() + 1);
+                imageNumber.ImageNumber = imageNumber.ImageNumber + 1;
 
             return newPathName + BuildFileName(imageNumber);
         }
 
-        public string IssueNextImagePathName(string oldFileName, uint cameraID, Camera imageNumber)
+        public string IssueNextImagePathName(string oldFileName, uint cameraID, App.Events.Commands.CameraSession imageNumber)
         {
-            string oldFolderPathName = imageNumber.folderPathName;
+            string oldFolderPathName = imageNumber.PreviousFolderName;
             bool useOldFileNumber = false;
             string sequentialFileSuffix = ".unk";
             int titleEnd = -1;
@@ -294,9 +294,9 @@ namespace TordeVex
             {
                 int length = oldFileName.Length - titleEnd;
                 sequentialFileSuffix = oldFileName.Substring(titleEnd, length);
-                if (cameraID != 0 && cameraID == imageNumber.currentCameraID)
+                if (cameraID != 0 && cameraID == imageNumber.LastGroupID)
                     useOldFileNumber = true;
-                imageNumber.currentCameraID = cameraID;
+                imageNumber.LastGroupID = cameraID;
             }
             this.incrementImageNumber = !useOldFileNumber;
             String destinationFolder = oldFolderPathName;

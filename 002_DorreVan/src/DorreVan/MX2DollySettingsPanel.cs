@@ -135,10 +135,10 @@ namespace TordeVex {
 
 		public void Recalculate( Project proj, GBOptions.Options opts, TalmeVio.CameraShutter.AutoRamp ramp ) {
 
-			DateTime start = Project.Program.NextStartTime( opts.camLocationOpts.CurrentLocation, proj.timelapseTimer.ActivationTime() );
+			DateTime start = Project.Program.NextStartTime( opts.camLocationOpts.CurrentLocation, proj.timelapseTimer.GetInterval() );
 			labelStart.Text = string.Format("Start: {0}", start.ToString("T"));
 
-			DateTime stop = Project.Program.NextEndTime( start, opts.camLocationOpts.CurrentLocation, proj.timelapseTimer.ActivationTime() );
+			DateTime stop = Project.Program.NextEndTime( start, opts.camLocationOpts.CurrentLocation, proj.timelapseTimer.GetInterval() );
 			labelStop.Text = string.Format(" End: {0}", stop.ToString("T"));
 
 			long steps30, steps24;

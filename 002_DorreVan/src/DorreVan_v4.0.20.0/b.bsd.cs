@@ -40,7 +40,7 @@ namespace AutoRamp
     private bool ignoreEvents;
     private TalmeVio.CameraShutter shutter;
 
-    public global::B.Camera Camera;
+    public App.Events.Commands.CameraSession Camera;
     public TalmeVio.CameraShutter.AutoRamp AutoRampState;
     public TordeVex.Project Project;
     public GBOptions.Options Options;

@@ -627,5 +627,36 @@ namespace GBOptions {
             get { return dollyStepWithNoCamera; }
             set { dollyStepWithNoCamera = value; }
         }
+
+        /// <summary>
+        /// Copies the pictures on the camera's card that came after the last one copied into the project's capture folder,
+        /// a line for each through lineWriter; returns what was copied.
+        /// </summary>
+        public string CopyCameraFolder(App.Events.Commands.CameraSession camera, TordeVex.Project project)
+        {
+            App.Events.Results.StorageBrowser card = new App.Events.Results.StorageBrowser(camera);
+            System.Collections.ArrayList names = card.GetFileNames(lastImageNameCopiedFromCamera);
+            string sessionFolder = camera.lastFolderName;
+            camera.lastFolderName = project.Capture.FolderName;
+            numberImagesCopiedFromCamera = 0;
+            firstImageNameCopiedFromCamera = "";
+            try
+            {
+                foreach (string name in names)
+                {
+                    camera.host.DownloadCameraStorageItem(card.FindFile(name), camera);
+                    if (numberImagesCopiedFromCamera++ == 0)
+                        firstImageNameCopiedFromCamera = name;
+                    lastImageNameCopiedFromCamera = name;
+                    if (lineWriter != null)
+                        lineWriter(string.Format("{0} copied from memory card", name));
+                }
+            }
+            finally
+            {
+                camera.lastFolderName = sessionFolder;
+            }
+            return string.Format("{0} images copied from memory card to {1}", numberImagesCopiedFromCamera, project.Capture.FolderName);
+        }
 	}
 }

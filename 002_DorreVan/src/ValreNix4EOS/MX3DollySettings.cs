@@ -3,8 +3,6 @@ using System;
 using System.Windows.Forms;
 using System.IO.Ports;
 
-using GBUtility;
-using GBCamera;
 
 namespace ValreNix
 {

@@ -671,7 +671,7 @@ namespace TordeVex
         /// Finds the value that applies given the step number
         /// </summary>
         /// <returns>the value to use</returns>
-        public double LookupValue(Camera camera, Series curveSplines, int exposureNumber, DateTime timelapseStart, DateTime timeOfDay, StatusCodes.CameraLUM cam, bool autoUpdate)
+        public double LookupValue(App.Events.Commands.CameraSession camera, Series curveSplines, int exposureNumber, DateTime timelapseStart, DateTime timeOfDay, StatusCodes.CameraLUM cam, bool autoUpdate)
         {
             double value = 0.0;
             if ((curveSplines != null) && (curveSplines.Point.Count > 0))

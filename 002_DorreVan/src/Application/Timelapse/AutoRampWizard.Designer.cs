@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
-using GBUtility;
 using TalmeVio;
 using GBOptions;
 using TordeVex;
@@ -16,7 +15,7 @@ namespace AutoRamp
     {
         #region private data members
         CameraShutter autoRamper;
-        Camera camera = null;
+        App.Events.Commands.CameraSession camera = null;
         Options opts;
         public Project Project;
         private bool sunset;
@@ -110,7 +109,7 @@ namespace AutoRamp
                 SetNDFilterStops();
             }
         }
-        public Camera Camera
+        public App.Events.Commands.CameraSession Camera
         {
             get
             {

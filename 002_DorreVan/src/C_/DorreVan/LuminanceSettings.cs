@@ -31,7 +31,7 @@ namespace TordeVex
 
 		public LuminanceSettings()
 		{
-			histSpec = (Histogram.HistSpecification) Histogram.Center.Clone();
+			histSpec = (Histogram.HistSpecification) Histogram.DefaultHistSpec.Clone();
 		}
 	
 		public object Clone()

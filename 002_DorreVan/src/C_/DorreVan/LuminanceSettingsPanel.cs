@@ -18,7 +18,7 @@ namespace TordeVex
 	{
 		// Fields
 		private LuminanceSettings luminanceSettings;
-		private PreviewCanvas.CameraObject cameraObj;
+		private App.Events.Jobs.ImageFile cameraObj;
 		private ImageCanvas imageGBControl;
 		private ImageCanvas histogramGBControl;
 		private System.Drawing.Bitmap imageBitmap;
@@ -47,9 +47,17 @@ namespace TordeVex
 		private System.Windows.Forms.Label label_HistogramTitle;
 		private System.ComponentModel.IContainer components = null;
 
-		public PreviewCanvas.CameraObject CamObj
+		public App.Events.Jobs.ImageFile CamObj
 		{
 			get { return cameraObj;}
+			set
+			{
+				// the picture to meter
+				cameraObj = value;
+				originalImageBitmap = new Bitmap(cameraObj.FullPathName);
+				imageBitmap = originalImageBitmap.Clone(new Rectangle(0, 0, originalImageBitmap.Width, originalImageBitmap.Height), System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+				ApplyChanges();
+			}
 		}
 	
 		public LuminanceSettings Settings
@@ -118,7 +126,7 @@ namespace TordeVex
 			{
 				using (Bitmap bm = new Bitmap(originalImageBitmap))
 				{
-					histAnalyzer.Analyze_Method(bm);
+					histAnalyzer.ComputeHistogram(bm);
 
 					float outerWidth = gbc.Width;
 					float outerHeight = gbc.Height;
@@ -183,9 +191,9 @@ namespace TordeVex
 				}
 				else
 				{
-					label_HistogramTitle.Text = string.Format("Luminance = {0:N2}{1}", histAnalyzer.HistSpec, histAnalyzer.HistSpec.HistMethodSuffix());
+					label_HistogramTitle.Text = string.Format("Luminance = {0:N2}{1}", histAnalyzer.MeanLuminance, histAnalyzer.HistSpec.HistMethodSuffix());
 					
-					histAnalyzer.Draw(g, 0, 0, gbc.Width, gbc.Height);
+					histAnalyzer.DrawHistogram(g, 0, 0, gbc.Width, gbc.Height);
 				}
 			}
 			catch (Exception exc)
@@ -198,7 +206,7 @@ namespace TordeVex
 		{
 			// apply changes as the radio buttons are changing around
 			histAnalyzer.HistSpec = luminanceSettings.HistSpec;
-			histAnalyzer.Image = imageBitmap;
+			histAnalyzer.ComputeHistogram(imageBitmap);
 
 			imageGBControl.Invalidate();
 			histogramGBControl.Invalidate();

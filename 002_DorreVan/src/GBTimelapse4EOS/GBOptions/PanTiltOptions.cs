@@ -1172,7 +1172,7 @@ namespace GBOptions
                                 }
                             }
 
-                            Ftp.B.e = this.isEmotimo;
+                            Ftp.DeviceLink.IsEmotimo = this.isEmotimo;
 
                             if (this.IsMasterSlaveCompatible)
                             {

@@ -78,7 +78,7 @@ namespace App.Capture
 
         private bool simulateAutoRamp;
 
-        private global::B.Camera camera;
+        private App.Events.Commands.CameraSession camera;
 
         private bool alignSunrise;
 
@@ -361,12 +361,12 @@ namespace App.Capture
             }
         }
 
-        public void Initialize(GBOptions.Options options, TordeVex.Project project, TordeVex.ProgramSettings settings, TordeVex.RamperSettings ramper, global::B.Camera camera)
+        public void Initialize(GBOptions.Options options, TordeVex.Project project, TordeVex.ProgramSettings settings, TordeVex.RamperSettings ramper, App.Events.Commands.CameraSession camera)
         {
             ComputeEntries(options, project, settings, ramper, camera, false, out Images);
         }
 
-        public void Start(GBOptions.Options options, TordeVex.Project project, TordeVex.ProgramSettings settings, TordeVex.RamperSettings ramper, global::B.Camera camera)
+        public void Start(GBOptions.Options options, TordeVex.Project project, TordeVex.ProgramSettings settings, TordeVex.RamperSettings ramper, App.Events.Commands.CameraSession camera)
         {
             StartTime = DateTime.Now;
             settings.TimeStarted = StartTime;

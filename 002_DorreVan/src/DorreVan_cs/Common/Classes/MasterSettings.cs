@@ -1,5 +1,4 @@
 using GBOptions;
-using GBUtility;
 using System;
 
 namespace TordeVex

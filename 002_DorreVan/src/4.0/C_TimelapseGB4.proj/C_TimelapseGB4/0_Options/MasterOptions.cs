@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using System.Resources;
 using System.Windows.Forms;
 
-using GBUtility;
 using TalmeVio;
 
 namespace GBOptions

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Resources;
 using System.Windows.Forms;
-using GBUtility;
 
 namespace App.PanTiltUi
 {

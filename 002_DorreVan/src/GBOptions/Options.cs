@@ -1,0 +1,180 @@
+using System;
+
+namespace GBOptions
+{
+    /// <summary>
+    /// The program's options, as the options file keeps them: one group per part of the program.
+    /// </summary>
+    [Serializable()]
+    public class Options
+    {
+        public static int MajorVersion = 1, MinorVersion = 1;
+        public int majorVersion, minorVersion;
+
+        public MainOptions mainOpts;
+        public DebugOptions debugOpts;
+        public MasterOptions masterOpts;
+        public PanTiltOptions panTiltOpts;
+        public AutoRampOptions autorampOpts;
+        public CamLocationOptions camLocationOpts;
+        public DollyOptions dollyOpts;
+        public FeatureOptions featureOpts;
+        public CommunicationOptions communicationOpts;
+        public PhidgetOptions phidgetOpts;
+
+        public Options()
+        {
+            Initialize();
+        }
+
+        /// <summary>
+        /// Sets every group to its defaults.
+        /// </summary>
+        public void Initialize()
+        {
+            majorVersion = MajorVersion;
+            minorVersion = MinorVersion;
+            mainOpts = new MainOptions();
+            debugOpts = new DebugOptions();
+            masterOpts = new MasterOptions();
+            panTiltOpts = new PanTiltOptions();
+            autorampOpts = new AutoRampOptions();
+            camLocationOpts = new CamLocationOptions();
+            dollyOpts = new DollyOptions();
+            featureOpts = new FeatureOptions();
+            communicationOpts = new CommunicationOptions();
+            phidgetOpts = new PhidgetOptions();
+        }
+
+        /// <summary>
+        /// Brings options read from an older file up to this version: the auto-ramp and feature settings that
+        /// version 1.0 kept with the main options move to their own groups.
+        /// </summary>
+        public void updateToVersion()
+        {
+            if (majorVersion < 1 || (majorVersion == 1 && minorVersion < 1))
+            {
+                autorampOpts.UseISOWithNDFilters = mainOpts.UseISOWithNDFilters;
+                autorampOpts.UseISOSmallSteps = mainOpts.UseISOSmallSteps;
+                autorampOpts.UseISOCalibrationTable = mainOpts.UseISOCalibrationTable;
+                autorampOpts.ShowTEVScriptControls = mainOpts.ShowTEVScriptControls;
+                autorampOpts.EnableAutoRampHDR = mainOpts.EnableAutoRampHDR;
+                autorampOpts.SkipRawInCameraHDR = mainOpts.SkipRawInCameraHDR;
+                featureOpts.ShowDollyControls = mainOpts.ShowDollyControls;
+                featureOpts.ShowPanTiltControls = mainOpts.ShowPanTiltControls;
+            }
+            majorVersion = MajorVersion;
+            minorVersion = MinorVersion;
+        }
+
+        /// <summary>
+        /// Which bulb controller the enabled devices give: false when more than one could time bulb exposures and
+        /// the user has to choose; forceInternal when the enabled one is not connected.
+        /// </summary>
+        public bool CheckBulbControllers(out string message, out bool warnIfChecked, out bool forceInternal, out MasterOptions.BulbControllers controller)
+        {
+            message = "";
+            warnIfChecked = false;
+            forceInternal = false;
+            controller = MasterOptions.BulbControllers.Internal;
+            bool mx = dollyOpts.EnableMX2BulbControl, tb3 = panTiltOpts.EnableTB3BulbControl;
+            if (mx && tb3)
+            {
+                message = "Both the MX2 and the TB3 can control bulb exposures";
+                warnIfChecked = true;
+                return false;
+            }
+            if (mx)
+            {
+                controller = MasterOptions.BulbControllers.MX;
+                forceInternal = !dollyOpts.PortIsOpen;
+            }
+            else if (tb3)
+            {
+                controller = MasterOptions.BulbControllers.TB3;
+                forceInternal = !panTiltOpts.IsPortOpen();
+            }
+            if (forceInternal)
+                message = string.Format("The {0} bulb controller is not connected: the camera times bulb exposures", MasterOptions.BulbName(controller));
+            return true;
+        }
+    }
+
+    /// <summary>
+    /// Where the camera is, for the sun times.
+    /// </summary>
+    [Serializable()]
+    public class CamLocationOptions
+    {
+        public CamLocation CurrentLocation = new CamLocation();
+    }
+
+    /// <summary>
+    /// The MX2 dolly, stepped through a serial port: a pulse on the DTR line moves it one step.
+    /// </summary>
+    [Serializable()]
+    public class DollyOptions
+    {
+        public string ComPort = "COM1";
+        public bool MetricUnits = false;
+        public double MinimumStep = 0.01, MaximumStep = 10.0, MaximumTravel = 200.0;
+        public bool EnableMX2BulbControl = false;
+        [System.Xml.Serialization.XmlIgnore()]
+        public int StepCount;
+        private System.IO.Ports.SerialPort serialPort;
+
+        [System.Xml.Serialization.XmlIgnore()]
+        public bool PortIsOpen
+        {
+            get { return serialPort != null && serialPort.IsOpen; }
+        }
+
+        /// <summary>
+        /// Moves the dolly one step and counts it; the port opens on the first step.
+        /// </summary>
+        public void Pulse()
+        {
+            if (!PortIsOpen)
+            {
+                serialPort = new System.IO.Ports.SerialPort(ComPort);
+                serialPort.Open();
+            }
+            serialPort.DtrEnable = true;
+            System.Threading.Thread.Sleep(50);
+            serialPort.DtrEnable = false;
+            StepCount++;
+        }
+    }
+
+    /// <summary>
+    /// Which of the program's features show.
+    /// </summary>
+    [Serializable()]
+    public class FeatureOptions
+    {
+        public bool ShowApertureControls = false;
+        public bool ShowDollyControls = false;
+        public bool ShowPanTiltControls = false;
+        public bool SyncContinuousWithPanTilt = false;
+    }
+
+    /// <summary>
+    /// Whether notifications, and those by e-mail, are sent.
+    /// </summary>
+    [Serializable()]
+    public class CommunicationOptions
+    {
+        public bool NotificationEnabled = false;
+        public bool EnableEmailNotification = false;
+    }
+
+    /// <summary>
+    /// The Phidget board that pulses motion-control outputs, and which of its outputs pulse.
+    /// </summary>
+    [Serializable()]
+    public class PhidgetOptions
+    {
+        public bool Enabled = false;
+        public int MocoOutputs = 1;
+    }
+}
