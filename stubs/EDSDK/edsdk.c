@@ -320,12 +320,77 @@ static unsigned char *makeBitmap(int width, int height, double stops, size_t *si
     return b;
 }
 
+/* Object events reach the host from the camera's own thread, a moment after the picture (a camera writes it first),
+   as they do from a real camera: never inside the command that took it, and none once the session is closed. */
+typedef struct Pending { uint32_t event; Object *item; double due; struct Pending *next; } Pending;
+static Pending *pendingHead, *pendingTail;
+static pthread_mutex_t pendingLock = PTHREAD_MUTEX_INITIALIZER;
+static pthread_mutex_t deliveringLock = PTHREAD_MUTEX_INITIALIZER;
+static pthread_cond_t pendingCond = PTHREAD_COND_INITIALIZER;
+static pthread_t deliveryThread;
+
+EdsError EdsRelease(void *ref);
+
+static void *deliverObjectEvents(void *arg)
+{
+    for (;;) {
+        pthread_mutex_lock(&pendingLock);
+        while (!pendingHead) pthread_cond_wait(&pendingCond, &pendingLock);
+        double wait = pendingHead->due - now();
+        if (wait > 0) {
+            pthread_mutex_unlock(&pendingLock);
+            struct timespec writing = { 0, (long)(wait * 1e9) };
+            nanosleep(&writing, NULL);
+            continue;
+        }
+        Pending *p = pendingHead;
+        pendingHead = p->next;
+        if (!pendingHead) pendingTail = NULL;
+        pthread_mutex_lock(&deliveringLock);
+        pthread_mutex_unlock(&pendingLock);
+        if (objectHandler) {
+            pthread_mutex_lock(&lock);
+            p->item->refs++;
+            pthread_mutex_unlock(&lock);
+            objectHandler(p->event, p->item, objectContext);
+        }
+        pthread_mutex_unlock(&deliveringLock);
+        EdsRelease(p->item);
+        free(p);
+    }
+    return NULL;
+}
+
+/* Drops the events not yet delivered, after the one being delivered. */
+static void dropObjectEvents(void)
+{
+    pthread_mutex_lock(&pendingLock);
+    pthread_mutex_lock(&deliveringLock);
+    Pending *p = pendingHead;
+    pendingHead = pendingTail = NULL;
+    pthread_mutex_unlock(&deliveringLock);
+    pthread_mutex_unlock(&pendingLock);
+    while (p) {
+        Pending *next = p->next;
+        EdsRelease(p->item);
+        free(p);
+        p = next;
+    }
+}
+
+/* Queues the event; the picture's own reference goes with it and is dropped once it is delivered. */
 static void fireObject(uint32_t event, Object *item)
 {
-    if (objectHandler) {
-        item->refs++;
-        objectHandler(event, item, objectContext);
-    }
+    Pending *p = calloc(1, sizeof(Pending));
+    p->event = event;
+    p->item = item;
+    p->due = now() + 0.05;
+    pthread_mutex_lock(&pendingLock);
+    if (!deliveryThread) pthread_create(&deliveryThread, NULL, deliverObjectEvents, NULL);
+    if (pendingTail) pendingTail->next = p; else pendingHead = p;
+    pendingTail = p;
+    pthread_cond_signal(&pendingCond);
+    pthread_mutex_unlock(&pendingLock);
 }
 
 static void fireProperty(uint32_t id, uint32_t param)
@@ -362,11 +427,6 @@ static void takePicture(double bulbSeconds)
             addChild(&folder100, item);
         }
         fireObject(saveTo == 1 ? 0x204 : 0x208, item);
-        if (item->refs == 1 && !item->fixed) {
-            free(item->data);
-            free(item);
-        } else
-            item->refs--;
     }
 }
 
@@ -468,7 +528,12 @@ EdsError EdsGetDeviceInfo(void *cam, EdsDeviceInfo *info)
 
 EdsError EdsOpenSession(void *cam) { return cam == &camera ? EDS_ERR_OK : EDS_ERR_INVALID_HANDLE; }
 
-EdsError EdsCloseSession(void *cam) { return cam == &camera ? EDS_ERR_OK : EDS_ERR_INVALID_HANDLE; }
+EdsError EdsCloseSession(void *cam)
+{
+    if (cam != &camera) return EDS_ERR_INVALID_HANDLE;
+    dropObjectEvents();
+    return EDS_ERR_OK;
+}
 
 EdsError EdsGetVolumeInfo(void *ref, EdsVolumeInfo *info)
 {
