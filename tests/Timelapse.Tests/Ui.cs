@@ -33,6 +33,23 @@ namespace Timelapse.Tests
             return done();
         }
 
+        // Runs the action and, when it opens a dialog of type T, answers it as a user would.
+        public static void Answer<T>(Action action, Action<T> answer) where T : Form
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                var dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (dialog != null)
+                {
+                    timer.Stop();
+                    answer(dialog);
+                }
+            };
+            timer.Start();
+            try { action(); } finally { timer.Dispose(); }
+        }
+
         // Runs the action and closes every message box it shows; returns "caption: text" of each.
         public static List<string> MessageBoxes(Action action)
         {

@@ -2121,7 +2121,33 @@ namespace App.Events.Commands
                     return cameraModel.modelProfile.bulbMinimum;
             }
         }
-      
-  
+
+        #region The main window's names
+        public string GetName() { return DisplayName; }
+        public string GetCameraId() { return DisplayName; }
+        public string GetDescription() { return Name; }
+        public bool IsConnected() { return Connected; }
+        public bool IsInitialized() { return Initialized; }
+        public bool IsEngaged() { return Engaged; }
+        public void SetEngaged(bool engage) { Engaged = engage; }
+        public bool IsCapturing() { return DownloadsPendingCounter > 0; }
+        public bool IsDownloading() { return DownloadsPending; }
+        public int GetImagesRemaining() { return DownloadsPendingCounter; }
+        public uint GetFreeShots() { return AvailableShots; }
+        public void CancelCapture(bool l) { StopShutter(l); }
+        public string DiskStatusText { get { return statusTextA; } set { statusTextA = value; } }
+        public string ErrorStatusText { get { return statusTextB; } set { statusTextB = value; } }
+        public string JobStatusText { get { return statusTextC; } set { statusTextC = value; } }
+
+        public void DownloadFromCard(bool l)
+        {
+            throw new NotImplementedException("issue \"Live view, history playback and memory card\"");
+        }
+
+        public void Release(bool l)
+        {
+            throw new NotImplementedException("issue \"Test shot, release modes, camera settings and image download\"");
+        }
+        #endregion
     }
 }

@@ -5,7 +5,6 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 
-using GBUtility;
 using GBOptions;
 using TordeVex;
 using TalmeVio;
@@ -39,14 +38,14 @@ namespace App.Capture
             {
                 CurrentProject.Setup.InitializeCurrentSpec();
 
-                foreach (CameraView cam in CameraEntries)
+                foreach (CameraEntry cam in CameraEntries)
                 {
                     CurrentProject.Setup.CurrentSpecAdd(cam.Camera);
                 }
 
                 CurrentProject.Setup.CurrentCameraNameList = new ArrayList();
 
-                foreach (CameraView cam in CameraEntries)
+                foreach (CameraEntry cam in CameraEntries)
                 {
                     CurrentProject.Setup.CurrentCameraNameList.Add(cam.Camera.GetCameraId());
                 }
@@ -66,7 +65,7 @@ namespace App.Capture
                     CurrentProject.Setup.FromList = true;
                     CurrentProject.Setup.savedSpec = (ArrayList)CurrentProject.Setup.currentSpec.Clone();
                     CurrentProject.changed = true;
-                    this.saveProjectTo(CurrentProject.PathName);
+                    this.SaveProject(CurrentProject.PathName);
                 }
             }
         }
@@ -75,7 +74,7 @@ namespace App.Capture
         {
             if (ActiveCameraEntry != null)
             {
-                global::B.Camera selectedCamera = ActiveCameraEntry.Camera;
+                App.Events.Commands.CameraSession selectedCamera = ActiveCameraEntry.Camera;
 
                 if (selectedCamera != null)
                 {
@@ -200,7 +199,7 @@ namespace App.Capture
             {
                 if (ActiveCameraEntry != null)
                 {
-                    global::B.Camera camera = ActiveCameraEntry.Camera;
+                    App.Events.Commands.CameraSession camera = ActiveCameraEntry.Camera;
 
                     if (theselectedpage == this.ExposureTab)
                     {

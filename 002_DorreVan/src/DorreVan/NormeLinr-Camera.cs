@@ -130,7 +130,7 @@ namespace App.Capture
         #endregion
         private void ShowStatusText(string text)
         {
-            if (CurrentProject != null && CurrentProject.MasterSettings.MasterSlaveMode == GBOptions.MasterOptions.MasterSlaveModes.None
+            if (CurrentProject != null && CurrentProject.MasterSettings.MasterSlaveMode == GBOptions.MasterOptions.MasterSlaveModes.Autonomous
                 || CurrentProject.MasterSettings.Master_Message)
             {
                 IntervalLabel.Text = text;
@@ -687,7 +687,7 @@ namespace App.Capture
             else
                 if (!endedManually)      // Restart program
             {
-                if (CurrentProject.Program.RunFrequency != TordeVex.ProgramSettings.FrequencyKind.Once)
+                if (CurrentProject.Program.RunFrequency != TordeVex.ProgramSettings.RunHowOften.Once)
                 {
                     Thread.Sleep(2000);
                     ScheduleNextRun();
@@ -888,7 +888,7 @@ namespace App.Capture
 
             int p = 0;
 
-            foreach (CameraSlot gbc in CameraEntries)
+            foreach (CameraEntry gbc in CameraEntries)
             {
                 if (p == (int)canvas.Tag)
                 {
@@ -1074,7 +1074,7 @@ namespace App.Capture
 
             int p = 0;
 
-            foreach (CameraSlot gbc in CameraEntries)
+            foreach (CameraEntry gbc in CameraEntries)
             {
                 bool isCurrent = (gbc == ActiveCameraEntry) ? true : false; // used for watermark
 

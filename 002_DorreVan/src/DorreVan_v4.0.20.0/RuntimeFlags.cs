@@ -21,6 +21,9 @@ namespace AutoRamp
         public static double K = 0;
         public static bool bmm = false;
 
+        /// <summary>Slaves count the program in steps (else in seconds); the AE mode is switched by a program or the registry.</summary>
+        public static bool CountInSteps = true, RunAEModeProgram, SetAEModeRegistry;
+
         /// <summary>The NDEV reference duration in seconds: ND filters go on or off when Tv crosses it.</summary>
         public static double Y = 1.0;
 

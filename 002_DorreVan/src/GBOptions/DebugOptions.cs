@@ -139,6 +139,8 @@ namespace GBOptions
 			}
 			return test;
 		}
+		public bool IsEnabled(string flag) { return GetFlag(flag); }
+		public bool IsTraceEnabled(string flag) { return GetFlag(flag); }
 		public bool GetFlagWithOverride(string flag, bool bugTest)
 		{
 			bool test = false;

@@ -87,7 +87,7 @@ namespace GBOptions
             if (mx)
             {
                 controller = MasterOptions.BulbControllers.MX;
-                forceInternal = !dollyOpts.PortIsOpen;
+                forceInternal = !dollyOpts.PortIsOpen();
             }
             else if (tb3)
             {
@@ -118,23 +118,44 @@ namespace GBOptions
         public string ComPort = "COM1";
         public bool MetricUnits = false;
         public double MinimumStep = 0.01, MaximumStep = 10.0, MaximumTravel = 200.0;
+        public double DefaultStep = 1.0;
         public bool EnableMX2BulbControl = false;
         [System.Xml.Serialization.XmlIgnore()]
         public int StepCount;
+        /// <summary>An MX3 dolly is the master, and whether it waits for this program.</summary>
+        [System.Xml.Serialization.XmlIgnore()]
+        public bool MX3_IsMaster, MX3_IsWaiting;
         private System.IO.Ports.SerialPort serialPort;
 
-        [System.Xml.Serialization.XmlIgnore()]
-        public bool PortIsOpen
+        public bool PortIsOpen()
         {
-            get { return serialPort != null && serialPort.IsOpen; }
+            return serialPort != null && serialPort.IsOpen;
         }
+
+        public void CloseSerialPort()
+        {
+            if (PortIsOpen())
+                serialPort.Close();
+        }
+
+        public void MX3Resume()
+        {
+            throw new NotImplementedException(MotionControlIssue);
+        }
+
+        public void MX3Refresh()
+        {
+            throw new NotImplementedException(MotionControlIssue);
+        }
+
+        internal const string MotionControlIssue = "issue \"Motion control: pan/tilt head, dollies, Phidget and master/slave\"";
 
         /// <summary>
         /// Moves the dolly one step and counts it; the port opens on the first step.
         /// </summary>
         public void Pulse()
         {
-            if (!PortIsOpen)
+            if (!PortIsOpen())
             {
                 serialPort = new System.IO.Ports.SerialPort(ComPort);
                 serialPort.Open();
@@ -156,6 +177,8 @@ namespace GBOptions
         public bool ShowDollyControls = false;
         public bool ShowPanTiltControls = false;
         public bool SyncContinuousWithPanTilt = false;
+        public bool ShowMasterSlave = false;
+        public bool StopLiveViewForTimelapse = true;
     }
 
     /// <summary>
@@ -166,6 +189,11 @@ namespace GBOptions
     {
         public bool NotificationEnabled = false;
         public bool EnableEmailNotification = false;
+
+        public void sendMessage(string subject, string body, string attachment)
+        {
+            throw new NotImplementedException("issue \"Notifications and FTP upload\"");
+        }
     }
 
     /// <summary>
@@ -176,5 +204,17 @@ namespace GBOptions
     {
         public bool Enabled = false;
         public int MocoOutputs = 1;
+        [System.Xml.Serialization.XmlIgnore()]
+        public bool IsOpen;
+
+        public void Open()
+        {
+            throw new NotImplementedException(DollyOptions.MotionControlIssue);
+        }
+
+        public void Pulse(int outputs)
+        {
+            throw new NotImplementedException(DollyOptions.MotionControlIssue);
+        }
     }
 }

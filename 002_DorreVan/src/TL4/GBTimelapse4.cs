@@ -13,12 +13,14 @@ using GBOptions;
 using TordeVex;
 using ValsaRo.Properties;
 
-using B;
-using b;
+using ActiveCameraHost = App.Events.Core.PropertyContext;
+using App.Events.Core;
 using StatusCodes;
 
 namespace App.Capture
 {
+    using Camera = App.Events.Commands.CameraSession;
+
     public partial class MainForm : Form
     {
         #region camera selection code
@@ -63,13 +65,13 @@ namespace App.Capture
 
             if (CameraSelector.Items.Count > 0)
             {
-                ActiveCameraHost.CameraListItem selectedItem = (ActiveCameraHost.CameraListItem)CameraSelector.SelectedItem;
+                ActiveCameraHost.CameraDescriptor selectedItem = (ActiveCameraHost.CameraDescriptor)CameraSelector.SelectedItem;
                 if (selectedItem.IsAvailable)
                     selectedName = string.Copy(selectedItem.GetName());
             }
 
             CameraList = new ArrayList();
-            foreach (ActiveCameraHost.CameraListItem item in cameraItems)
+            foreach (ActiveCameraHost.CameraDescriptor item in cameraItems)
                 CameraList.Add(item);
 
             PendingRequestCount = CameraList.Count;
@@ -108,7 +110,7 @@ namespace App.Capture
                 else
                 {
                     SetStatusTextSafe("Scanning for cameras");
-                    SessionControl.ScanCameras(CameraHostSlot);
+                    SessionControl.ScanForCameras(CameraHostSlot);
                 }
             }
         }
@@ -116,7 +118,7 @@ namespace App.Capture
         /// <summary>
         /// Connect the given camera or pick one according to the project setup
         ///</summary> 
-        private void AutoConnectCamera(ActiveCameraHost.CameraListItem cameraItem)
+        private void AutoConnectCamera(ActiveCameraHost.CameraDescriptor cameraItem)
         {
             bool connectAllowed = true;
 
@@ -141,7 +143,7 @@ namespace App.Capture
                     {
                         try
                         {
-                            cameraItem = (ActiveCameraHost.CameraListItem)CameraSelector.SelectedItem;
+                            cameraItem = (ActiveCameraHost.CameraDescriptor)CameraSelector.SelectedItem;
                             if (cameraItem != null && !cameraItem.IsAvailable)
                                 cameraItem = null;
 
@@ -150,7 +152,7 @@ namespace App.Capture
                                 IEnumerator items = CameraList.GetEnumerator();
                                 while (items.MoveNext() && cameraItem == null)
                                 {
-                                    ActiveCameraHost.CameraListItem item = (ActiveCameraHost.CameraListItem)items.Current;
+                                    ActiveCameraHost.CameraDescriptor item = (ActiveCameraHost.CameraDescriptor)items.Current;
                                     if (item.IsAvailable)
                                         cameraItem = item;
                                 }
@@ -171,7 +173,7 @@ namespace App.Capture
                         IEnumerator items = CameraList.GetEnumerator();
                         while (items.MoveNext() && cameraItem == null)
                         {
-                            ActiveCameraHost.CameraListItem item = (ActiveCameraHost.CameraListItem)items.Current;
+                            ActiveCameraHost.CameraDescriptor item = (ActiveCameraHost.CameraDescriptor)items.Current;
                             if (item.IsAvailable)
                             {
                                 modelName = TalmeVio.CameraModel.FindModelName(item.GetName());
@@ -194,7 +196,7 @@ namespace App.Capture
                         IEnumerator items = CameraList.GetEnumerator();
                         while (items.MoveNext() && cameraItem == null)
                         {
-                            ActiveCameraHost.CameraListItem item = (ActiveCameraHost.CameraListItem)items.Current;
+                            ActiveCameraHost.CameraDescriptor item = (ActiveCameraHost.CameraDescriptor)items.Current;
                             if (item.IsAvailable)
                             {
                                 IEnumerator names = CurrentProject.Setup.ConnectCameraNameList.GetEnumerator();
@@ -1045,7 +1047,7 @@ namespace App.Capture
 
         #region camera event handlers
 
-        private void OnJobStatusChanged(Camera camera, PreviewCanvas.JobStatus js)
+        private void OnJobStatusChanged(Camera camera, App.Events.Jobs.JobStatusChangedEventArgs js)
         {
             UpdateBusyStatus(camera);
 
@@ -1053,18 +1055,18 @@ namespace App.Capture
                 QueueAppendLog(string.Concat(js.ToString(), "->", camera.GetName()));
         }
 
-        private void OnShutdownTimerUpdated(Camera caller, ShutdownTimer timer)
+        private void OnShutdownTimerUpdated(Camera caller, App.Events.Commands.ShutdownTimerUpdateEventArgs timer)
         {
             if (AppOptions.debugOpts.IsTraceEnabled("traceShutdownTimerUpdateEvents"))
                 QueueAppendLog(string.Concat(timer.ToString(), "->", caller.GetName()));
         }
 
-        private void OnBulbStateChanged(Camera caller, SplashScreen.BulbState state)
+        private void OnBulbStateChanged(Camera caller, App.Events.Results.BulbEventArgs state)
         {
             if (AppOptions.debugOpts.IsTraceEnabled("traceBulbEvents"))
                 QueueAppendLog(string.Concat(state.ToString(), "->", caller.GetName()));
 
-            if (state.IsOpen)
+            if (state.IsStarted)
                 OnCameraIdle(caller);
             else
             {
@@ -1072,22 +1074,22 @@ namespace App.Capture
             }
         }
 
-        private void OnAfResultChanged(Camera caller, SplashScreen.AfResult result)
+        private void OnAfResultChanged(Camera caller, App.Events.Results.AfResultEventArgs result)
         {
             if (AppOptions.debugOpts.IsTraceEnabled("traceAfResultEvents"))
                 QueueAppendLog(string.Concat(result.ToString(), "->", caller.GetName()));
         }
 
-        private void OnComponentEvent(Camera caller, ComponentEvent componentEvent)
+        private void OnComponentEvent(Camera caller, App.Events.Core.ObjectEventArgs componentEvent)
         {
         }
 
         /// <summary>
         /// Copy a captured image into the mirror folder
         /// </summary>
-        private void MirrorImageFile(PreviewCanvas.CameraObject photo)
+        private void MirrorImageFile(App.Events.Jobs.ImageFile photo)
         {
-            string imageFile = string.Copy(photo.GetFileName());
+            string imageFile = string.Copy(photo.FullPathName);
             string projectFolder = string.Copy(CurrentProject.Capture.FolderName).ToUpper();
             string localPath = string.Copy(CurrentProject.Capture.MirrorFolder);
 
@@ -1131,22 +1133,22 @@ namespace App.Capture
             ExitSignal.Set();
         }
 
-        private void OnNewItemCreated(Camera caller, SplashScreen.NewItemInfo item)
+        private void OnNewItemCreated(Camera caller, App.Events.Results.ImageArgs item)
         {
             if (AppOptions.debugOpts.IsTraceEnabled("traceNewItemCreatedEvents"))
                 QueueAppendLog(string.Concat(item.ToString(), "->", caller.GetName()));
 
-            if (item.GetFileName() != null)
+            if (item.Item.FullPathName != null)
             {
                 BeginInvoke(new NewItemHandler(this.ProcessNewItem), new object[] { caller, item });
             }
         }
 
-        private void OnProgressValueChanged(Camera caller, ValueInfo value)
+        private void OnProgressValueChanged(Camera caller, App.Events.Commands.ProgressEventArgs value)
         {
             try
             {
-                ProgressBar.Value = value.GetValue();
+                ProgressBar.Value = value.PercentComplete;
             }
             catch
             {
@@ -1202,7 +1204,7 @@ namespace App.Capture
 
             CurrentProject.Capture.DateTimeFileNameFormat = AppOptions.mainOpts.DefaultDateTimeFileNameFormat;
 
-            ValsaRo.SessionHistory.MaximumImageCount = CurrentProject.Preview.MaximumImageCount;
+            GBTimelapseEOS.SessionHistory.MaximumImageCount = CurrentProject.Preview.MaximumImageCount;
             PlaybackTimer.Interval = CurrentProject.Preview.FrameInterval;
             CurrentProject.Mx2DollySettings.TravelLimit = AppOptions.dollyOpts.MaximumTravel;
             CurrentProject.Mx2DollySettings.StepDistance = AppOptions.dollyOpts.DefaultStep;
@@ -1259,7 +1261,7 @@ namespace App.Capture
                         if (!AppOptions.mainOpts.AllowMultipleCameras)
                             CurrentProject.Setup.NumberOfCameras = 1;
 
-                        ValsaRo.SessionHistory.MaximumImageCount = CurrentProject.Preview.MaximumImageCount;
+                        GBTimelapseEOS.SessionHistory.MaximumImageCount = CurrentProject.Preview.MaximumImageCount;
                         PlaybackTimer.Interval = CurrentProject.Preview.FrameInterval;
                         CleanupAutoCheck.Checked = CurrentProject.UsingManualLens;
 
@@ -1420,7 +1422,7 @@ namespace App.Capture
         /// </summary>   
         private void OnCameraSelected(object sender, EventArgs e)
         {
-            ActiveCameraHost.CameraListItem selectedItem = (ActiveCameraHost.CameraListItem)CameraSelector.SelectedItem;
+            ActiveCameraHost.CameraDescriptor selectedItem = (ActiveCameraHost.CameraDescriptor)CameraSelector.SelectedItem;
 
             if (selectedItem != null)
             {

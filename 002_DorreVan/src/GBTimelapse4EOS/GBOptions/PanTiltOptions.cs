@@ -2129,6 +2129,13 @@ namespace GBOptions
         {
             return serialPort.IsOpen;
         }
+        public bool IsDeviceReady() { return IsConnected(); }
+        public void CloseDevice() { Disconnect(); }
+
+        public void TB3Resume()
+        {
+            throw new NotImplementedException(DollyOptions.MotionControlIssue);
+        }
 
         #region Setup
         public void ApplyDefaultSetup()

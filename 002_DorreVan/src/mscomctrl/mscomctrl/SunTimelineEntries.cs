@@ -38,5 +38,10 @@ namespace App.Capture
                 graphEnd = finish;
             }
         }
+
+        public void SetFollowPlan(App.Events.Commands.CameraSession camera, bool follow)
+        {
+            throw new NotImplementedException("issue \"Auto-ramp: exposure ramping, ramper and plan\"");
+        }
     }
 }

@@ -364,6 +364,12 @@ namespace App.Events.Core
             public string b = "";
             public string B = "";
             public IntPtr Handle;
+
+            // the names the main window's camera list uses
+            public string GetName() { return string.Format(nm, Name, B); }
+            public string Displayname { get { return GetName(); } }
+            public string GetDescription() { return Name; }
+            public bool HasGenericName() { return string.IsNullOrEmpty(B); }
         }
 
         /// <summary>

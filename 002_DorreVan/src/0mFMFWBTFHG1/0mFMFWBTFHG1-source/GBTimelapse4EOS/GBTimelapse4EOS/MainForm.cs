@@ -34,8 +34,8 @@ namespace App.Capture
         private TordeVex.Project CurrentProject;
         private string ProjectFilePath;
         public static GBOptions.Options AppOptions;
-        private global::Ftp.FtpSession SessionControl;
-        public global::b.ActiveCameraHost CameraHostSlot;
+        private global::App.Events.Items.CameraController SessionControl;
+        public global::App.Events.Core.PropertyContext CameraHostSlot;
         private TabPage ProjectsTab;
         private global::App.PanTiltUi.TimelapseRunner RunnerState;
         private CameraShutter ShutterControl;
@@ -317,7 +317,6 @@ namespace App.Capture
         private BackgroundWorker ExportWorker;
         private ToolStripMenuItem ViewExportMenuItem;
         private ToolStripSeparator ViewSeparator;
-        private DiagnosticLog ErrorLogSink;
         private Button ExitButton;
         private ToolStripMenuItem HelpAboutMenuItem;
         private ToolStripMenuItem HelpSupportMenuItem;
@@ -463,7 +462,7 @@ namespace App.Capture
 
         private bool SyncCameraStateFlag()
         {
-            global::b.ActiveCameraHost.IsUnlicensed = !ProductActivation.WasActivated();
+            global::App.Events.Core.PropertyContext.IsUnlicensed = !ProductActivation.WasActivated();
             return true;
         }
 
@@ -476,7 +475,7 @@ namespace App.Capture
             if (result == DialogResult.Yes)
             {
                 AppendLog("Saving the project file");
-                SaveProjectChanges(CurrentProject.PathName);
+                SaveProject(CurrentProject.PathName);
             }
 
             if (result != DialogResult.Cancel)
@@ -551,7 +550,7 @@ namespace App.Capture
         
         private void ShutdownSession()
         {
-            this.SessionControl.Close();
+            this.SessionControl.Shutdown();
         }
 
         private void RefreshViews()
@@ -824,7 +823,7 @@ namespace App.Capture
         #endregion
 
         #region Control Manipulation
-        private CameraEntry FindEntryFor(global::B.Camera cd)
+        private CameraEntry FindEntryFor(App.Events.Commands.CameraSession cd)
         {
             CameraEntry cPanel = null;
             foreach (CameraEntry item in CameraEntries)
@@ -833,7 +832,7 @@ namespace App.Capture
             return cPanel;
         }
 
-        private void AddCameraToList(global::B.Camera cd)
+        private void AddCameraToList(App.Events.Commands.CameraSession cd)
         {
             string cs = cd.GetName();
             if (!cd.IsEngaged()) cs += " [Disengaged]";
@@ -841,7 +840,7 @@ namespace App.Capture
             CameraStatusList.Items.Add(cs);
         }
 
-        private void RemoveCameraFromList(global::B.Camera cd)
+        private void RemoveCameraFromList(App.Events.Commands.CameraSession cd)
         {          
             CameraStatusList.Items.Remove(cd.GetName());
             string cs = cd.GetName();
@@ -850,7 +849,7 @@ namespace App.Capture
 
         }
 
-        private void SelectCameraEntry(global::B.Camera cd)
+        private void SelectCameraEntry(App.Events.Commands.CameraSession cd)
         {
             if (cd != null)
             {
@@ -949,7 +948,7 @@ namespace App.Capture
                     if (cameraList.Contains(InspectItem.Device.GetName()))
                         if (InspectItem.Device.IsConnected()) Item = InspectItem;
                 }
-                if (Item != null) SelectCamera(Item);
+                if (Item != null) ActivateCameraEntry(Item);
             }
         }
         #endregion

@@ -1,0 +1,382 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+using App.Events.Commands;
+using TordeVex;
+
+namespace App.Capture
+{
+    // The window's handlers and methods that their later issues write; each issue replaces its region here.
+    public partial class MainForm
+    {
+        #region issue "Test shot, release modes, camera settings and image download"
+        private void OnShutterMouseDown(object sender, MouseEventArgs e)
+        {
+            throw new NotImplementedException("issue \"Test shot, release modes, camera settings and image download\"");
+        }
+        private void OnShutterMouseEnter(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Test shot, release modes, camera settings and image download\"");
+        }
+        private void OnShutterMouseLeave(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Test shot, release modes, camera settings and image download\"");
+        }
+        private void OnShutterMouseUp(object sender, MouseEventArgs e)
+        {
+            throw new NotImplementedException("issue \"Test shot, release modes, camera settings and image download\"");
+        }
+        private void OnPressClick(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Test shot, release modes, camera settings and image download\"");
+        }
+        private void OnPressAllClick(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Test shot, release modes, camera settings and image download\"");
+        }
+        private void OnReleaseModeChanged(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Test shot, release modes, camera settings and image download\"");
+        }
+        private void OnBulbDurationChanged(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Test shot, release modes, camera settings and image download\"");
+        }
+        private void OnHoldDurationChanged(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Test shot, release modes, camera settings and image download\"");
+        }
+        private void OnLiveDurationChanged(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Test shot, release modes, camera settings and image download\"");
+        }
+        private void OnReleaseStopClick(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Test shot, release modes, camera settings and image download\"");
+        }
+        private void OnManualLensFStopChanged(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Test shot, release modes, camera settings and image download\"");
+        }
+        private void OnLogScaleHistogramChanged(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Test shot, release modes, camera settings and image download\"");
+        }
+        private void UpdateBulbControllerDisplay()
+        {
+            throw new NotImplementedException("issue \"Test shot, release modes, camera settings and image download\"");
+        }
+        private void ShowCaptureSetupLog()
+        {
+            throw new NotImplementedException("issue \"Test shot, release modes, camera settings and image download\"");
+        }
+        private bool PromptToLoadCameraSettings(CameraSession camera)
+        {
+            throw new NotImplementedException("issue \"Test shot, release modes, camera settings and image download\"");
+        }
+        private void LoadSettingsFromCamera(CameraSession camera, bool apply)
+        {
+            throw new NotImplementedException("issue \"Test shot, release modes, camera settings and image download\"");
+        }
+        private void DrawThumbnailImage(PaintEventArgs e, CameraEntry entry, ImageCanvas canvas, bool isCurrent)
+        {
+            throw new NotImplementedException("issue \"Test shot, release modes, camera settings and image download\"");
+        }
+        private void HandleBulbClosed(CameraSession camera)
+        {
+            throw new NotImplementedException("issue \"Test shot, release modes, camera settings and image download\"");
+        }
+        private void ProcessNewItem(CameraSession camera, App.Events.Results.ImageArgs item)
+        {
+            throw new NotImplementedException("issue \"Test shot, release modes, camera settings and image download\"");
+        }
+        #endregion
+
+        #region issue "Manual and program timelapse"
+        private void QueueProgramCheck()
+        {
+            throw new NotImplementedException("issue \"Manual and program timelapse\"");
+        }
+        private void SetScriptMode(bool on)
+        {
+            throw new NotImplementedException("issue \"Manual and program timelapse\"");
+        }
+        private void SwitchAEMode(IntervalSettings.Interval.AEMode_Kind mode)
+        {
+            throw new NotImplementedException("issue \"Manual and program timelapse\"");
+        }
+        private void TriggerShutter(bool release, int count)
+        {
+            throw new NotImplementedException("issue \"Manual and program timelapse\"");
+        }
+        private void OnIntervalScheduleElapsed(object sender, System.Timers.ElapsedEventArgs e)
+        {
+            throw new NotImplementedException("issue \"Manual and program timelapse\"");
+        }
+        private void WaitForProgramStart()
+        {
+            throw new NotImplementedException("issue \"Manual and program timelapse\"");
+        }
+        private bool PreflightCheck(bool program)
+        {
+            throw new NotImplementedException("issue \"Manual and program timelapse\"");
+        }
+        private string BeginTimelapse()
+        {
+            throw new NotImplementedException("issue \"Manual and program timelapse\"");
+        }
+        #endregion
+
+        #region issue "Projects, project settings and options dialogs"
+        private void OnProjectMenuOpening(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Projects, project settings and options dialogs\"");
+        }
+        private void OnNewProjectClick(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Projects, project settings and options dialogs\"");
+        }
+        private void OnLoadProjectClick(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Projects, project settings and options dialogs\"");
+        }
+        private void OnCloseProjectClick(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Projects, project settings and options dialogs\"");
+        }
+        private void OnSaveProjectClick(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Projects, project settings and options dialogs\"");
+        }
+        private void OnSaveProjectAsClick(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Projects, project settings and options dialogs\"");
+        }
+        private void OnRecentProjectsOpening(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Projects, project settings and options dialogs\"");
+        }
+        private void OnProjectSettingsClick(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Projects, project settings and options dialogs\"");
+        }
+        private void OnOptionsClick(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Projects, project settings and options dialogs\"");
+        }
+        #endregion
+
+        #region issue "Auto-ramp: exposure ramping, ramper and plan"
+        private void OnAutoRampActiveChanged(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Auto-ramp: exposure ramping, ramper and plan\"");
+        }
+        private void OnScriptEvPeriodChanged(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Auto-ramp: exposure ramping, ramper and plan\"");
+        }
+        private void OnScriptEvCenterChanged(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Auto-ramp: exposure ramping, ramper and plan\"");
+        }
+        private void OnSceneEvCompareClick(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Auto-ramp: exposure ramping, ramper and plan\"");
+        }
+        private void OnSceneEvResetClick(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Auto-ramp: exposure ramping, ramper and plan\"");
+        }
+        private void OnScriptEvSpeedChanged(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Auto-ramp: exposure ramping, ramper and plan\"");
+        }
+        private void OnSceneEvNightChanged(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Auto-ramp: exposure ramping, ramper and plan\"");
+        }
+        private void OnSceneEvDaylightChanged(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Auto-ramp: exposure ramping, ramper and plan\"");
+        }
+        private void OnMinimumDownloadTimeChanged(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Auto-ramp: exposure ramping, ramper and plan\"");
+        }
+        private void OnRecalcPlanClick(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Auto-ramp: exposure ramping, ramper and plan\"");
+        }
+        private void OnUseNdChanged(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Auto-ramp: exposure ramping, ramper and plan\"");
+        }
+        private void OnMakeScriptClick(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Auto-ramp: exposure ramping, ramper and plan\"");
+        }
+        private void OnGraphSelectionChanged(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Auto-ramp: exposure ramping, ramper and plan\"");
+        }
+        private void OnAutoRampTestClick(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Auto-ramp: exposure ramping, ramper and plan\"");
+        }
+        private void OnResizeClick(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Auto-ramp: exposure ramping, ramper and plan\"");
+        }
+        private void OnImageLogFStopsClick(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Auto-ramp: exposure ramping, ramper and plan\"");
+        }
+        private void OnLoadImageLogClick(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Auto-ramp: exposure ramping, ramper and plan\"");
+        }
+        private void ShowLensCalibrationResult(string result)
+        {
+            throw new NotImplementedException("issue \"Auto-ramp: exposure ramping, ramper and plan\"");
+        }
+        private void ShowIsoCalibrationResult(string result)
+        {
+            throw new NotImplementedException("issue \"Auto-ramp: exposure ramping, ramper and plan\"");
+        }
+        #endregion
+
+        #region issue "Live view, history playback and memory card"
+        private void OnZoomFitChanged(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Live view, history playback and memory card\"");
+        }
+        private void OnZoom5xChanged(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Live view, history playback and memory card\"");
+        }
+        private void OnLiveViewRecordChanged(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Live view, history playback and memory card\"");
+        }
+        private void OnLiveViewIntervalChanged(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Live view, history playback and memory card\"");
+        }
+        private void OnLiveViewAfChanged(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Live view, history playback and memory card\"");
+        }
+        private void OnLiveViewAllCamerasChanged(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Live view, history playback and memory card\"");
+        }
+        private void OnShowHistoryGraphChanged(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Live view, history playback and memory card\"");
+        }
+        private void OnHistoryClearAllClick(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Live view, history playback and memory card\"");
+        }
+        private void OnHistoryClearPriorClick(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Live view, history playback and memory card\"");
+        }
+        private void OnHistoryPlayModeChanged(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Live view, history playback and memory card\"");
+        }
+        private void OnHistoryPositionChanged(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Live view, history playback and memory card\"");
+        }
+        private void OnShowHistoryHistogramChanged(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Live view, history playback and memory card\"");
+        }
+        private void OnShowHistoryInfoChanged(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Live view, history playback and memory card\"");
+        }
+        private void PaintHistoryHistogram(object sender, PaintEventArgs e)
+        {
+            throw new NotImplementedException("issue \"Live view, history playback and memory card\"");
+        }
+        private void OnSavePropertiesDebugClick(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Live view, history playback and memory card\"");
+        }
+        private void OnDownloadImagesClick(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Live view, history playback and memory card\"");
+        }
+        private void OnTestLastClick(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Live view, history playback and memory card\"");
+        }
+        private void OnTestNewestClick(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Live view, history playback and memory card\"");
+        }
+        private void OnSaveStorageDebugClick(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Live view, history playback and memory card\"");
+        }
+        private void OnStorageRefreshClick(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Live view, history playback and memory card\"");
+        }
+        private void OnFindNewestFileClick(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Live view, history playback and memory card\"");
+        }
+        private void OnExportDoWork(object sender, DoWorkEventArgs e)
+        {
+            throw new NotImplementedException("issue \"Live view, history playback and memory card\"");
+        }
+        private void OnExportCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            throw new NotImplementedException("issue \"Live view, history playback and memory card\"");
+        }
+        private void OnMonitorDoWork(object sender, DoWorkEventArgs e)
+        {
+            throw new NotImplementedException("issue \"Live view, history playback and memory card\"");
+        }
+        private void OnMonitorProgressChanged(object sender, ProgressChangedEventArgs e)
+        {
+            throw new NotImplementedException("issue \"Live view, history playback and memory card\"");
+        }
+        private void OnMonitorCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            throw new NotImplementedException("issue \"Live view, history playback and memory card\"");
+        }
+        private void StartLiveView()
+        {
+            throw new NotImplementedException("issue \"Live view, history playback and memory card\"");
+        }
+        private void StopLiveView()
+        {
+            throw new NotImplementedException("issue \"Live view, history playback and memory card\"");
+        }
+        private void DriveLens(uint step)
+        {
+            throw new NotImplementedException("issue \"Live view, history playback and memory card\"");
+        }
+        private void DrawLiveViewImage(PaintEventArgs e, CameraEntry entry, ImageCanvas canvas, bool full, bool isCurrent)
+        {
+            throw new NotImplementedException("issue \"Live view, history playback and memory card\"");
+        }
+        #endregion
+
+        #region issue "Motion control: pan/tilt head, dollies, Phidget and master/slave"
+        private void OnDollyActiveChanged(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Motion control: pan/tilt head, dollies, Phidget and master/slave\"");
+        }
+        private void OnShutterSyncDoWork(object sender, DoWorkEventArgs e)
+        {
+            throw new NotImplementedException("issue \"Motion control: pan/tilt head, dollies, Phidget and master/slave\"");
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,166 @@
+using System;
+using System.Windows.Forms;
+
+namespace App.Capture
+{
+    /// <summary>
+    /// Shows a warning message with a "Don't show this again" check box and an OK button.
+    /// </summary>
+    public class WarningDialog : Form
+    {
+        /// <summary>
+        /// The warning text shown in the dialog
+        /// </summary>
+        public string WarningMessage
+        {
+            get { return labelMessage.Text; }
+            set { labelMessage.Text = value; }
+        }
+
+        /// <summary>
+        /// State of the "Don't show this again" check box
+        /// </summary>
+        public bool DontShowAgain
+        {
+            get { return checkBoxDontShowAgain.Checked; }
+            set { checkBoxDontShowAgain.Checked = value; }
+        }
+
+        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel;
+        private System.Windows.Forms.TableLayoutPanel tableLayoutPanelBottom;
+        private System.Windows.Forms.Label labelMessage;
+        private System.Windows.Forms.CheckBox checkBoxDontShowAgain;
+        private System.Windows.Forms.Button buttonOK;
+
+        #region Windows Form Designer generated code
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.tableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
+            this.tableLayoutPanelBottom = new System.Windows.Forms.TableLayoutPanel();
+            this.labelMessage = new System.Windows.Forms.Label();
+            this.checkBoxDontShowAgain = new System.Windows.Forms.CheckBox();
+            this.buttonOK = new System.Windows.Forms.Button();
+            this.tableLayoutPanel.SuspendLayout();
+            this.tableLayoutPanelBottom.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // tableLayoutPanel
+            // 
+            this.tableLayoutPanel.AutoSize = true;
+            this.tableLayoutPanel.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+            this.tableLayoutPanel.ColumnCount = 1;
+            this.tableLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
+            this.tableLayoutPanel.Controls.Add(this.labelMessage, 0, 0);
+            this.tableLayoutPanel.Controls.Add(this.tableLayoutPanelBottom, 0, 1);
+            this.tableLayoutPanel.Location = new System.Drawing.Point(0, 0);
+            this.tableLayoutPanel.Name = "tableLayoutPanel";
+            this.tableLayoutPanel.Padding = new System.Windows.Forms.Padding(9);
+            this.tableLayoutPanel.RowCount = 2;
+            this.tableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle());
+            this.tableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle());
+            this.tableLayoutPanel.Size = new System.Drawing.Size(438, 94);
+            this.tableLayoutPanel.TabIndex = 0;
+            // 
+            // tableLayoutPanelBottom
+            // 
+            this.tableLayoutPanelBottom.AutoSize = true;
+            this.tableLayoutPanelBottom.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+            this.tableLayoutPanelBottom.ColumnCount = 2;
+            this.tableLayoutPanelBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanelBottom.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
+            this.tableLayoutPanelBottom.Controls.Add(this.checkBoxDontShowAgain, 0, 0);
+            this.tableLayoutPanelBottom.Controls.Add(this.buttonOK, 1, 0);
+            this.tableLayoutPanelBottom.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanelBottom.Margin = new System.Windows.Forms.Padding(0);
+            this.tableLayoutPanelBottom.Name = "tableLayoutPanelBottom";
+            this.tableLayoutPanelBottom.RowCount = 1;
+            this.tableLayoutPanelBottom.RowStyles.Add(new System.Windows.Forms.RowStyle());
+            this.tableLayoutPanelBottom.Size = new System.Drawing.Size(406, 29);
+            this.tableLayoutPanelBottom.TabIndex = 1;
+            // 
+            // labelMessage
+            // 
+            this.labelMessage.AutoSize = true;
+            this.labelMessage.Margin = new System.Windows.Forms.Padding(3, 3, 3, 12);
+            this.labelMessage.MaximumSize = new System.Drawing.Size(480, 0);
+            this.labelMessage.MinimumSize = new System.Drawing.Size(400, 40);
+            this.labelMessage.Name = "labelMessage";
+            this.labelMessage.Size = new System.Drawing.Size(400, 40);
+            this.labelMessage.TabIndex = 0;
+            this.labelMessage.UseMnemonic = false;
+            // 
+            // checkBoxDontShowAgain
+            // 
+            this.checkBoxDontShowAgain.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.checkBoxDontShowAgain.AutoSize = true;
+            this.checkBoxDontShowAgain.Name = "checkBoxDontShowAgain";
+            this.checkBoxDontShowAgain.Size = new System.Drawing.Size(144, 17);
+            this.checkBoxDontShowAgain.TabIndex = 2;
+            this.checkBoxDontShowAgain.Text = "Don't show this again";
+            this.checkBoxDontShowAgain.UseVisualStyleBackColor = true;
+            // 
+            // buttonOK
+            // 
+            this.buttonOK.Anchor = System.Windows.Forms.AnchorStyles.Right;
+            this.buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.buttonOK.Name = "buttonOK";
+            this.buttonOK.Size = new System.Drawing.Size(75, 23);
+            this.buttonOK.TabIndex = 1;
+            this.buttonOK.Text = "OK";
+            this.buttonOK.UseVisualStyleBackColor = true;
+            // 
+            // WarningDialog
+            // 
+            this.AcceptButton = this.buttonOK;
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoSize = true;
+            this.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+            this.CancelButton = this.buttonOK;
+            this.ClientSize = new System.Drawing.Size(438, 94);
+            this.Controls.Add(this.tableLayoutPanel);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "WarningDialog";
+            this.ShowInTaskbar = false;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.Text = "Warning";
+            this.tableLayoutPanel.ResumeLayout(false);
+            this.tableLayoutPanel.PerformLayout();
+            this.tableLayoutPanelBottom.ResumeLayout(false);
+            this.tableLayoutPanelBottom.PerformLayout();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+        #endregion
+
+        private System.ComponentModel.IContainer components = null; // Required by designer
+
+        public WarningDialog()
+        {
+            //
+            // Required for Windows Form Designer support
+            //
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                if (components != null)
+                    components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

@@ -1,0 +1,167 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using App.Capture;
+using App.Events.Commands;
+using Xunit;
+
+namespace Timelapse.Tests
+{
+    // The timelapse program from its start: the main window as Main creates it, against the camera stand-in.
+    public class MainFormTests
+    {
+        static MainForm Start()
+        {
+            var form = new MainForm();
+            form.Show();
+            Assert.True(Ui.PumpUntil(() => Ui.Get<CameraEntry>(form, "ActiveCameraEntry") != null, 15000), "no camera connected");
+            return form;
+        }
+
+        static void Quit(MainForm form)
+        {
+            Ui.MessageBoxes(() => form.Close());
+            Ui.PumpUntil(() => form.IsDisposed, 5000);
+        }
+
+        static CameraSession Camera(MainForm form)
+        {
+            return Ui.Get<CameraEntry>(form, "ActiveCameraEntry").Camera;
+        }
+
+        static void ClickButton(Form dialog, string text)
+        {
+            foreach (var button in Descendants(dialog).OfType<Button>())
+                if (button.Text == text)
+                {
+                    button.PerformClick();
+                    return;
+                }
+            throw new InvalidOperationException("no button " + text);
+        }
+
+        static System.Collections.Generic.IEnumerable<Control> Descendants(Control control)
+        {
+            foreach (Control child in control.Controls)
+            {
+                yield return child;
+                foreach (var grandchild in Descendants(child))
+                    yield return grandchild;
+            }
+        }
+
+        [Fact]
+        public void The_program_starts_connects_the_stand_in_camera_and_quits()
+        {
+            var form = Start();
+            var camera = Camera(form);
+            try
+            {
+                Assert.Equal("GBTimelapseEOS - Untitled.xml", form.Text);
+                Assert.Equal("Canon EOS 5D Mark III SN083021002345", Ui.Get<ToolStripStatusLabel>(form, "RemainingStatusLabel").Text);
+                Assert.Equal(new object[] { "Canon EOS 5D Mark III SN083021002345" }, Ui.Get<ComboBox>(form, "CameraStatusList").Items.Cast<object>());
+                Assert.True(Ui.Get<Button>(form, "CloseButton").Enabled);
+                Assert.False(form.ProVersionEnabled);
+                Assert.Equal(new[] { "Product License: This copy has no product licence: the Pro features are off" },
+                    Ui.MessageBoxes(() => Ui.Click(form, "OnProductLicenseClick")));
+                Assert.Contains("Standard version", Ui.MessageBoxes(() => Ui.Click(form, "OnAboutClick"))[0]);
+                Ui.Click(form, "OnClockTick");
+                Assert.Equal(DateTime.Now.ToLongTimeString(), Ui.Get<ToolStripStatusLabel>(form, "StatusLabel").Text);
+
+                // Ctrl+Q quits, once the options let hotkeys work
+                MainForm.AppOptions.mainOpts.CheckForHotkeys = false;
+                Ui.Call(form, "OnFormKeyDown", form, new KeyEventArgs(Keys.Control | Keys.Q));
+                Assert.False(form.IsDisposed);
+                MainForm.AppOptions.mainOpts.CheckForHotkeys = true;
+                Ui.MessageBoxes(() => Ui.Call(form, "OnFormKeyDown", form, new KeyEventArgs(Keys.Control | Keys.Q)));
+                Assert.True(Ui.PumpUntil(() => form.IsDisposed));
+            }
+            finally
+            {
+                MainForm.AppOptions.mainOpts.CheckForHotkeys = false;
+                Quit(form);
+            }
+            Assert.True(form.IsDisposed);
+            Assert.False(camera.IsConnected());
+        }
+
+        [Fact]
+        public void Disengage_engage_refresh_and_disconnect_the_active_camera()
+        {
+            var form = Start();
+            try
+            {
+                var list = Ui.Get<ComboBox>(form, "CameraStatusList");
+                Ui.Click(form, "OnCloseClick");
+                Assert.False(Camera(form).IsEngaged());
+                Assert.Equal("Canon EOS 5D Mark III SN083021002345 [Disengaged]", list.Items[0]);
+                Assert.False(Ui.Get<Button>(form, "CloseButton").Enabled);
+                Ui.Click(form, "OnReleaseClick");
+                Assert.True(Camera(form).IsEngaged());
+                Assert.True(Ui.Get<Button>(form, "CloseButton").Enabled);
+
+                var tv = Camera(form).cameraModel.propertyTv;
+                uint value = tv.IntValue;
+                tv.IntValue = 0;
+                Ui.Click(form, "OnDisconnectClick");
+                Assert.True(Ui.PumpUntil(() => tv.IntValue == value), "settings read again");
+
+                // disconnected, the camera is found by the scan that follows and connected again, as the project asks
+                var first = Camera(form);
+                Ui.Click(form, "OnConnectClick");
+                Assert.True(Ui.PumpUntil(() => Ui.Get<CameraEntry>(form, "ActiveCameraEntry") != null && Camera(form) != first, 15000));
+                Assert.False(first.IsConnected());
+                Assert.True(Camera(form).IsConnected());
+                Assert.Single(list.Items);
+            }
+            finally
+            {
+                Quit(form);
+            }
+        }
+
+        [Fact]
+        public void The_camera_group_dialog_reconnects_through_the_chosen_sdk()
+        {
+            var form = Start();
+            int group = MainForm.AppOptions.mainOpts.ApiGroup;
+            try
+            {
+                var first = Camera(form);
+                Ui.Answer<ApiGroupSelection>(() => Ui.Click(form, "OnCameraGroupClick"), dialog =>
+                {
+                    dialog.ApiGroup = 3;
+                    ClickButton(dialog, "OK");
+                });
+                Assert.Equal(3, MainForm.AppOptions.mainOpts.ApiGroup);
+                Assert.True(Ui.PumpUntil(() => Ui.Get<CameraEntry>(form, "ActiveCameraEntry") != null && Camera(form) != first, 15000));
+                Assert.IsType<App.Events.Items.CameraSdk2>(Ui.Get<App.Events.Core.PropertyContext>(form, "CameraHostSlot"));
+                Assert.True(Camera(form).IsConnected());
+            }
+            finally
+            {
+                MainForm.AppOptions.mainOpts.ApiGroup = group;
+                Quit(form);
+            }
+        }
+
+        [Fact]
+        public void The_camera_profile_dialog_edits_the_connected_cameras_profile()
+        {
+            var form = Start();
+            try
+            {
+                Ui.Answer<App.PanTiltUi.CameraProfileDialog>(() => Ui.Click(form, "OnCameraProfileClick"), dialog =>
+                {
+                    Ui.Get<TextBox>(dialog, "textBoxDescription").Text = "Rooftop body";
+                    ClickButton(dialog, "OK");
+                });
+                Assert.Equal("Rooftop body", Camera(form).cameraModel.modelProfile.description);
+            }
+            finally
+            {
+                Quit(form);
+            }
+        }
+    }
+}
