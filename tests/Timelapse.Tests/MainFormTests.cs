@@ -68,6 +68,15 @@ namespace Timelapse.Tests
                 Ui.Click(form, "OnClockTick");
                 Assert.Equal(DateTime.Now.ToLongTimeString(), Ui.Get<ToolStripStatusLabel>(form, "StatusLabel").Text);
 
+                // a changed project asks to be saved; Cancel keeps the window open and the camera connected
+                Ui.Get<TordeVex.Project>(form, "CurrentProject").changed = true;
+                var prompts = Ui.MessageBoxes(() => form.Close());
+                Assert.Equal(new[] { "GBTimelapseEOS: Do you want to save the changes to the project ?" }, prompts);
+                Assert.False(form.IsDisposed);
+                Assert.True(camera.IsConnected());
+                Assert.NotNull(Ui.Get<App.Events.Items.CameraController>(form, "SessionControl").ConnectCallback);
+                Ui.Get<TordeVex.Project>(form, "CurrentProject").changed = false;
+
                 // Ctrl+Q quits, once the options let hotkeys work
                 MainForm.AppOptions.mainOpts.CheckForHotkeys = false;
                 Ui.Call(form, "OnFormKeyDown", form, new KeyEventArgs(Keys.Control | Keys.Q));

@@ -1664,10 +1664,13 @@ namespace App.Capture
                     || e.CloseReason == CloseReason.WindowsShutDown;
 
             DialogResult lastResult = ConfirmSaveAndClose(!systemShuttingDown);
-            if (lastResult == DialogResult.Cancel)
-                e.Cancel = true;
-            else
+            if (lastResult != DialogResult.Cancel)
                 lastResult = QuitApplication(false, systemShuttingDown);
+            if (lastResult == DialogResult.Cancel)
+            {
+                e.Cancel = true;
+                return;
+            }
 
             UnlinkEventHandlers();
 
