@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using App.Capture;
@@ -10,26 +11,34 @@ namespace Timelapse.Tests
     // The timelapse program from its start: the main window as Main creates it, against the camera stand-in.
     public class MainFormTests
     {
-        static MainForm Start()
+        internal static MainForm Start()
         {
+            // each test run starts from the default options: the file the program keeps them in goes
+            string options = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\GBTimelapseEOS\GBTimelapseEOS_Options.xml";
+            if (MainForm.AppOptions == null && File.Exists(options))
+                File.Delete(options);
             var form = new MainForm();
             form.Show();
             Assert.True(Ui.PumpUntil(() => Ui.Get<CameraEntry>(form, "ActiveCameraEntry") != null, 15000), "no camera connected");
             return form;
         }
 
-        static void Quit(MainForm form)
+        // closes the window without saving the project
+        internal static void Quit(MainForm form)
         {
+            var project = Ui.Get<TordeVex.Project>(form, "CurrentProject");
+            if (project != null)
+                project.changed = false;
             Ui.MessageBoxes(() => form.Close());
             Ui.PumpUntil(() => form.IsDisposed, 5000);
         }
 
-        static CameraSession Camera(MainForm form)
+        internal static CameraSession Camera(MainForm form)
         {
             return Ui.Get<CameraEntry>(form, "ActiveCameraEntry").Camera;
         }
 
-        static void ClickButton(Form dialog, string text)
+        internal static void ClickButton(Form dialog, string text)
         {
             foreach (var button in Descendants(dialog).OfType<Button>())
                 if (button.Text == text)

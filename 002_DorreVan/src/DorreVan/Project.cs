@@ -29,6 +29,7 @@ namespace TordeVex
         public PanTiltSettings PanTiltSettings = new PanTiltSettings();
         public MX2DollySettings Mx2DollySettings = new MX2DollySettings();
         public MasterSettings MasterSettings = new MasterSettings();
+        public ShutterSettings ShutterSettings = new ShutterSettings();
         public bool UsingManualLens;
 
         [XmlIgnore]

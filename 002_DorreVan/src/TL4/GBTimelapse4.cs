@@ -1129,7 +1129,7 @@ namespace App.Capture
         private void SignalCaptureEvent()
         {
             if (ExitSignal == null)
-                ExitSignal = new EventWaitHandle(false, EventResetMode.AutoReset, "GBTImageCapture");
+                ExitSignal = new EventWaitHandle(false, EventResetMode.AutoReset, "IXTELIOImageCapture");
             ExitSignal.Set();
         }
 

@@ -1,6 +1,9 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using App.Events.Commands;
+using App.Events.Jobs;
+using CameraSdk;
+using TalmeVio;
 
 namespace App.Capture
 {
@@ -16,12 +19,53 @@ namespace App.Capture
         public CameraEntry(CameraSession camera)
         {
             Camera = camera;
+            CameraModel model = camera.cameraModel;
+            if (model == null)
+                return;
+            AddControl(ExposureControls, model.propertyAEMode);
+            AddControl(ExposureControls, model.propertyTv);
+            AddControl(ExposureControls, model.propertyAv);
+            AddControl(ExposureControls, model.propertyISO);
+            AddControl(ExposureControls, model.propertyWhiteBalance);
+            AddControl(StatusControls, model.propertyDriveMode);
+            AddControl(StatusControls, model.propertyImageQuality);
+            AddControl(StatusControls, model.propertySaveTo);
+            AddControl(StatusControls, model.propertyAvailableShots);
+            AddControl(StatusControls, FindBatteryLevel(model));
         }
 
         /// <summary>The camera, as the list code calls it.</summary>
         public CameraSession Device
         {
             get { return Camera; }
+        }
+
+        /// <summary>
+        /// Shows a value the camera has read or written in the setting's control, if it has one here;
+        /// fits the camera's propertyChangedHandler.
+        /// </summary>
+        public void RefreshControl(PropertyBase property)
+        {
+            PropertyControl control = property == null ? null : property.HostControl as PropertyControl;
+            if (control == null || control.IsDisposed)
+                return;
+            if (StatusControls.Contains(control) || ExposureControls.Contains(control))
+                control.RefreshValue();
+        }
+
+        private void AddControl(List<Control> controls, PropertyBase property)
+        {
+            if (property != null)
+                controls.Add(new PropertyControl(Camera, property));
+        }
+
+        private static PropertyBase FindBatteryLevel(CameraModel model)
+        {
+            if (model.allProperties != null)
+                foreach (PropertyBase property in model.allProperties)
+                    if (property is BatteryLevelProperty)
+                        return property;
+            return null;
         }
     }
 }

@@ -55,7 +55,9 @@ namespace App.Capture
             // the image canvases: the main image and live view over their panels, the cameras' grids, histogram, info and plan graphs
             PreviewPanelOne = new ImageCanvas(LeftPanel, RightPanel);
             PreviewPanelTwo = new ImageCanvas(WhiteBalancePanel, IsoPanel);
-            PreviewPanelThree = new ImageCanvas();
+            PreviewPanelOne.Paint += new PaintEventHandler(PaintImagePanel);
+            PreviewPanelThree = new ImageCanvas(BottomPanel, ShutterPanel);
+            PreviewPanelThree.Paint += new PaintEventHandler(PaintImageHistogram);
             PreviewPanelFour = new ImageCanvas();
             ExposureGraph = new ImageCanvas();
             HistogramGraph = new ImageCanvas();
@@ -109,10 +111,12 @@ namespace App.Capture
         private void OnCameraConnected(PropertyContext sdk, PropertyContext.CameraDescriptor info)
         {
             CameraSession camera = info.Session;
-            LinkEventHandlers(camera);
-            camera.Engaged = true;
             CameraEntry entry = new CameraEntry(camera);
             CameraEntries.Add(entry);
+            LinkEventHandlers(camera);
+            camera.propertyChangedHandler = new App.Events.Items.CameraController.PropertyHandler(entry.RefreshControl);
+            camera.Engaged = true;
+            camera.ReadAllProperties();
             AppendLog(string.Format("{0} connected", camera.GetName()));
             SetStatusTextSafe(string.Format("{0} connected", camera.GetName()));
             ActivateCameraEntry(entry);
@@ -159,6 +163,7 @@ namespace App.Capture
 
         private void UnlinkEventHandlers(CameraSession camera)
         {
+            camera.propertyChangedHandler = null;
             camera.OnJobStatusChanged -= OnJobStatusChanged;
             camera.OnShutdownTimerUpdate -= OnShutdownTimerUpdated;
             camera.OnBulbEvent -= OnBulbStateChanged;
@@ -434,15 +439,6 @@ namespace App.Capture
                 TimelineTrackBar.Value = TimelineTrackBar.Value < TimelineTrackBar.Maximum ? TimelineTrackBar.Value + 1 : TimelineTrackBar.Minimum;
             else if (IsConnecting)
                 TimelineTrackBar.Value = TimelineTrackBar.Maximum;
-        }
-
-        /// <summary>
-        /// Images tab: the active camera's last image.
-        /// </summary>
-        private void PaintImagePanel(object sender, PaintEventArgs e)
-        {
-            if (ActiveCameraEntry != null && ActiveCameraEntry.Camera.lastImage != null)
-                DrawThumbnailImage(e, ActiveCameraEntry, PreviewPanelOne, true);
         }
 
         private void OnClockTick(object sender, EventArgs e)
