@@ -214,7 +214,7 @@ namespace Timelapse.Tests
             var tv = camera.cameraModel.propertyTv;
             Set(tv, "1/125");
             var tvControl = (PropertyControl)tv.HostControl;
-            Assert.Contains(tvControl, Control<FlowLayoutPanel>("ExposureFlowPanel").Controls.Cast<Control>());
+            Assert.Contains(tvControl, Control<FlowLayoutPanel>("StatusFlowPanel").Controls.Cast<Control>());
             var box = tvControl.Controls.OfType<ComboBox>().Single();
             Assert.True(Ui.PumpUntil(() => (string)box.SelectedItem == "1/125"));
             Assert.Contains("30\"", box.Items.Cast<string>());

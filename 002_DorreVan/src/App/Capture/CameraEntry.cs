@@ -22,16 +22,17 @@ namespace App.Capture
             CameraModel model = camera.cameraModel;
             if (model == null)
                 return;
-            AddControl(ExposureControls, model.propertyAEMode);
-            AddControl(ExposureControls, model.propertyTv);
-            AddControl(ExposureControls, model.propertyAv);
-            AddControl(ExposureControls, model.propertyISO);
-            AddControl(ExposureControls, model.propertyWhiteBalance);
-            AddControl(StatusControls, model.propertyDriveMode);
-            AddControl(StatusControls, model.propertyImageQuality);
-            AddControl(StatusControls, model.propertySaveTo);
+            // the Control tab: exposure and state; the Setup tab: how the camera shoots and keeps its pictures
+            AddControl(StatusControls, model.propertyAEMode);
+            AddControl(StatusControls, model.propertyTv);
+            AddControl(StatusControls, model.propertyAv);
+            AddControl(StatusControls, model.propertyISO);
+            AddControl(StatusControls, model.propertyWhiteBalance);
             AddControl(StatusControls, model.propertyAvailableShots);
             AddControl(StatusControls, FindBatteryLevel(model));
+            AddControl(ExposureControls, model.propertyDriveMode);
+            AddControl(ExposureControls, model.propertyImageQuality);
+            AddControl(ExposureControls, model.propertySaveTo);
         }
 
         /// <summary>The camera, as the list code calls it.</summary>
