@@ -31,8 +31,8 @@ namespace Timelapse.Tests
         public void Dispose()
         {
             form.ProVersionEnabled = false;
-            MainFormTests.Quit(form);
             MainForm.AppOptions.mainOpts.recentProjects.Clear();
+            MainFormTests.Quit(form);
             foreach (string entry in Directory.GetFileSystemEntries(Path.GetTempPath(), Path.GetFileName(folder) + "*"))
                 if (Directory.Exists(entry)) Directory.Delete(entry, true); else File.Delete(entry);
         }

@@ -2144,10 +2144,7 @@ namespace App.Events.Commands
             throw new NotImplementedException("issue \"Live view, history playback and memory card\"");
         }
 
-        public void Release(bool l)
-        {
-            throw new NotImplementedException("issue \"Test shot, release modes, camera settings and image download\"");
-        }
+        public void Release(bool l) { ReleaseShutter(); }
         #endregion
     }
 }

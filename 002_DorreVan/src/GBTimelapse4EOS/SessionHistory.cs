@@ -74,6 +74,20 @@ namespace GBTimelapseEOS
         }
 
         /// <summary>
+        /// Adds an image to its camera's log, which keeps the last MaximumImageCount; the History tab shows it.
+        /// </summary>
+        public void Add(string cameraId, ImageInfo info)
+        {
+            ImageLog log;
+            if (!logs.TryGetValue(cameraId, out log))
+                logs[cameraId] = log = new ImageLog();
+            log.list.Add(info);
+            if (log.list.Count > MaximumImageCount)
+                log.list.RemoveAt(0);
+            log.current = log.list.Count - 1;
+        }
+
+        /// <summary>
         /// Writes each camera's image log to the image log folder, as "camera_ImageLog.xml".
         /// </summary>
         public void SaveAllLogs(bool verboseLogFilesEnabled)

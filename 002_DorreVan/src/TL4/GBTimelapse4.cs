@@ -1626,6 +1626,7 @@ namespace App.Capture
 
                 CurrentProject.timelapseTimer.SetInterval(
                     new TimeSpan(0, (int)hours, (int)minutes, (int)seconds, (int)msPart));
+                CurrentProject.Capture.timelapseInterval = CurrentProject.timelapseTimer.GetInterval();
 
                 UpdateTimerDisplay();
 

@@ -5,6 +5,7 @@ using System.Text;
 using System.Windows.Forms;
 using App.Events.Commands;
 using GBOptions;
+using GBTimelapseEOS;
 using TalmeVio;
 using TordeVex;
 
@@ -332,6 +333,9 @@ namespace App.Capture
 
             ShowImage(camera, image);
             AppendLog(string.Format("{0} {1}", camera.GetName(), image.FullPathName));
+            SessionHistory.ImageInfo info = new SessionHistory.ImageInfo();
+            info.timeShutterReleaseSent = DateTime.Now;
+            LogHistory.Add(camera.GetCameraId(), info);
 
             if (CurrentProject.Capture.UseMirrorFolder)
                 MirrorImageFile(image);

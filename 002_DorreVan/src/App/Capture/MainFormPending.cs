@@ -9,41 +9,6 @@ namespace App.Capture
     // The window's handlers and methods that their later issues write; each issue replaces its region here.
     public partial class MainForm
     {
-        #region issue "Manual and program timelapse"
-        private void QueueProgramCheck()
-        {
-            throw new NotImplementedException("issue \"Manual and program timelapse\"");
-        }
-        private void SetScriptMode(bool on)
-        {
-            throw new NotImplementedException("issue \"Manual and program timelapse\"");
-        }
-        private void SwitchAEMode(IntervalSettings.Interval.AEMode_Kind mode)
-        {
-            throw new NotImplementedException("issue \"Manual and program timelapse\"");
-        }
-        private void TriggerShutter(bool release, int count)
-        {
-            throw new NotImplementedException("issue \"Manual and program timelapse\"");
-        }
-        private void OnIntervalScheduleElapsed(object sender, System.Timers.ElapsedEventArgs e)
-        {
-            throw new NotImplementedException("issue \"Manual and program timelapse\"");
-        }
-        private void WaitForProgramStart()
-        {
-            throw new NotImplementedException("issue \"Manual and program timelapse\"");
-        }
-        private bool PreflightCheck(bool program)
-        {
-            throw new NotImplementedException("issue \"Manual and program timelapse\"");
-        }
-        private string BeginTimelapse()
-        {
-            throw new NotImplementedException("issue \"Manual and program timelapse\"");
-        }
-        #endregion
-
         #region issue "Projects, project settings and options dialogs"
         private void OnProjectMenuOpening(object sender, EventArgs e)
         {
@@ -268,10 +233,6 @@ namespace App.Capture
             throw new NotImplementedException("issue \"Live view, history playback and memory card\"");
         }
         private void StartLiveView()
-        {
-            throw new NotImplementedException("issue \"Live view, history playback and memory card\"");
-        }
-        private void StopLiveView()
         {
             throw new NotImplementedException("issue \"Live view, history playback and memory card\"");
         }

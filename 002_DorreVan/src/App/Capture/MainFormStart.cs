@@ -370,6 +370,10 @@ namespace App.Capture
         {
             UpdateTimerDisplay();
             ProductCheck.Project = CurrentProject;
+            CurrentProject.timelapseTimer.Tick -= new EventHandler(OnTimelapseStep);
+            CurrentProject.timelapseTimer.Tick += new EventHandler(OnTimelapseStep);
+            CurrentProject.Capture.OnBeginNewSession = new CaptureSettings.SimpleDelegate(BeginNewSession);
+            CurrentProject.Capture.OnBeginNewSessionRequested = new CaptureSettings.SimpleDelegate(CreateSessionFolder);
             CleanupAutoCheck.Checked = CurrentProject.UsingManualLens;
             ScheduleState.Initialize(AppOptions, CurrentProject, CurrentProject.Program, CurrentProject.Ramper, null);
             RefreshControls();
@@ -444,6 +448,12 @@ namespace App.Capture
         private void OnClockTick(object sender, EventArgs e)
         {
             StatusLabel.Text = DateTime.Now.ToLongTimeString();
+            if (programCheckQueued)
+            {
+                programCheckQueued = false;
+                CheckProgramState();
+            }
+            StatusCodes.TimelapseStatus.UpdateStatus();
         }
 
         /// <summary>

@@ -1,0 +1,171 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using App.Capture;
+using App.Events.Commands;
+using TordeVex;
+using Xunit;
+
+namespace Timelapse.Tests
+{
+    // The Timelapse tab from the program's start: the manual timelapse, the program and its status window, the session log.
+    public class TimelapseTests : IDisposable
+    {
+        readonly MainForm form = MainFormTests.Start();
+        readonly CameraSession camera;
+        readonly Project project;
+        readonly string folder = Path.Combine(Path.GetTempPath(), "lapse-" + Guid.NewGuid().ToString("N"));
+        readonly List<App.Events.Jobs.ImageFile> downloads = new List<App.Events.Jobs.ImageFile>();
+
+        public TimelapseTests()
+        {
+            camera = MainFormTests.Camera(form);
+            project = Ui.Get<Project>(form, "CurrentProject");
+            project.Capture.FolderName = folder;
+            camera.OnNewItemCreated += (sender, e) => downloads.Add(e.Item);
+            // a step every second
+            Ui.Get<NumericUpDown>(form, "IntervalInput").Value = 1;
+        }
+
+        public void Dispose()
+        {
+            form.ProVersionEnabled = false;
+            MainFormTests.Quit(form);
+            foreach (string entry in Directory.GetFileSystemEntries(Path.GetTempPath(), Path.GetFileName(folder) + "*"))
+                if (Directory.Exists(entry)) Directory.Delete(entry, true); else File.Delete(entry);
+        }
+
+        string Log => Ui.Get<TextBox>(form, "LogTextBox").Text;
+
+        static Form StatusWindow => (Form)typeof(StatusCodes.TimelapseStatus).GetField("statusForm", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+
+        // no image comes for a while
+        void AssertNoNewImages()
+        {
+            Ui.PumpUntil(() => false, 1200);
+            int count = downloads.Count;
+            Ui.PumpUntil(() => false, 2500);
+            Assert.Equal(count, downloads.Count);
+        }
+
+        [Fact]
+        public void Manual_timelapse_shoots_every_interval_until_stopped_and_follows_the_interval_schedule()
+        {
+            Assert.Equal(TimeSpan.FromSeconds(1), project.Capture.timelapseInterval);
+            Assert.Empty(Ui.MessageBoxes(() => Ui.Click(form, "OnTimelapseStart")));
+            Assert.Equal(Project.ProjectMode.Manual, project.Mode);
+            Assert.True(Ui.Get<Button>(form, "ApplyButton").Enabled);
+            Assert.True(Ui.PumpUntil(() => downloads.Count >= 3, 15000), downloads.Count + " images");
+            Assert.True(Ui.PumpUntil(() => StatusWindow != null), "no status window");
+            Assert.Contains("Starting manual timelapse", Log);
+
+            Ui.Click(form, "OnTimelapseStop");
+            Assert.Equal(Project.ProjectMode.Edit, project.Mode);
+            AssertNoNewImages();
+            Assert.True(Ui.PumpUntil(() => Log.Contains("Stopping manual timelapse")));
+            Assert.Null(StatusWindow);
+
+            // the schedule's interval from midnight: 2 s, switching the AE mode dial to Bulb through the registry
+            project.IntervalSettings.UseIntervalSchedule = true;
+            project.IntervalSettings.knownIntervals.Add(new IntervalSettings.Interval(0, 0, 2, "Bulb", false));
+            MainForm.AppOptions.autorampOpts.ExternallySwitchAEMode = true;
+            AutoRamp.RuntimeFlags.SetAEModeRegistry = true;
+            try
+            {
+                int count = downloads.Count;
+                Assert.Empty(Ui.MessageBoxes(() => Ui.Click(form, "OnTimelapseStart")));
+                Assert.Equal(TimeSpan.FromSeconds(2), project.timelapseTimer.GetInterval());
+                var key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"Software\Panterra\AEMode");
+                Assert.Equal("Bulb", key.GetValue("DesiredMode"));
+                Assert.True(Ui.PumpUntil(() => downloads.Count > count, 10000));
+                Ui.Click(form, "OnTimelapseStop");
+            }
+            finally
+            {
+                MainForm.AppOptions.autorampOpts.ExternallySwitchAEMode = false;
+                AutoRamp.RuntimeFlags.SetAEModeRegistry = false;
+            }
+        }
+
+        [Fact]
+        public void Program_waits_runs_pauses_resumes_and_ends_at_its_step_count_or_time()
+        {
+            project.Program.StartCondition = ProgramSettings.RunWhen.Immediately;
+            project.Program.EndCondition = ProgramSettings.EndWhen.AtStep;
+            project.Program.EndStepCount = 3;
+            MainForm.AppOptions.mainOpts.SaveProgramSummary = true;
+
+            Assert.Empty(Ui.MessageBoxes(() => Ui.Click(form, "OnStartClick")));
+            Assert.Equal(Project.ProjectMode.Program, project.Mode);
+            Assert.True(Ui.PumpUntil(() => project.Program.CurrentState == ProgramSettings.State.Running, 5000));
+            Assert.True(Ui.PumpUntil(() => StatusWindow != null && StatusWindow.Controls.Find("labelProjectInfo", true)[0].Text.Contains("Running"), 5000),
+                "the status window shows the program running");
+            Assert.True(Ui.PumpUntil(() => downloads.Count >= 1, 10000));
+
+            Ui.Click(form, "OnTimerClick");
+            Assert.Equal(ProgramSettings.State.Paused, project.Program.CurrentState);
+            AssertNoNewImages();
+            Ui.Click(form, "OnStopClick");
+            Assert.True(Ui.PumpUntil(() => project.Program.CurrentState == ProgramSettings.State.Idle, 15000), project.Program.CurrentState.ToString());
+            Assert.Equal(3, project.Program.CompletedStepCount);
+            Assert.True(Ui.PumpUntil(() => downloads.Count == 3 && Log.Contains("Program idle")));
+            Assert.Equal(Project.ProjectMode.Edit, project.Mode);
+            Assert.Contains("Program end step count 3 reached", Log);
+            string session = project.Capture.sessionFolderPathName;
+            Assert.Contains("Begin new session in " + session, Log);
+            Assert.True(File.Exists(session + "SessionLog_ProjectName_" + project.Capture.sessionSubfolderName + ".txt"));
+            Assert.True(File.Exists(Path.Combine(session, camera.GetCameraId() + "_ImageLog.xml")));
+            // the program summary is Pro
+            Assert.False(Directory.Exists(folder + "\\Sessions"));
+
+            // behind the gate, a program that ends at its time writes its summary
+            form.ProVersionEnabled = true;
+            project.Program.EndCondition = ProgramSettings.EndWhen.AtElapsedTime;
+            project.Program.endDuration = TimeSpan.FromSeconds(2);
+            Assert.Empty(Ui.MessageBoxes(() => Ui.Click(form, "OnStartClick")));
+            Assert.True(Ui.PumpUntil(() => Log.Contains("Program end time"), 15000));
+            Assert.True(Ui.PumpUntil(() => project.Program.CurrentState == ProgramSettings.State.Idle));
+            Assert.True(File.Exists(folder + "\\Sessions\\ProjectName" + project.Capture.sessionSubfolderName + ".xml"));
+        }
+
+        [Fact]
+        public void The_program_can_be_ended_and_its_session_log_cleared_and_saved()
+        {
+            project.Program.StartCondition = ProgramSettings.RunWhen.Immediately;
+            project.Program.EndCondition = ProgramSettings.EndWhen.Manually;
+            Assert.Empty(Ui.MessageBoxes(() => Ui.Click(form, "OnStartClick")));
+            Assert.True(Ui.PumpUntil(() => downloads.Count >= 1, 10000));
+            Ui.Click(form, "OnDownloadClick");
+            Assert.Equal(ProgramSettings.State.Idle, project.Program.CurrentState);
+            Assert.True(Ui.PumpUntil(() => Log.Contains("Program ending manually")));
+            AssertNoNewImages();
+
+            // Session Log tab: Clear, then Tools > Save Log Files
+            Ui.Click(form, "OnHelpClick");
+            Assert.True(Ui.PumpUntil(() => Log.Length == 0));
+            ((MainForm)form).AppendLog("after clearing");
+            Ui.Click(form, "OnFormCloseSaveLogs");
+            string session = project.Capture.sessionFolderPathName;
+            string saved = File.ReadAllText(session + "SessionLog_ProjectName_" + project.Capture.sessionSubfolderName + ".txt");
+            Assert.Contains("after clearing", saved);
+            Assert.DoesNotContain("Program ending", saved);
+        }
+
+        [Fact]
+        public void Begin_without_a_camera_or_with_the_end_before_the_start_says_so()
+        {
+            project.Program.EndCondition = ProgramSettings.EndWhen.AtElapsedTime;
+            project.Program.endDuration = TimeSpan.Zero;
+            Assert.Equal("Program: End time: ", Ui.MessageBoxes(() => Ui.Click(form, "OnStartClick")).Single().Substring(0, 19));
+            Assert.Equal(Project.ProjectMode.Edit, project.Mode);
+
+            Ui.Click(form, "OnCloseClick");
+            Assert.Equal(new[] { "Program: No cameras connected" }, Ui.MessageBoxes(() => Ui.Click(form, "OnStartClick")));
+            Assert.Equal(new[] { "Timelapse: No cameras connected" }, Ui.MessageBoxes(() => Ui.Click(form, "OnTimelapseStart")));
+            Assert.Equal(Project.ProjectMode.Edit, project.Mode);
+        }
+    }
+}
