@@ -158,6 +158,7 @@ namespace Timelapse.Tests
                 Assert.Null(camera.Session.CheckContinuousSettings());
                 int before = camera.Images.Count;
                 camera.Session.StartShutter(true);
+                StandInCamera.Wait(() => camera.Images.Count > before, "the first frame");
                 Ui.PumpUntil(() => false, 1000);
                 camera.Session.StopShutter(true);
                 StandInCamera.Wait(() => camera.Images.Count >= before + 3, "a burst");
