@@ -76,9 +76,9 @@ namespace Timelapse.Tests
             // the Half/Full Press button: half way over it, a picture while it is held down
             Ui.Call(form, "OnShutterMouseEnter", form, EventArgs.Empty);
             Ui.Call(form, "OnShutterMouseDown", form, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            WaitForImages(3);
             Ui.Call(form, "OnShutterMouseUp", form, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
             Ui.Call(form, "OnShutterMouseLeave", form, EventArgs.Empty);
-            WaitForImages(3);
         }
 
         [Fact]
