@@ -175,6 +175,7 @@ namespace Timelapse.Tests
                     ClickButton(dialog, "OK");
                 });
                 Assert.Equal("Rooftop body", Camera(form).cameraModel.modelProfile.description);
+                Assert.Contains("Rooftop body", File.ReadAllText(Camera(form).cameraModel.cameraSpecificProfilePathName));
             }
             finally
             {

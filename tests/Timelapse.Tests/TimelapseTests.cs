@@ -68,7 +68,8 @@ namespace Timelapse.Tests
             Assert.True(Ui.PumpUntil(() => Log.Contains("Stopping manual timelapse")));
             Assert.Null(StatusWindow);
 
-            // the schedule's interval from midnight: 2 s, switching the AE mode dial to Bulb through the registry
+            // behind the gate, the schedule's interval from midnight: 2 s, switching the AE mode dial to Bulb through the registry
+            form.ProVersionEnabled = true;
             project.IntervalSettings.UseIntervalSchedule = true;
             project.IntervalSettings.knownIntervals.Add(new IntervalSettings.Interval(0, 0, 2, "Bulb", false));
             MainForm.AppOptions.autorampOpts.ExternallySwitchAEMode = true;

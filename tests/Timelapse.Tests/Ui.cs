@@ -50,6 +50,24 @@ namespace Timelapse.Tests
             try { action(); } finally { timer.Dispose(); }
         }
 
+        // Runs the action and answers the file dialog it opens with a path, typed in and confirmed as a user would.
+        public static void AnswerFile(FileDialog dialog, string path, Action action)
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                var form = (Form)typeof(FileDialog).GetField("form", Any).GetValue(dialog);
+                if (form != null && form.Visible)
+                {
+                    timer.Stop();
+                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(dialog)).Text = path;
+                    ((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(dialog)).PerformClick();
+                }
+            };
+            timer.Start();
+            try { action(); } finally { timer.Dispose(); }
+        }
+
         // Runs the action and closes every message box it shows; returns "caption: text" of each.
         public static List<string> MessageBoxes(Action action)
         {

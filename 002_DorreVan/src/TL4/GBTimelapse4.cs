@@ -1237,8 +1237,6 @@ namespace App.Capture
                     }
                     catch (Exception e1)
                     {
-                        CurrentProject = null;
-
                         StringBuilder sb = new StringBuilder();
                         sb.AppendLine(e1.Message);
 
@@ -1267,7 +1265,7 @@ namespace App.Capture
 
                         UpdateProjectControls();
                     }
-                    else
+                    else if (CurrentProject == null)
                         NewProject();
                 }
             }

@@ -9,45 +9,6 @@ namespace App.Capture
     // The window's handlers and methods that their later issues write; each issue replaces its region here.
     public partial class MainForm
     {
-        #region issue "Projects, project settings and options dialogs"
-        private void OnProjectMenuOpening(object sender, EventArgs e)
-        {
-            throw new NotImplementedException("issue \"Projects, project settings and options dialogs\"");
-        }
-        private void OnNewProjectClick(object sender, EventArgs e)
-        {
-            throw new NotImplementedException("issue \"Projects, project settings and options dialogs\"");
-        }
-        private void OnLoadProjectClick(object sender, EventArgs e)
-        {
-            throw new NotImplementedException("issue \"Projects, project settings and options dialogs\"");
-        }
-        private void OnCloseProjectClick(object sender, EventArgs e)
-        {
-            throw new NotImplementedException("issue \"Projects, project settings and options dialogs\"");
-        }
-        private void OnSaveProjectClick(object sender, EventArgs e)
-        {
-            throw new NotImplementedException("issue \"Projects, project settings and options dialogs\"");
-        }
-        private void OnSaveProjectAsClick(object sender, EventArgs e)
-        {
-            throw new NotImplementedException("issue \"Projects, project settings and options dialogs\"");
-        }
-        private void OnRecentProjectsOpening(object sender, EventArgs e)
-        {
-            throw new NotImplementedException("issue \"Projects, project settings and options dialogs\"");
-        }
-        private void OnProjectSettingsClick(object sender, EventArgs e)
-        {
-            throw new NotImplementedException("issue \"Projects, project settings and options dialogs\"");
-        }
-        private void OnOptionsClick(object sender, EventArgs e)
-        {
-            throw new NotImplementedException("issue \"Projects, project settings and options dialogs\"");
-        }
-        #endregion
-
         #region issue "Auto-ramp: exposure ramping, ramper and plan"
         private void OnAutoRampActiveChanged(object sender, EventArgs e)
         {

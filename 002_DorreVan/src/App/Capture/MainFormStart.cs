@@ -291,6 +291,8 @@ namespace App.Capture
             if (string.IsNullOrEmpty(path))
             {
                 SaveProjectDialog.FileName = CurrentProject.FileName;
+                SaveProjectDialog.DefaultExt = ".xml";
+                SaveProjectDialog.Filter = "Project files (*.xml)|*.xml|All files (*.*)|*.*";
                 if (SaveProjectDialog.ShowDialog(this) != DialogResult.OK)
                     return;
                 path = SaveProjectDialog.FileName;
