@@ -332,6 +332,8 @@ namespace App.Capture
             }
 
             ShowImage(camera, image);
+            if (camera.shutter.AutoRamper.Active && camera.lastImage != null)
+                RampExposure(camera);
             AppendLog(string.Format("{0} {1}", camera.GetName(), image.FullPathName));
             SessionHistory.ImageInfo info = new SessionHistory.ImageInfo();
             info.timeShutterReleaseSent = DateTime.Now;

@@ -10,10 +10,6 @@ namespace App.Capture
     public partial class MainForm
     {
         #region issue "Auto-ramp: exposure ramping, ramper and plan"
-        private void OnAutoRampActiveChanged(object sender, EventArgs e)
-        {
-            throw new NotImplementedException("issue \"Auto-ramp: exposure ramping, ramper and plan\"");
-        }
         private void OnScriptEvPeriodChanged(object sender, EventArgs e)
         {
             throw new NotImplementedException("issue \"Auto-ramp: exposure ramping, ramper and plan\"");

@@ -72,6 +72,11 @@ namespace App.Capture
 
             ProductCheck = new AutoRampIntervalPanel();
             ProductCheck.options = AppOptions;
+            ReportTab.Controls.Add(ProductCheck.Panel);
+            TrialCheck = new AutoRampSettingsPanel();
+            TrialCheck.Options = AppOptions;
+            TrialCheck.Host = ProductCheck;
+            ViewTab.Controls.Add(TrialCheck.Panel);
             DollyPanel = new MX2DollySettingsPanel();
             LicenseCheck = new PanTiltSettingsPanel();
             DeviceRegistry = new b.DeviceManager();
@@ -220,6 +225,8 @@ namespace App.Capture
             UnbindCameraEvents();
             ActiveCameraEntry = entry;
             BindCameraEvents();
+            TrialCheck.Camera = entry.Camera;
+            TrialCheck.Shutter = entry.Camera.shutter;
             SelectCameraEntry(entry.Camera);
             RemainingStatusLabel.Text = entry.Camera.GetName();
             RefreshControls();
@@ -372,6 +379,7 @@ namespace App.Capture
         {
             UpdateTimerDisplay();
             ProductCheck.Project = CurrentProject;
+            TrialCheck.Project = CurrentProject;
             CurrentProject.timelapseTimer.Tick -= new EventHandler(OnTimelapseStep);
             CurrentProject.timelapseTimer.Tick += new EventHandler(OnTimelapseStep);
             CurrentProject.Capture.OnBeginNewSession = new CaptureSettings.SimpleDelegate(BeginNewSession);
