@@ -26,6 +26,9 @@ namespace Timelapse.Tests
         public void Dispose()
         {
             Environment.SetEnvironmentVariable("EDSDK_SCENE_EV", null);
+            // the stand-in keeps its settings for the tests after this one
+            Set(camera.cameraModel.propertyISO, "100");
+            Set(camera.cameraModel.propertyTv, "1/125");
             MainFormTests.Quit(form);
             foreach (string entry in Directory.GetFileSystemEntries(Path.GetTempPath(), Path.GetFileName(folder) + "*"))
                 if (Directory.Exists(entry)) Directory.Delete(entry, true); else File.Delete(entry);

@@ -1,4 +1,5 @@
 using System;
+using System.Net.Mail;
 
 namespace GBOptions
 {
@@ -182,17 +183,34 @@ namespace GBOptions
     }
 
     /// <summary>
-    /// Whether notifications, and those by e-mail, are sent.
+    /// Whether notifications, and those by e-mail, are sent; the SMTP server the e-mails go through and the FTP server
+    /// images are uploaded to.
     /// </summary>
     [Serializable()]
     public class CommunicationOptions
     {
         public bool NotificationEnabled = false;
         public bool EnableEmailNotification = false;
+        public string SmtpServer = "", EmailFrom = "", EmailTo = "";
+        public int SmtpPort = 25;
+        public string FtpServer = "", FtpUserName = "anonymous", FtpPassword = "", FtpFolder = "";
+        public int FtpPort = 21;
 
+        /// <summary>
+        /// Sends an e-mail, with the file attached if one is named, when notifications and those by e-mail are on.
+        /// </summary>
         public void sendMessage(string subject, string body, string attachment)
         {
-            throw new NotImplementedException("issue \"Notifications and FTP upload\"");
+            if (!NotificationEnabled || !EnableEmailNotification)
+                return;
+            using (MailMessage message = new MailMessage(EmailFrom, EmailTo, subject, body))
+            using (SmtpClient client = new SmtpClient(SmtpServer, SmtpPort))
+            {
+                message.IsBodyHtml = body.Contains("<br />");
+                if (attachment != null)
+                    message.Attachments.Add(new Attachment(attachment));
+                client.Send(message);
+            }
         }
     }
 

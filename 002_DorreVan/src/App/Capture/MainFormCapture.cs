@@ -345,6 +345,7 @@ namespace App.Capture
                 CopyImagesFromMemoryCard();
             if (AppOptions.mainOpts.MonitorImageCapture)
                 SignalCaptureEvent();
+            NotifyNewImage(camera, image.FullPathName);
 
             SetCountText(string.Format("Shots available {0}", camera.GetFreeShots()));
             SetNinthText(string.Format("Capture time {0:T}", DateTime.Now));

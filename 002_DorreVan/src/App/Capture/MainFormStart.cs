@@ -132,6 +132,7 @@ namespace App.Capture
         private void OnCameraUnlinked(CameraSession camera)
         {
             UnlinkEventHandlers(camera);
+            QueueNotification(CurrentProject.Notify.OnCameraShutdown, string.Format("{0} shut down", camera.GetName()), null);
             CameraEntry entry = FindEntryFor(camera);
             if (entry != null)
             {
@@ -153,6 +154,7 @@ namespace App.Capture
         {
             QueueAppendLog(string.Format("{0} {1} {2}", camera != null ? camera.GetName() : "", message, details));
             SetStatusTextSafe(message);
+            QueueNotification(CurrentProject.Notify.OnCameraError, string.Format("{0} error {1}", camera != null ? camera.GetName() : "", message), null);
         }
 
         private void LinkEventHandlers(CameraSession camera)
@@ -216,6 +218,7 @@ namespace App.Capture
         {
             AppendLog(string.Format("{0} engaged", camera.GetName()));
             camera.SetEngaged(true);
+            QueueNotification(CurrentProject.Notify.OnCameraEngage, string.Format("{0} engaged", camera.GetName()), null);
             RebuildCameraList();
             RefreshControls();
         }
@@ -464,6 +467,7 @@ namespace App.Capture
                 CheckProgramState();
             }
             StatusCodes.TimelapseStatus.UpdateStatus();
+            SendPendingNotifications();
         }
 
         /// <summary>
