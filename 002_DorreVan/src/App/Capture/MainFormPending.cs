@@ -10,54 +10,6 @@ namespace App.Capture
     public partial class MainForm
     {
         #region issue "Auto-ramp: exposure ramping, ramper and plan"
-        private void OnScriptEvPeriodChanged(object sender, EventArgs e)
-        {
-            throw new NotImplementedException("issue \"Auto-ramp: exposure ramping, ramper and plan\"");
-        }
-        private void OnScriptEvCenterChanged(object sender, EventArgs e)
-        {
-            throw new NotImplementedException("issue \"Auto-ramp: exposure ramping, ramper and plan\"");
-        }
-        private void OnSceneEvCompareClick(object sender, EventArgs e)
-        {
-            throw new NotImplementedException("issue \"Auto-ramp: exposure ramping, ramper and plan\"");
-        }
-        private void OnSceneEvResetClick(object sender, EventArgs e)
-        {
-            throw new NotImplementedException("issue \"Auto-ramp: exposure ramping, ramper and plan\"");
-        }
-        private void OnScriptEvSpeedChanged(object sender, EventArgs e)
-        {
-            throw new NotImplementedException("issue \"Auto-ramp: exposure ramping, ramper and plan\"");
-        }
-        private void OnSceneEvNightChanged(object sender, EventArgs e)
-        {
-            throw new NotImplementedException("issue \"Auto-ramp: exposure ramping, ramper and plan\"");
-        }
-        private void OnSceneEvDaylightChanged(object sender, EventArgs e)
-        {
-            throw new NotImplementedException("issue \"Auto-ramp: exposure ramping, ramper and plan\"");
-        }
-        private void OnMinimumDownloadTimeChanged(object sender, EventArgs e)
-        {
-            throw new NotImplementedException("issue \"Auto-ramp: exposure ramping, ramper and plan\"");
-        }
-        private void OnRecalcPlanClick(object sender, EventArgs e)
-        {
-            throw new NotImplementedException("issue \"Auto-ramp: exposure ramping, ramper and plan\"");
-        }
-        private void OnUseNdChanged(object sender, EventArgs e)
-        {
-            throw new NotImplementedException("issue \"Auto-ramp: exposure ramping, ramper and plan\"");
-        }
-        private void OnMakeScriptClick(object sender, EventArgs e)
-        {
-            throw new NotImplementedException("issue \"Auto-ramp: exposure ramping, ramper and plan\"");
-        }
-        private void OnGraphSelectionChanged(object sender, EventArgs e)
-        {
-            throw new NotImplementedException("issue \"Auto-ramp: exposure ramping, ramper and plan\"");
-        }
         private void OnAutoRampTestClick(object sender, EventArgs e)
         {
             throw new NotImplementedException("issue \"Auto-ramp: exposure ramping, ramper and plan\"");

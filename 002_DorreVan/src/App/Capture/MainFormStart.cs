@@ -59,8 +59,10 @@ namespace App.Capture
             PreviewPanelThree = new ImageCanvas(BottomPanel, ShutterPanel);
             PreviewPanelThree.Paint += new PaintEventHandler(PaintImageHistogram);
             PreviewPanelFour = new ImageCanvas();
-            ExposureGraph = new ImageCanvas();
-            HistogramGraph = new ImageCanvas();
+            ExposureGraph = new ImageCanvas(MonitorPanelLeft, MonitorPanelBottom);
+            ExposureGraph.Paint += new PaintEventHandler(PaintPlan);
+            HistogramGraph = new ImageCanvas(MonitorStatusPanel, MonitorPanelRight);
+            HistogramGraph.Paint += new PaintEventHandler(PaintPlan);
             int cameras = Math.Max(1, AppOptions.mainOpts.MaximumNumberOfCameras);
             FirstPanelView = new PreviewGrid(cameras);
             SecondPanelView = new PreviewGrid(cameras);
@@ -69,6 +71,7 @@ namespace App.Capture
             foreach (ImageCanvas canvas in SecondPanelView.panels)
                 canvas.Paint += new PaintEventHandler(PaintLiveView);
             ScheduleState = new SunTimeline(ExposureGraph);
+            MonitorOffRadio.Checked = true;
 
             ProductCheck = new AutoRampIntervalPanel();
             ProductCheck.options = AppOptions;
@@ -388,7 +391,7 @@ namespace App.Capture
             CurrentProject.Capture.OnBeginNewSession = new CaptureSettings.SimpleDelegate(BeginNewSession);
             CurrentProject.Capture.OnBeginNewSessionRequested = new CaptureSettings.SimpleDelegate(CreateSessionFolder);
             CleanupAutoCheck.Checked = CurrentProject.UsingManualLens;
-            ScheduleState.Initialize(AppOptions, CurrentProject, CurrentProject.Program, CurrentProject.Ramper, null);
+            UpdatePlanControls();
             RefreshControls();
         }
 

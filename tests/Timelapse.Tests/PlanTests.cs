@@ -1,0 +1,99 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using App.Capture;
+using TordeVex;
+using Xunit;
+
+namespace Timelapse.Tests
+{
+    // The AutoRamp Plan tab: the plan of a program at Greenwich, its graph, its script and following it.
+    public class PlanTests : IDisposable
+    {
+        readonly MainForm form = MainFormTests.Start();
+        readonly Project project;
+        readonly string script = Path.Combine(Path.GetTempPath(), "plan-" + Guid.NewGuid().ToString("N") + ".csv");
+
+        public PlanTests()
+        {
+            project = Ui.Get<Project>(form, "CurrentProject");
+        }
+
+        public void Dispose()
+        {
+            MainForm.AppOptions.mainOpts.DontShowFollowPlanWarning = false;
+            MainFormTests.Quit(form);
+            File.Delete(script);
+        }
+
+        SunTimeline Timeline => Ui.Get<SunTimeline>(form, "ScheduleState");
+
+        // the heights of the plan's yellow line near the graph's left and right ends, as the window paints it
+        int[] YellowLine()
+        {
+            var canvas = Ui.Get<ImageCanvas>(form, "ExposureGraph");
+            using (var bitmap = new Bitmap(canvas.Width, canvas.Height))
+            {
+                using (var g = Graphics.FromImage(bitmap))
+                    Ui.Call(form, "PaintPlan", canvas, new PaintEventArgs(g, canvas.ClientRectangle));
+                return new[] { canvas.Width / 10, canvas.Width * 9 / 10 }.Select(x =>
+                    Enumerable.Range(0, canvas.Height).First(y => bitmap.GetPixel(x, y).ToArgb() == Color.Yellow.ToArgb())).ToArray();
+            }
+        }
+
+        [Fact]
+        public void The_plan_ramps_the_scene_EV_at_sunset_draws_the_chosen_graph_and_is_followed_as_a_script()
+        {
+            // a winter evening at Greenwich, from two hours before sunset to three after, a step a minute
+            var day = new DateTime(2027, 1, 15);
+            project.Program.RunFrequency = ProgramSettings.RunHowOften.SpecificDates;
+            project.Program.RunSpecificDates.Add(day);
+            project.Program.StartCondition = ProgramSettings.RunWhen.AtRelativeTime;
+            project.Program.startTimeOffset = TimeSpan.FromHours(2);
+            project.Program.EndCondition = ProgramSettings.EndWhen.AtRelativeTime;
+            project.Program.endTimeOffset = TimeSpan.FromHours(3);
+            project.Capture.timelapseInterval = TimeSpan.FromMinutes(1);
+            Ui.Click(form, "OnRecalcPlanClick");
+            Ui.Get<NumericUpDown>(form, "MonitorIntervalInput").Value = 3;
+            Ui.Get<NumericUpDown>(form, "MonitorThresholdInput").Value = 18;
+            Assert.Equal(3.0, project.Ramper.SceneEVDaylight);
+            Assert.True(project.changed);
+
+            var plan = Timeline.Images.Cast<SunTimeline.TimelineEntry>().ToList();
+            DateTime sunset = MainForm.AppOptions.camLocationOpts.CurrentLocation.RiseOrSet(day, false);
+            Assert.Equal(300, plan.Count);
+            Assert.Equal(sunset.AddHours(-2), plan[0].Time);
+            Assert.Equal(3.0, plan[0].Image.SceneEV);
+            Assert.Equal(18.0, plan.Last().Image.SceneEV);
+            // the scene darkens halfway in civil twilight, within the hour after sunset
+            DateTime halfway = plan.First(entry => entry.Image.SceneEV >= 10.5).Time;
+            Assert.InRange(halfway, sunset, sunset.AddHours(1));
+
+            // Exposure: the planned TEV rises into the night; Tv/Interval: the interval stays a minute
+            int[] exposure = YellowLine();
+            Assert.True(exposure[0] > exposure[1], string.Join(",", exposure));
+            Ui.Get<RadioButton>(form, "MonitorAutoRadio").Checked = true;
+            Assert.Equal(SunTimeline.GraphDataKind.INTERVAL, Timeline.GraphData);
+            Assert.Equal("Interval", Ui.Get<Label>(form, "MonitorNoteLabel").Text);
+            int[] interval = YellowLine();
+            Assert.Equal(interval[0], interval[1]);
+
+            // Make Script: the plan becomes the TEV script, saved as the scene luminance series a Script reads
+            Ui.AnswerFile(Ui.Get<SaveFileDialog>(form, "SaveProjectDialog"), script, () => Ui.Click(form, "OnMakeScriptClick"));
+            Assert.True(Timeline.HasScript);
+            var series = new Script();
+            Assert.True(series.ReadSeries(script));
+            Assert.Equal(300, series.SimSceneLum.Count);
+
+            // following the script asks first; No leaves the auto-ramp to the images' luminance
+            var follow = Ui.Get<CheckBox>(form, "MonitorLogCheck");
+            Ui.Answer<FollowPlanWarning>(() => follow.Checked = true, dialog => MainFormTests.ClickButton(dialog, "No"));
+            Assert.False(Timeline.FollowPlan);
+            follow.Checked = false;
+            Ui.Answer<FollowPlanWarning>(() => follow.Checked = true, dialog => MainFormTests.ClickButton(dialog, "Yes"));
+            Assert.True(Timeline.FollowPlan);
+        }
+    }
+}
