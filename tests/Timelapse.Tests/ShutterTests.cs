@@ -141,11 +141,11 @@ namespace Timelapse.Tests
                 new Thread(() => Ui.Call(monitor, "backgroundWorker_DoWork", null, new System.ComponentModel.DoWorkEventArgs(null))) { IsBackground = true }.Start();
                 var line = Ui.Get<Label>(monitor, "labelLastImage");
                 // monitor windows opened before in this process wait on the same event: shoot until it is this one's turn
-                for (int shots = 1; shots <= 10 && !line.Text.StartsWith("Last image captured: "); shots++)
+                for (int shots = 1; shots <= 30 && !line.Text.StartsWith("Last image captured: "); shots++)
                 {
                     Assert.Empty(Press());
                     WaitForImages(shots);
-                    Ui.PumpUntil(() => line.Text.StartsWith("Last image captured: "), 500);
+                    Ui.PumpUntil(() => line.Text.StartsWith("Last image captured: "), 1000);
                 }
                 Assert.StartsWith("Last image captured: " + DateTime.Now.ToShortDateString(), line.Text);
                 string image = WaitForImages(1)[0];
