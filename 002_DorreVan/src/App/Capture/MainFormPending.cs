@@ -129,6 +129,10 @@ namespace App.Capture
         #endregion
 
         #region issue "Motion control: pan/tilt head, dollies, Phidget and master/slave"
+        private void OnDollyActiveChanged(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("issue \"Motion control: pan/tilt head, dollies, Phidget and master/slave\"");
+        }
         private void OnShutterSyncDoWork(object sender, DoWorkEventArgs e)
         {
             throw new NotImplementedException("issue \"Motion control: pan/tilt head, dollies, Phidget and master/slave\"");

@@ -81,10 +81,7 @@ namespace App.Capture
             TrialCheck.Host = ProductCheck;
             ViewTab.Controls.Add(TrialCheck.Panel);
             DollyPanel = new MX2DollySettingsPanel();
-            DollyPanel.Opts = AppOptions;
             LicenseCheck = new PanTiltSettingsPanel();
-            LicenseCheck.ParentForm = this;
-            LicenseCheck.Opts = AppOptions;
             DeviceRegistry = new b.DeviceManager();
             ProgressSink = new b.ProgressReporter();
 
@@ -389,8 +386,6 @@ namespace App.Capture
             UpdateTimerDisplay();
             ProductCheck.Project = CurrentProject;
             TrialCheck.Project = CurrentProject;
-            LicenseCheck.Project = CurrentProject;
-            DollyPanel.Project = CurrentProject;
             CurrentProject.timelapseTimer.Tick -= new EventHandler(OnTimelapseStep);
             CurrentProject.timelapseTimer.Tick += new EventHandler(OnTimelapseStep);
             CurrentProject.Capture.OnBeginNewSession = new CaptureSettings.SimpleDelegate(BeginNewSession);

@@ -942,9 +942,6 @@ namespace GBOptions
                     }
                 }
                 finally { }
-                // Mono raises no DataReceived on Unix: a thread reads the responses while the port is open
-                if (serialPort.IsOpen && Environment.OSVersion.Platform == PlatformID.Unix)
-                    new System.Threading.Thread(ReadResponses) { IsBackground = true }.Start();
             }
             if (serialPort.IsOpen)
             {
@@ -1844,17 +1841,6 @@ namespace GBOptions
             catch { }
         }
         #endregion
-
-        /// <summary>
-        /// Reads and dispatches each response line while the port is open.
-        /// </summary>
-        void ReadResponses()
-        {
-            SerialPort port = serialPort;
-            port.ReadTimeout = 500;
-            while (port.IsOpen)
-                DataEventHandler(port, null);
-        }
 
         private void Log(string message)
         {
