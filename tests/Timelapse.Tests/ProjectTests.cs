@@ -72,6 +72,8 @@ namespace Timelapse.Tests
             var boxes = Ui.MessageBoxes(() => Ui.AnswerFile(Ui.Get<OpenFileDialog>(form, "OpenProjectDialog"), bad, () => Ui.Click(form, "OnLoadProjectClick")));
             Assert.StartsWith("Project file error: ", boxes.Single());
             Assert.Equal(path, Current.PathName);
+            // the camera comes back before the window closes
+            Assert.True(Ui.PumpUntil(() => Ui.Get<CameraEntry>(form, "ActiveCameraEntry") != null, 15000));
         }
 
         [Fact]
