@@ -36,7 +36,7 @@ namespace Timelapse.Tests
             string path = Path.Combine(folder, "dusk.xml");
             Current.Capture.FilePrefix = "DUSK_";
             Current.changed = true;
-            Ui.AnswerFile(Ui.Get<SaveFileDialog>(form, "SaveProjectDialog"), path, () => Ui.Click(form, "OnSaveProjectAsClick"));
+            Assert.Empty(Ui.MessageBoxes(() => Ui.AnswerFile(Ui.Get<SaveFileDialog>(form, "SaveProjectDialog"), path, () => Ui.Click(form, "OnSaveProjectAsClick"))));
             Assert.Equal("GBTimelapseEOS - dusk.xml", form.Text);
             Assert.Equal("DUSK_", Project.Open(path).Capture.FilePrefix);
 
@@ -63,7 +63,7 @@ namespace Timelapse.Tests
 
             Ui.Click(form, "OnCloseProjectClick");
             Assert.Equal("Untitled.xml", Current.FileName);
-            Ui.AnswerFile(Ui.Get<OpenFileDialog>(form, "OpenProjectDialog"), path, () => Ui.Click(form, "OnLoadProjectClick"));
+            Assert.Empty(Ui.MessageBoxes(() => Ui.AnswerFile(Ui.Get<OpenFileDialog>(form, "OpenProjectDialog"), path, () => Ui.Click(form, "OnLoadProjectClick"))));
             Assert.Equal(path, Current.PathName);
 
             // a file that is not a project: the error, and the project stays
@@ -107,12 +107,12 @@ namespace Timelapse.Tests
             Ui.Set(form, "OptionsFilePath", file);
             try
             {
-                Ui.Answer<SettingsDialog>(() => Ui.Click(form, "OnOptionsClick"), dialog =>
+                Assert.Empty(Ui.MessageBoxes(() => Ui.Answer<SettingsDialog>(() => Ui.Click(form, "OnOptionsClick"), dialog =>
                 {
                     Find<CheckBox>(dialog, "checkBoxMonitorImageCapture").Checked = true;
                     Find<CheckBox>(dialog, "checkBoxUseISOSmallSteps").Checked = true;
                     MainFormTests.ClickButton(dialog, "OK");
-                });
+                })));
                 Assert.True(MainForm.AppOptions.mainOpts.MonitorImageCapture);
                 string saved = File.ReadAllText(file);
                 Assert.Contains("<MonitorImageCapture>true</MonitorImageCapture>", saved);

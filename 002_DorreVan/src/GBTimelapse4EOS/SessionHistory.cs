@@ -1,7 +1,10 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
+using System.Linq;
+using System.Text;
 using System.Xml.Serialization;
 
 namespace GBTimelapseEOS
@@ -11,6 +14,9 @@ namespace GBTimelapseEOS
     /// </summary>
     public class SessionHistory
     {
+        /// <summary>The images are gamma encoded: a stop of exposure changes their luminance by 2^(1/ImageGamma).</summary>
+        private const double ImageGamma = 2.2;
+
         /// <summary>How many images a camera's log keeps at the most.</summary>
         public static int MaximumImageCount = 1000;
 
@@ -28,6 +34,9 @@ namespace GBTimelapseEOS
 
             /// <summary>Which of the interleaved exposures of a step (1 for the first).</summary>
             public int InterleaveIndex = 1;
+
+            /// <summary>The exposure it was taken with: Tv in seconds, f-number and ISO; and its mean luminance, 0 for a raw image.</summary>
+            public double Tv, Av, ISO, Luminance;
         }
 
         /// <summary>
@@ -101,14 +110,52 @@ namespace GBTimelapseEOS
             }
         }
 
-        public string Analyze()
+        /// <summary>
+        /// Reads an image log SaveAllLogs wrote.
+        /// </summary>
+        public static ImageLog Load(string path)
         {
-            throw new NotImplementedException("issue \"Auto-ramp: exposure ramping, ramper and plan\"");
+            using (StreamReader file = new StreamReader(path))
+                return (ImageLog)new XmlSerializer(typeof(ImageLog)).Deserialize(file);
         }
 
+        /// <summary>
+        /// The lens calibration of a program that followed the ramper's f-stop script: for each camera, each f-stop it
+        /// took images at and the f-stop that lets in the light those images show against the first f-stop's, a
+        /// "f-stop, effective f-stop" line each, as the lens correction table reads them.
+        /// </summary>
+        public string Analyze()
+        {
+            return Calibrate(info => info.Av, 2, "{0:#0.0}, {1:#0.000}");
+        }
+
+        /// <summary>
+        /// The ISO calibration of a program that followed the ramper's ISO stop script: for each camera, each ISO it took
+        /// images at and the ISO those images show against the first ISO's, a "ISO, effective ISO" line each.
+        /// </summary>
         public string AnalyzeISO()
         {
-            throw new NotImplementedException("issue \"Auto-ramp: exposure ramping, ramper and plan\"");
+            return Calibrate(info => info.ISO, -1, "{0:#0}, {1:#0.0}");
+        }
+
+        /// <summary>
+        /// Each camera's settings its images were taken at, with the settings that make their exposures agree with the
+        /// first setting's: an exposure, in stops, is log2(Tv ISO / Av^2) less the stops its luminance shows, and a
+        /// setting counts as its power in it (2 for Av, -1 for ISO).
+        /// </summary>
+        private string Calibrate(Func<ImageInfo, double> setting, double power, string format)
+        {
+            StringBuilder result = new StringBuilder();
+            foreach (KeyValuePair<string, ImageLog> log in logs)
+            {
+                List<IGrouping<double, double>> stops = log.Value.list.Cast<ImageInfo>().Where(info => info.Luminance > 0).GroupBy(setting,
+                    info => Math.Log(info.Tv * info.ISO / (info.Av * info.Av), 2) - ImageGamma * Math.Log(info.Luminance, 2)).ToList();
+                result.AppendLine(log.Key);
+                foreach (IGrouping<double, double> images in stops)
+                    result.AppendLine(string.Format(CultureInfo.InvariantCulture, format,
+                        images.Key, images.Key * Math.Pow(2, (images.Average() - stops[0].Average()) / power)));
+            }
+            return result.ToString();
         }
     }
 }

@@ -332,11 +332,12 @@ namespace App.Capture
             }
 
             ShowImage(camera, image);
+            SessionHistory.ImageInfo info = new SessionHistory.ImageInfo();
+            info.timeShutterReleaseSent = DateTime.Now;
+            LogExposure(camera, image, info);
             if (camera.shutter.AutoRamper.Active && camera.lastImage != null)
                 RampExposure(camera);
             AppendLog(string.Format("{0} {1}", camera.GetName(), image.FullPathName));
-            SessionHistory.ImageInfo info = new SessionHistory.ImageInfo();
-            info.timeShutterReleaseSent = DateTime.Now;
             LogHistory.Add(camera.GetCameraId(), info);
 
             if (CurrentProject.Capture.UseMirrorFolder)

@@ -9,33 +9,6 @@ namespace App.Capture
     // The window's handlers and methods that their later issues write; each issue replaces its region here.
     public partial class MainForm
     {
-        #region issue "Auto-ramp: exposure ramping, ramper and plan"
-        private void OnAutoRampTestClick(object sender, EventArgs e)
-        {
-            throw new NotImplementedException("issue \"Auto-ramp: exposure ramping, ramper and plan\"");
-        }
-        private void OnResizeClick(object sender, EventArgs e)
-        {
-            throw new NotImplementedException("issue \"Auto-ramp: exposure ramping, ramper and plan\"");
-        }
-        private void OnImageLogFStopsClick(object sender, EventArgs e)
-        {
-            throw new NotImplementedException("issue \"Auto-ramp: exposure ramping, ramper and plan\"");
-        }
-        private void OnLoadImageLogClick(object sender, EventArgs e)
-        {
-            throw new NotImplementedException("issue \"Auto-ramp: exposure ramping, ramper and plan\"");
-        }
-        private void ShowLensCalibrationResult(string result)
-        {
-            throw new NotImplementedException("issue \"Auto-ramp: exposure ramping, ramper and plan\"");
-        }
-        private void ShowIsoCalibrationResult(string result)
-        {
-            throw new NotImplementedException("issue \"Auto-ramp: exposure ramping, ramper and plan\"");
-        }
-        #endregion
-
         #region issue "Live view, history playback and memory card"
         private void OnZoomFitChanged(object sender, EventArgs e)
         {
