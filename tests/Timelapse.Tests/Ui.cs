@@ -53,6 +53,8 @@ namespace Timelapse.Tests
         // Runs the action and answers the file dialog it opens with a path, typed in and confirmed as a user would.
         public static void AnswerFile(FileDialog dialog, string path, Action action)
         {
+            // Mono's dialog opens in the folder it last showed, which an earlier test may have deleted; it then never closes
+            dialog.InitialDirectory = System.IO.Path.GetDirectoryName(path);
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
