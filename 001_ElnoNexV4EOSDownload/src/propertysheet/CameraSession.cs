@@ -2141,7 +2141,9 @@ namespace App.Events.Commands
 
         public void DownloadFromCard(bool l)
         {
-            throw new NotImplementedException("issue \"Live view, history playback and memory card\"");
+            stateTracker.Scan(l);
+            foreach (string name in stateTracker.GetFileNames(""))
+                shutterController.DownloadCameraStorageItem(this, stateTracker.FindFile(name));
         }
 
         public void Release(bool l) { ReleaseShutter(); }

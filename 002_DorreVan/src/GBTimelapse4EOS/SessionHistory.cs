@@ -37,6 +37,12 @@ namespace GBTimelapseEOS
 
             /// <summary>The exposure it was taken with: Tv in seconds, f-number and ISO; and its mean luminance, 0 for a raw image.</summary>
             public double Tv, Av, ISO, Luminance;
+
+            /// <summary>The image as wide as the project's history images, and its histogram; the History tab plays them.</summary>
+            [XmlIgnore]
+            public System.Drawing.Bitmap Preview;
+            [XmlIgnore]
+            public TalmeVio.Histogram Histogram;
         }
 
         /// <summary>
@@ -70,6 +76,15 @@ namespace GBTimelapseEOS
             CameraImage image = new CameraImage();
             image.timeString = info.timeShutterReleaseSent.ToString("o");
             return image;
+        }
+
+        /// <summary>
+        /// A camera's log; an empty one while it has none.
+        /// </summary>
+        public ImageLog GetLog(string cameraId)
+        {
+            ImageLog log;
+            return logs.TryGetValue(cameraId, out log) ? log : new ImageLog();
         }
 
         /// <summary>

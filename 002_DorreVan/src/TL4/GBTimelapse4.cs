@@ -648,16 +648,9 @@ namespace App.Capture
                 {
                     MessageBox.Show(string.Format("{0} memory card is full or missing\r\nWse Setup:SaveTo Computer instead", caller.GetName()));
                 }
-                else
+                else if (!ExportWorker.IsBusy)
                 {
-                    try
-                    {
-                        caller.DownloadFromCard(false);
-                    }
-                    catch (CameraException ex)
-                    {
-                        LogException(ex.Message, null);
-                    }
+                    ExportWorker.RunWorkerAsync(caller);
                 }
             }
         }
@@ -1693,6 +1686,7 @@ namespace App.Capture
             {
                 HistoryWorker.CancelAsync();
                 CleanupWorker.CancelAsync();
+                MonitorWorker.CancelAsync();
             }
             catch (Exception)
             {

@@ -15,6 +15,8 @@ namespace App.Capture
         public readonly CameraSession Camera;
         public readonly List<Control> StatusControls = new List<Control>();
         public readonly List<Control> ExposureControls = new List<Control>();
+        /// <summary>The camera's last live view frame.</summary>
+        public System.Drawing.Bitmap LiveViewImage;
 
         public CameraEntry(CameraSession camera)
         {

@@ -338,7 +338,7 @@ namespace App.Capture
             if (camera.shutter.AutoRamper.Active && camera.lastImage != null)
                 RampExposure(camera);
             AppendLog(string.Format("{0} {1}", camera.GetName(), image.FullPathName));
-            LogHistory.Add(camera.GetCameraId(), info);
+            AddToHistory(camera, image, info);
 
             if (CurrentProject.Capture.UseMirrorFolder)
                 MirrorImageFile(image);
@@ -394,9 +394,15 @@ namespace App.Capture
         /// </summary>
         private void DrawThumbnailImage(PaintEventArgs e, CameraEntry entry, ImageCanvas canvas, bool isCurrent)
         {
-            Graphics g = e.Graphics;
+            DrawFittedImage(e.Graphics, entry.Camera.lastImage, canvas, canvas != PreviewPanelOne && CameraEntries.Count > 1 ? entry.Camera.GetName() : null, isCurrent);
+        }
+
+        /// <summary>
+        /// Draws an image fitted into the canvas, with the project's guides; given a name, the name over it.
+        /// </summary>
+        private void DrawFittedImage(Graphics g, Bitmap image, ImageCanvas canvas, string name, bool isCurrent)
+        {
             g.Clear(Color.Black);
-            Bitmap image = entry.Camera.lastImage;
             if (image == null)
                 return;
             float ratio = Math.Min(canvas.Width / (float)image.Width, canvas.Height / (float)image.Height);
@@ -407,8 +413,8 @@ namespace App.Capture
             g.DrawImage(image, area);
             if (AppOptions.mainOpts.ShowImageGuides)
                 DrawGuides(g, area, CurrentProject.Preview.ImageGuidelines);
-            if (canvas != PreviewPanelOne && CameraEntries.Count > 1)
-                DrawSmallOverlayText(canvas, entry.Camera.GetName(), g, isCurrent ? Color.Yellow : Color.White);
+            if (name != null)
+                DrawSmallOverlayText(canvas, name, g, isCurrent ? Color.Yellow : Color.White);
         }
 
         private static void DrawGuides(Graphics g, RectangleF area, ImageGuidelines guides)

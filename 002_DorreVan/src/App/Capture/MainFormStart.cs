@@ -52,13 +52,17 @@ namespace App.Capture
             ShortcutCapture = Keys.F9;
             ShortcutExit = Keys.Control | Keys.Q;
 
-            // the image canvases: the main image and live view over their panels, the cameras' grids, histogram, info and plan graphs
+            // the image canvases: the main image, live view and history over their panels with their histograms, the cameras' grids and plan graphs
             PreviewPanelOne = new ImageCanvas(LeftPanel, RightPanel);
             PreviewPanelTwo = new ImageCanvas(WhiteBalancePanel, IsoPanel);
             PreviewPanelOne.Paint += new PaintEventHandler(PaintImagePanel);
+            PreviewPanelTwo.Paint += new PaintEventHandler(PaintLiveViewPanel);
             PreviewPanelThree = new ImageCanvas(BottomPanel, ShutterPanel);
             PreviewPanelThree.Paint += new PaintEventHandler(PaintImageHistogram);
-            PreviewPanelFour = new ImageCanvas();
+            PreviewPanelFour = new ImageCanvas(ZoomPanel, FocusPanel);
+            PreviewPanelFour.Paint += new PaintEventHandler(PaintLiveViewHistogram);
+            PreviewPanelFive = new ImageCanvas(ReviewOptionsPanel, PlaybackTimelinePanel);
+            PreviewPanelFive.Paint += new PaintEventHandler(PaintHistoryImage);
             ExposureGraph = new ImageCanvas(MonitorPanelLeft, MonitorPanelBottom);
             ExposureGraph.Paint += new PaintEventHandler(PaintPlan);
             HistogramGraph = new ImageCanvas(MonitorStatusPanel, MonitorPanelRight);
@@ -169,6 +173,8 @@ namespace App.Capture
             camera.OnObjectEvent += OnComponentEvent;
             camera.OnNewItemCreated += OnNewItemCreated;
             camera.OnProgressMade += OnProgressValueChanged;
+            camera.OnLiveViewEvent += OnLiveViewChanged;
+            camera.OnNewEvfImage += OnNewLiveViewImage;
         }
 
         private void UnlinkEventHandlers(CameraSession camera)
@@ -181,6 +187,8 @@ namespace App.Capture
             camera.OnObjectEvent -= OnComponentEvent;
             camera.OnNewItemCreated -= OnNewItemCreated;
             camera.OnProgressMade -= OnProgressValueChanged;
+            camera.OnLiveViewEvent -= OnLiveViewChanged;
+            camera.OnNewEvfImage -= OnNewLiveViewImage;
         }
 
         /// <summary>
@@ -337,6 +345,8 @@ namespace App.Capture
             ReconnectButton.Enabled = engaged;
             StopButton.Enabled = engaged;
             CameraStatusList.Enabled = ConnectedCameraCount > 1;
+            LogTab.Enabled = hasCamera;
+            LicenseTab.Enabled = hasCamera;
             RemainingStatusLabel.Text = hasCamera ? ActiveCameraEntry.Camera.GetName() : "No camera";
             UpdateControls();
         }
@@ -357,6 +367,14 @@ namespace App.Capture
             ScriptLoadButton.Enabled = mode == Project.ProjectMode.Program && !paused;
             DefaultSettingsButton.Enabled = paused;
             ScriptSaveButton.Enabled = mode == Project.ProjectMode.Program;
+            // the LiveView tab: Start while the active camera's live view is off, its other controls while it is on
+            bool live = ActiveCameraEntry != null && ActiveCameraEntry.Camera.liveView.Running;
+            ResetIsoButton.Enabled = !live;
+            ResetApertureButton.Enabled = live;
+            MirrorLockCheck.Enabled = live;
+            BatteryGroupBox.Enabled = live;
+            BulbCheck.Enabled = live;
+            BulbGroupBox.Enabled = live;
             UpdateStatusDisplay();
         }
 
@@ -435,6 +453,9 @@ namespace App.Capture
             PlaybackPanel.Location = new System.Drawing.Point(0, ReviewPanel.Height - PlaybackPanel.Height);
             PlaybackPanel.Width = ReviewPanel.Width - colWidth;
             PlaybackTimelinePanel.Size = new System.Drawing.Size(ReviewPanel.Width - colWidth, ReviewPanel.Height - rowHeight);
+            ReviewOptionsPanel.Size = new System.Drawing.Size(PlaybackTimelinePanel.Width - 6, PlaybackTimelinePanel.Height - 25);
+            if (PreviewPanelFive != null)
+                PreviewPanelFive.Size = ReviewOptionsPanel.Size;
         }
 
         /// <summary>
