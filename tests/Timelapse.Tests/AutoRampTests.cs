@@ -4,6 +4,7 @@ using System.IO;
 using System.Windows.Forms;
 using App.Capture;
 using App.Events.Commands;
+using TalmeVio;
 using Xunit;
 
 namespace Timelapse.Tests
@@ -41,24 +42,32 @@ namespace Timelapse.Tests
             Assert.True(Ui.PumpUntil(() => property.StrValue == label), property.Name + " = " + label);
         }
 
-        [Fact]
-        public void A_falling_scene_moves_Tv_then_ISO_within_their_limits()
+        // the camera in Manual at Tv, f8, ISO 100; the ramp aiming at a mid-grey image with Tv from 1/4000 s to 30 s
+        CameraShutter.AutoRamp Manual(string tv)
         {
             var model = camera.cameraModel;
             Set(model.propertyAEMode, "Manual");
-            Set(model.propertyTv, "1/125");
+            Set(model.propertyTv, tv);
             Set(model.propertyAv, "f8");
             Set(model.propertyISO, "100");
+            Ui.Get<CheckBox>(form, "ShowHistogramCheck").Checked = true;
             var ramp = camera.shutter.AutoRamper;
             ramp.MaxLum = 118;
             ramp.MinTv = 1 / 4000.0;
             ramp.MaxTv = ramp.MinimumBulbTime = 30;
+            return ramp;
+        }
+
+        [Fact]
+        public void A_falling_scene_moves_Tv_then_ISO_within_their_limits()
+        {
+            var model = camera.cameraModel;
+            var ramp = Manual("1/125");
             ramp.UseISOReciprocity = true;
             ramp.MinISOReciprocity = 1 / 1000.0;
             ramp.MaxISOReciprocity = 1 / 30.0;
             ramp.MinISO = 100;
             ramp.MaxISO = 800;
-            Ui.Get<CheckBox>(form, "ShowHistogramCheck").Checked = true;
             Assert.True(ramp.Active);
 
             // the scene darkens from EV 13 to 7.5 over twelve shots
@@ -80,17 +89,9 @@ namespace Timelapse.Tests
         public void A_darkening_scene_past_the_NDEV_duration_takes_the_filter_off_with_a_prompt()
         {
             var model = camera.cameraModel;
-            Set(model.propertyAEMode, "Manual");
-            Set(model.propertyTv, "1/4");
-            Set(model.propertyAv, "f8");
-            Set(model.propertyISO, "100");
-            var ramp = camera.shutter.AutoRamper;
-            ramp.MaxLum = 118;
-            ramp.MinTv = 1 / 4000.0;
-            ramp.MaxTv = ramp.MinimumBulbTime = 30;
+            var ramp = Manual("1/4");
             ramp.UseNDFilterA = true;
             ramp.NDFilterStopsA = 3;
-            Ui.Get<CheckBox>(form, "ShowHistogramCheck").Checked = true;
 
             // EV 4 wants 4 s: Tv opens a stop a shot, and past 1 s the filter comes off and Tv closes by its 3 stops
             Environment.SetEnvironmentVariable("EDSDK_SCENE_EV", "4");
