@@ -479,15 +479,16 @@ namespace App.Capture
 						break;
 				}
 
-				if (newsettings.Master_Message == true)
-				{
-					//need these to enable normal syncing of timelapsetimer with event handlers
-					if (ShutdownSignal == null)
-						ShutdownSignal = new EventWaitHandle(false,EventResetMode.AutoReset,"GBTCaptureImage1");
-					if (StartupSignal == null)
-						StartupSignal = new EventWaitHandle(false,EventResetMode.AutoReset,"GBTBeginNewSession");
+			}
+
+			if (newsettings.Master_Message == true)
+			{
+				//need these to enable normal syncing of timelapsetimer with event handlers
+				if (ShutdownSignal == null)
+					ShutdownSignal = new EventWaitHandle(false,EventResetMode.AutoReset,"GBTCaptureImage1");
+				if (StartupSignal == null)
+					StartupSignal = new EventWaitHandle(false,EventResetMode.AutoReset,"GBTBeginNewSession");
 		
-				}
 			}
 
 			if (newsettings.Master_Message == true)

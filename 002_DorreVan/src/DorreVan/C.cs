@@ -100,9 +100,10 @@ namespace AutoRamp
 				{
 					options.panTiltOpts.OnPositionChanged += new GBOptions.PanTiltOptions.SimpleEventHandler(HandlePositionChanged);
 					options.panTiltOpts.OnLimitsChanged += new GBOptions.PanTiltOptions.SimpleEventHandler(HandleLimitsChanged);
-					options.panTiltOpts.OnQueryAllCompleted += new GBOptions.PanTiltOptions.SimpleEventHandler(UpdateControls);
-					options.panTiltOpts.OnPortOpened += new GBOptions.PanTiltOptions.SimpleEventHandler(UpdateControls);
-					options.panTiltOpts.OnPortClosed += new GBOptions.PanTiltOptions.SimpleEventHandler(UpdateControls);
+					// raised on the port's reading thread, like the limits: the controls update on the window's thread
+					options.panTiltOpts.OnQueryAllCompleted += new GBOptions.PanTiltOptions.SimpleEventHandler(HandleLimitsChanged);
+					options.panTiltOpts.OnPortOpened += new GBOptions.PanTiltOptions.SimpleEventHandler(HandleLimitsChanged);
+					options.panTiltOpts.OnPortClosed += new GBOptions.PanTiltOptions.SimpleEventHandler(HandleLimitsChanged);
 				}
 				UpdateControls();
 			}

@@ -141,15 +141,16 @@ namespace GBOptions
 
         public void MX3Resume()
         {
-            throw new NotImplementedException(MotionControlIssue);
+            throw new NotImplementedException(MX3ProtocolAbsent);
         }
 
         public void MX3Refresh()
         {
-            throw new NotImplementedException(MotionControlIssue);
+            throw new NotImplementedException(MX3ProtocolAbsent);
         }
 
-        internal const string MotionControlIssue = "issue \"Motion control: pan/tilt head, dollies, Phidget and master/slave\"";
+        /// <summary>The MX3 dolly's commands: its protocol is not in the source tree.</summary>
+        internal const string MX3ProtocolAbsent = "the MX3 dolly's protocol is not in the source tree";
 
         /// <summary>
         /// Moves the dolly one step and counts it; the port opens on the first step.
@@ -221,18 +222,49 @@ namespace GBOptions
     public class PhidgetOptions
     {
         public bool Enabled = false;
+        /// <summary>The outputs a pulse closes, one bit each.</summary>
         public int MocoOutputs = 1;
         [System.Xml.Serialization.XmlIgnore()]
         public bool IsOpen;
+        /// <summary>Called, on the board's thread, when one of its inputs closes.</summary>
+        [System.Xml.Serialization.XmlIgnore()]
+        public EventHandler OnInputClosed;
+        private Phidgets.InterfaceKit board;
 
         public void Open()
         {
-            throw new NotImplementedException(DollyOptions.MotionControlIssue);
+            board = new Phidgets.InterfaceKit();
+            board.InputChange += delegate (object sender, Phidgets.InputChangeEventArgs e)
+            {
+                if (e.Value && OnInputClosed != null)
+                    OnInputClosed(this, EventArgs.Empty);
+            };
+            board.open();
+            IsOpen = true;
         }
 
+        /// <summary>
+        /// Closes the board, as the program closes.
+        /// </summary>
+        public void Close()
+        {
+            if (IsOpen)
+                board.close();
+            IsOpen = false;
+        }
+
+        /// <summary>
+        /// Closes the outputs whose bits are set for 50 ms.
+        /// </summary>
         public void Pulse(int outputs)
         {
-            throw new NotImplementedException(DollyOptions.MotionControlIssue);
+            for (int i = 0; i < board.outputs.Count; i++)
+                if ((outputs & (1 << i)) != 0)
+                    board.outputs[i] = true;
+            System.Threading.Thread.Sleep(50);
+            for (int i = 0; i < board.outputs.Count; i++)
+                if ((outputs & (1 << i)) != 0)
+                    board.outputs[i] = false;
         }
     }
 }

@@ -1684,6 +1684,14 @@ namespace App.Capture
 
             try
             {
+                AppOptions.phidgetOpts.Close();
+            }
+            catch
+            {
+            }
+
+            try
+            {
                 HistoryWorker.CancelAsync();
                 CleanupWorker.CancelAsync();
                 MonitorWorker.CancelAsync();

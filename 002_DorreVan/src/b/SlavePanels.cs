@@ -10,12 +10,12 @@ namespace b
     {
         public void SetMaxShots(int count, bool inSteps)
         {
-            throw new NotImplementedException("issue \"Motion control: pan/tilt head, dollies, Phidget and master/slave\"");
+            throw new NotImplementedException(GBOptions.DollyOptions.MX3ProtocolAbsent);
         }
 
         public void StopSlave()
         {
-            throw new NotImplementedException("issue \"Motion control: pan/tilt head, dollies, Phidget and master/slave\"");
+            throw new NotImplementedException(GBOptions.DollyOptions.MX3ProtocolAbsent);
         }
     }
 
@@ -24,14 +24,21 @@ namespace b
     /// </summary>
     public class ProgressReporter : UserControl
     {
+        /// <summary>
+        /// A program counted in steps gives the TB3's program its number of shots; the TB3 counts no time.
+        /// </summary>
         public void SetMaxShots(int count, bool inSteps)
         {
-            throw new NotImplementedException("issue \"Motion control: pan/tilt head, dollies, Phidget and master/slave\"");
+            if (inSteps)
+                App.Capture.MainForm.AppOptions.panTiltOpts.SendShots(count);
         }
 
+        /// <summary>
+        /// The TB3's program stops.
+        /// </summary>
         public void StopSlave()
         {
-            throw new NotImplementedException("issue \"Motion control: pan/tilt head, dollies, Phidget and master/slave\"");
+            App.Capture.MainForm.AppOptions.panTiltOpts.SendRawCommand("o0 o ");
         }
     }
 }

@@ -85,9 +85,18 @@ namespace App.Capture
             TrialCheck.Host = ProductCheck;
             ViewTab.Controls.Add(TrialCheck.Panel);
             DollyPanel = new MX2DollySettingsPanel();
+            DollyPanel.Opts = AppOptions;
             LicenseCheck = new PanTiltSettingsPanel();
+            LicenseCheck.ParentForm = this;
+            LicenseCheck.Opts = AppOptions;
+            // Tools: the pan/tilt head's own dialogs
+            EditMenu.DropDownItems.Add("Pan/Tilt Settings", null, delegate { using (var d = new App.PanTiltUi.PanTiltOptionsDialog { Options = AppOptions.panTiltOpts }) d.ShowDialog(this); });
+            EditMenu.DropDownItems.Add("Aux Stepper", null, delegate { using (var d = new App.PanTiltUi.AuxStepperDialog { Options = AppOptions.panTiltOpts }) d.ShowDialog(this); });
+            EditMenu.DropDownItems.Add("Cine Lens", null, delegate { using (var d = new App.PanTiltUi.CineLensDialog { Options = AppOptions.panTiltOpts }) d.ShowDialog(this); });
             DeviceRegistry = new b.DeviceManager();
             ProgressSink = new b.ProgressReporter();
+            AppOptions.phidgetOpts.OnInputClosed = OnPhidgetInputClosed;
+            AppOptions.panTiltOpts.OnTB3Capture = OnTB3Capture;
 
             // the camera controller hands its results to the window's thread
             CreateHandle();
@@ -404,6 +413,8 @@ namespace App.Capture
             UpdateTimerDisplay();
             ProductCheck.Project = CurrentProject;
             TrialCheck.Project = CurrentProject;
+            LicenseCheck.Project = CurrentProject;
+            DollyPanel.Project = CurrentProject;
             CurrentProject.timelapseTimer.Tick -= new EventHandler(OnTimelapseStep);
             CurrentProject.timelapseTimer.Tick += new EventHandler(OnTimelapseStep);
             CurrentProject.Capture.OnBeginNewSession = new CaptureSettings.SimpleDelegate(BeginNewSession);

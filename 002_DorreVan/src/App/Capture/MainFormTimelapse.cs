@@ -101,6 +101,7 @@ namespace App.Capture
             if (CurrentProject.IntervalSettings.UseIntervalSchedule)
                 OnIntervalScheduleElapsed(null, null);
             TriggerShutter(true, 0);
+            StepMotion();
             SilentMode = CurrentProject.Notify.SaveLogsWhenIdle;
             OnTimelapseIdle(null, null);
         }

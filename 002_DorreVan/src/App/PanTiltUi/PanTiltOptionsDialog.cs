@@ -77,9 +77,11 @@ namespace App.PanTiltUi
             }
         }
 
+        // raised on the port's reading thread, also after the dialog has closed
         private void HandleLimitsChanged()
         {
-            UpdateSpeedMaximums();
+            if (IsHandleCreated)
+                BeginInvoke(new MethodInvoker(UpdateSpeedMaximums));
         }
 
         private void LoadSettings()

@@ -599,6 +599,7 @@ namespace GBOptions
                     if ((c >= '0' && c <= '9') || (c >= 'A' && c <= 'Z'))
                         t += c;
                 }
+                comPort = t;
                 try
                 {
                     if (serialPort != null && serialPort.IsOpen)
@@ -942,6 +943,9 @@ namespace GBOptions
                     }
                 }
                 finally { }
+                // Mono raises no DataReceived on Unix: a thread reads the responses while the port is open
+                if (serialPort.IsOpen && Environment.OSVersion.Platform == PlatformID.Unix)
+                    new System.Threading.Thread(ReadResponses) { IsBackground = true }.Start();
             }
             if (serialPort.IsOpen)
             {
@@ -1842,6 +1846,17 @@ namespace GBOptions
         }
         #endregion
 
+        /// <summary>
+        /// Reads and dispatches each response line while the port is open.
+        /// </summary>
+        void ReadResponses()
+        {
+            SerialPort port = serialPort;
+            port.ReadTimeout = 500;
+            while (port.IsOpen)
+                DataEventHandler(port, null);
+        }
+
         private void Log(string message)
         {
             if (OnError != null)
@@ -2132,9 +2147,12 @@ namespace GBOptions
         public bool IsDeviceReady() { return IsConnected(); }
         public void CloseDevice() { Disconnect(); }
 
+        /// <summary>
+        /// The TB3 master, waiting for the shot it signalled, moves on.
+        /// </summary>
         public void TB3Resume()
         {
-            throw new NotImplementedException(DollyOptions.MotionControlIssue);
+            ResetWait();
         }
 
         #region Setup
