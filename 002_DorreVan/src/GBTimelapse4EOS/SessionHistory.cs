@@ -15,7 +15,7 @@ namespace GBTimelapseEOS
     public class SessionHistory
     {
         /// <summary>The images are gamma encoded: a stop of exposure changes their luminance by 2^(1/ImageGamma).</summary>
-        private const double ImageGamma = 2.2;
+        public const double ImageGamma = 2.2;
 
         /// <summary>How many images a camera's log keeps at the most.</summary>
         public static int MaximumImageCount = 1000;

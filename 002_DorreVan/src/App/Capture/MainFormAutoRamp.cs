@@ -16,9 +16,6 @@ namespace App.Capture
     /// </summary>
     public partial class MainForm
     {
-        /// <summary>The images are gamma encoded: a stop of exposure changes their luminance by 2^(1/ImageGamma).</summary>
-        private const double ImageGamma = 2.2;
-
         private void OnAutoRampActiveChanged(object sender, EventArgs e)
         {
             foreach (CameraEntry entry in CameraEntries)
@@ -49,7 +46,7 @@ namespace App.Capture
             // following the plan's TEV script, the exposure goes to the script's TEV for now
             double stops = ScheduleState.FollowPlan && ScheduleState.HasScript
                 ? Math.Log(av * av / tv, 2) - Math.Log(iso / 100, 2) - ScheduleState.GetTevAt(DateTime.Now)
-                : ImageGamma * Math.Log(target / Math.Max(1, meter.MeanLuminance), 2);
+                : SessionHistory.ImageGamma * Math.Log(target / Math.Max(1, meter.MeanLuminance), 2);
             if (Math.Abs(stops) < ramper.RamperSensitivity)
                 return;
             stops = Math.Max(-ramper.RamperMaxDeltaStop, Math.Min(ramper.RamperMaxDeltaStop, stops));
