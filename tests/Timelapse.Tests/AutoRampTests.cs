@@ -39,7 +39,7 @@ namespace Timelapse.Tests
         {
             property.NewStrValue = label;
             camera.shutterController.WriteProperty(camera, property);
-            Assert.True(Ui.PumpUntil(() => property.StrValue == label), property.Name + " = " + label);
+            Assert.True(Ui.PumpUntil(() => property.StrValue == label && !property.NeedsWriting), property.Name + " = " + label);
         }
 
         // the camera in Manual at Tv, f8, ISO 100; the ramp aiming at a mid-grey image with Tv from 1/4000 s to 30 s

@@ -144,8 +144,9 @@ namespace Timelapse.Tests
             Ui.Click(form, "OnTestLastClick");
             WaitForImages(3);
             Ui.Click(form, "OnDownloadImagesClick");
-            WaitForImages(3 + camera.stateTracker.GetFileNames("").Count);
+            // the card's list is read once the download worker has done with it
             Assert.True(Ui.PumpUntil(() => Control<ToolStripStatusLabel>("CameraStatusLabel").Text.EndsWith("memory card downloaded")));
+            WaitForImages(3 + camera.stateTracker.GetFileNames("").Count);
 
             var dialog = Control<SaveFileDialog>("SaveProjectDialog");
             Ui.AnswerFile(dialog, folder + "-storage.txt", () => Ui.Click(form, "OnSaveStorageDebugClick"));

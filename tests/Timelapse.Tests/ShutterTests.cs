@@ -105,7 +105,7 @@ namespace Timelapse.Tests
         {
             property.NewStrValue = label;
             camera.shutterController.WriteProperty(camera, property);
-            Assert.True(Ui.PumpUntil(() => property.StrValue == label), property.Name + " = " + label);
+            Assert.True(Ui.PumpUntil(() => property.StrValue == label && !property.NeedsWriting), property.Name + " = " + label);
         }
 
         [Fact]

@@ -61,7 +61,8 @@ namespace Timelapse.Tests
         {
             property.NewStrValue = label;
             Session.shutterController.WriteProperty(Session, property);
-            Wait(() => property.StrValue == label, property.Name + " = " + label);
+            // until written: a value set while the controller still writes the last one is taken as written, and lost
+            Wait(() => property.StrValue == label && !property.NeedsWriting, property.Name + " = " + label);
         }
 
         public App.Events.Jobs.ImageFile Shoot(Action release)
