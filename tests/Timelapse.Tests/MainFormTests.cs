@@ -139,12 +139,53 @@ namespace Timelapse.Tests
         }
 
         [Fact]
-        public void The_camera_group_dialog_reconnects_through_the_chosen_sdk()
+        public void Exit_after_a_reconnect_leaves_no_camera_thread_running()
+        {
+            var form = Start();
+            var first = Camera(form);
+            Ui.Click(form, "OnConnectClick");
+            Assert.True(Ui.PumpUntil(() => Ui.Get<CameraEntry>(form, "ActiveCameraEntry") != null && Camera(form) != first, 15000));
+            var controllers = new[] { Ui.Get<App.Events.Items.CameraController>(form, "SessionControl"), first.shutterController, Camera(form).shutterController };
+            Ui.MessageBoxes(() => Ui.Click(form, "OnExitClick"));
+            Assert.True(form.IsDisposed);
+            // the process ends once no foreground thread is left: each queue's thread has ended
+            foreach (var controller in controllers)
+                Assert.All(Ui.Get<System.Threading.Thread[]>(controller.Queue, "workers"), worker => Assert.False(worker.IsAlive));
+        }
+
+        [Fact]
+        public void Loading_a_project_disconnects_the_camera_once_and_connects_it_once()
+        {
+            var form = Start();
+            string path = Path.Combine(Path.GetTempPath(), "load-" + Guid.NewGuid().ToString("N") + ".xml");
+            try
+            {
+                TordeVex.Project.Save(Ui.Get<TordeVex.Project>(form, "CurrentProject"), path, false);
+                var first = Camera(form);
+                Ui.AnswerFile(Ui.Get<OpenFileDialog>(form, "OpenProjectDialog"), path, () => Ui.Click(form, "OnLoadProjectClick"));
+                Assert.True(Ui.PumpUntil(() => Ui.Get<CameraEntry>(form, "ActiveCameraEntry") != null && Camera(form) != first, 15000));
+                Ui.PumpUntil(() => false, 1000);
+                string log = Ui.Get<TextBox>(form, "LogTextBox").Text;
+                Assert.Single(System.Text.RegularExpressions.Regex.Matches(log, "Begin disconnecting"));
+                Assert.DoesNotContain("Can't disconnect", log);
+                Assert.Single(Ui.Get<System.Collections.ArrayList>(form, "CameraEntries"));
+            }
+            finally
+            {
+                Quit(form);
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void The_camera_group_dialog_reconnects_through_the_chosen_sdk_and_keeps_the_project()
         {
             var form = Start();
             int group = MainForm.AppOptions.mainOpts.ApiGroup;
+            string path = Path.Combine(Path.GetTempPath(), "group-" + Guid.NewGuid().ToString("N") + ".xml");
             try
             {
+                Ui.AnswerFile(Ui.Get<SaveFileDialog>(form, "SaveProjectDialog"), path, () => Ui.Click(form, "OnSaveProjectAsClick"));
                 var first = Camera(form);
                 Ui.Answer<ApiGroupSelection>(() => Ui.Click(form, "OnCameraGroupClick"), dialog =>
                 {
@@ -155,11 +196,14 @@ namespace Timelapse.Tests
                 Assert.True(Ui.PumpUntil(() => Ui.Get<CameraEntry>(form, "ActiveCameraEntry") != null && Camera(form) != first, 15000));
                 Assert.IsType<App.Events.Items.CameraSdk2>(Ui.Get<App.Events.Core.PropertyContext>(form, "CameraHostSlot"));
                 Assert.True(Camera(form).IsConnected());
+                Assert.Equal(path, Ui.Get<TordeVex.Project>(form, "CurrentProject").PathName);
             }
             finally
             {
                 MainForm.AppOptions.mainOpts.ApiGroup = group;
+                MainForm.AppOptions.mainOpts.recentProjects.Clear();
                 Quit(form);
+                File.Delete(path);
             }
         }
 

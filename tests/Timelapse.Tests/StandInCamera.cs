@@ -90,7 +90,6 @@ namespace Timelapse.Tests
             Controller.DisconnectCallback = camera => gone = true;
             Controller.DisconnectCamera(Session);
             Ui.PumpUntil(() => gone, 5000);
-            Session.shutterController.Shutdown();
             Controller.Shutdown();
             Form.Dispose();
             Directory.Delete(Folder, true);

@@ -440,6 +440,7 @@ namespace App.Events.Commands
             shutdownHandler -= new CameraController.UintHandler(ShutterReleaseTimelapse);
             stateHandler -= new CameraController.ResultHandler(HandleImageDownloaded);
             statusHandler -= new CameraController.ResultHandler(HandleDownloadResult);
+            shutterController.Shutdown();
             }
             cameraModel.modelProfile.stats.CloseConnection();
             if(saveProfileOnClose)

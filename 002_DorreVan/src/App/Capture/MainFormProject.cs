@@ -53,8 +53,11 @@ namespace App.Capture
                 return;
             if (answer == DialogResult.Yes)
                 SaveProject(CurrentProject.PathName);
+            int connected = ConnectedCameraCount;
             OpenProject(path);
-            ScanForCameras(true);
+            // a camera that the open disconnects is scanned for again once it is gone (OnCameraDisconnected)
+            if (connected == 0)
+                ScanForCameras(true);
         }
 
         private void OnSaveProjectClick(object sender, EventArgs e)

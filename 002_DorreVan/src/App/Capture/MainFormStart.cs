@@ -219,6 +219,9 @@ namespace App.Capture
             {
                 AppendLog(string.Format("Disconnecting {0}", camera.GetName()));
                 SessionControl.DisconnectCamera(camera);
+                // disconnected once this returns, as DisconnectAllCameras' loop expects
+                while (camera.IsConnected())
+                    System.Threading.Thread.Sleep(10);
             }
         }
 
@@ -298,10 +301,11 @@ namespace App.Capture
         private void OnCameraGroupClick(object sender, EventArgs e)
         {
             int group = AppOptions.mainOpts.ApiGroup;
+            string path = CurrentProject.PathName;
+            int connected = ConnectedCameraCount;
             ShowApiGroupDialog(false);
             if (AppOptions.mainOpts.ApiGroup != group && ConfirmCloseProject(CurrentProject.changed, false) != DialogResult.Cancel)
             {
-                string path = CurrentProject.PathName;
                 DisconnectAllCameras();
                 SessionControl.Shutdown();
                 CreateCameraController();
@@ -309,7 +313,9 @@ namespace App.Capture
                     OpenProject(path);
                 else
                     NewProject();
-                ScanForCameras(true);
+                // a disconnected camera is scanned for again once it is gone (OnCameraDisconnected)
+                if (connected == 0)
+                    ScanForCameras(true);
             }
         }
 
