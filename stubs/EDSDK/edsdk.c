@@ -326,7 +326,6 @@ typedef struct Pending { uint32_t event; Object *item; double due; struct Pendin
 static Pending *pendingHead, *pendingTail;
 static pthread_mutex_t pendingLock = PTHREAD_MUTEX_INITIALIZER;
 static pthread_mutex_t deliveringLock = PTHREAD_MUTEX_INITIALIZER;
-static pthread_cond_t pendingCond = PTHREAD_COND_INITIALIZER;
 static pthread_t deliveryThread;
 
 EdsError EdsRelease(void *ref);
@@ -335,7 +334,12 @@ static void *deliverObjectEvents(void *arg)
 {
     for (;;) {
         pthread_mutex_lock(&pendingLock);
-        while (!pendingHead) pthread_cond_wait(&pendingCond, &pendingLock);
+        if (!pendingHead) {
+            /* none left: the thread ends, as the host's runtime waits at its exit for the threads that called into it */
+            deliveryThread = 0;
+            pthread_mutex_unlock(&pendingLock);
+            return NULL;
+        }
         double wait = pendingHead->due - now();
         if (wait > 0) {
             pthread_mutex_unlock(&pendingLock);
@@ -386,10 +390,10 @@ static void fireObject(uint32_t event, Object *item)
     p->item = item;
     p->due = now() + 0.05;
     pthread_mutex_lock(&pendingLock);
-    if (!deliveryThread) pthread_create(&deliveryThread, NULL, deliverObjectEvents, NULL);
+    if (!deliveryThread && pthread_create(&deliveryThread, NULL, deliverObjectEvents, NULL) == 0)
+        pthread_detach(deliveryThread);
     if (pendingTail) pendingTail->next = p; else pendingHead = p;
     pendingTail = p;
-    pthread_cond_signal(&pendingCond);
     pthread_mutex_unlock(&pendingLock);
 }
 

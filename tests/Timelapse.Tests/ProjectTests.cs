@@ -79,6 +79,7 @@ namespace Timelapse.Tests
         [Fact]
         public void Project_settings_apply_on_OK_and_leave_the_project_on_Cancel()
         {
+            Current.Capture.FolderName = folder;
             Ui.Answer<SettingsDialog>(() => Ui.Click(form, "OnProjectSettingsClick"), dialog =>
             {
                 Find<TextBox>(dialog, "textBoxFileNamePrefix").Text = "NIGHT_";
@@ -97,6 +98,9 @@ namespace Timelapse.Tests
             Assert.Equal("NIGHT_", Current.Capture.FilePrefix);
             Assert.Equal(ProgramSettings.EndWhen.AtStep, Current.Program.EndCondition);
             Assert.True(Current.changed);
+            // the copies' folder preview began no session: saving the logs makes no session folder
+            Ui.Click(form, "OnFormCloseSaveLogs");
+            Assert.DoesNotContain(Directory.GetFileSystemEntries(Path.GetTempPath()), entry => entry.StartsWith(folder + "\\"));
         }
 
         [Fact]

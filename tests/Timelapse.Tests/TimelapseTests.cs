@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using App.Capture;
 using App.Events.Commands;
+using GBTimelapseEOS;
 using TordeVex;
 using Xunit;
 
@@ -55,11 +56,14 @@ namespace Timelapse.Tests
         public void Manual_timelapse_shoots_every_interval_until_stopped_and_follows_the_interval_schedule()
         {
             Assert.Equal(TimeSpan.FromSeconds(1), project.Capture.timelapseInterval);
+            // the Session Log shown: on Mono a status window on a thread of its own freezes the program as the log scrolls
+            Ui.Get<TabControl>(form, "SecondaryTabs").SelectedTab = Ui.Get<TabPage>(form, "ScriptTab");
             Assert.Empty(Ui.MessageBoxes(() => Ui.Click(form, "OnTimelapseStart")));
             Assert.Equal(Project.ProjectMode.Manual, project.Mode);
             Assert.True(Ui.Get<Button>(form, "ApplyButton").Enabled);
             Assert.True(Ui.PumpUntil(() => downloads.Count >= 3, 15000), downloads.Count + " images");
             Assert.True(Ui.PumpUntil(() => StatusWindow != null), "no status window");
+            Assert.False(StatusWindow.InvokeRequired);
             Assert.Contains("Starting manual timelapse", Log);
 
             Ui.Click(form, "OnTimelapseStop");
@@ -68,10 +72,17 @@ namespace Timelapse.Tests
             Assert.True(Ui.PumpUntil(() => Log.Contains("Stopping manual timelapse")));
             Assert.Null(StatusWindow);
 
-            // behind the gate, the schedule's interval from midnight: 2 s, switching the AE mode dial to Bulb through the registry
-            form.ProVersionEnabled = true;
+            // the schedule is Pro: a project file's schedule leaves the plain interval while Pro is off
             project.IntervalSettings.UseIntervalSchedule = true;
             project.IntervalSettings.knownIntervals.Add(new IntervalSettings.Interval(0, 0, 2, "Bulb", false));
+            int before = downloads.Count;
+            Assert.Empty(Ui.MessageBoxes(() => Ui.Click(form, "OnTimelapseStart")));
+            Assert.True(Ui.PumpUntil(() => downloads.Count > before, 10000));
+            Assert.Equal(TimeSpan.FromSeconds(1), project.timelapseTimer.GetInterval());
+            Ui.Click(form, "OnTimelapseStop");
+
+            // behind the gate, the schedule's interval from midnight: 2 s, switching the AE mode dial to Bulb through the registry
+            form.ProVersionEnabled = true;
             MainForm.AppOptions.autorampOpts.ExternallySwitchAEMode = true;
             AutoRamp.RuntimeFlags.SetAEModeRegistry = true;
             try
@@ -110,6 +121,9 @@ namespace Timelapse.Tests
             Assert.Equal(ProgramSettings.State.Paused, project.Program.CurrentState);
             AssertNoNewImages();
             Ui.Click(form, "OnStopClick");
+            // the clock ticks while the last step's picture is coming in
+            Assert.True(Ui.PumpUntil(() => project.Program.CompletedStepCount == 3 && camera.IsCapturing(), 15000));
+            Ui.Click(form, "OnClockTick");
             Assert.True(Ui.PumpUntil(() => project.Program.CurrentState == ProgramSettings.State.Idle, 15000), project.Program.CurrentState.ToString());
             Assert.Equal(3, project.Program.CompletedStepCount);
             Assert.True(Ui.PumpUntil(() => downloads.Count == 3 && Log.Contains("Program idle")));
@@ -117,19 +131,26 @@ namespace Timelapse.Tests
             Assert.Contains("Program end step count 3 reached", Log);
             string session = project.Capture.sessionFolderPathName;
             Assert.Contains("Begin new session in " + session, Log);
-            Assert.True(File.Exists(session + "SessionLog_ProjectName_" + project.Capture.sessionSubfolderName + ".txt"));
-            Assert.True(File.Exists(Path.Combine(session, camera.GetCameraId() + "_ImageLog.xml")));
+            // both logs are saved with the last picture in them
+            Assert.Equal(3, System.Text.RegularExpressions.Regex.Matches(File.ReadAllText(
+                session + "SessionLog_ProjectName_" + project.Capture.sessionSubfolderName + ".txt"), @"IMG_\d+\.JPG").Count);
+            Assert.Equal(3, SessionHistory.Load(Path.Combine(session, camera.GetCameraId() + "_ImageLog.xml")).list.Count);
             // the program summary is Pro
             Assert.False(Directory.Exists(folder + "\\Sessions"));
 
             // behind the gate, a program that ends at its time writes its summary
             form.ProVersionEnabled = true;
+            int first = downloads.Count;
             project.Program.EndCondition = ProgramSettings.EndWhen.AtElapsedTime;
             project.Program.endDuration = TimeSpan.FromSeconds(2);
             Assert.Empty(Ui.MessageBoxes(() => Ui.Click(form, "OnStartClick")));
             Assert.True(Ui.PumpUntil(() => Log.Contains("Program end time"), 15000));
             Assert.True(Ui.PumpUntil(() => project.Program.CurrentState == ProgramSettings.State.Idle));
             Assert.True(File.Exists(folder + "\\Sessions\\ProjectName" + project.Capture.sessionSubfolderName + ".xml"));
+            // a new session's image log holds its own pictures only
+            string next = project.Capture.sessionFolderPathName;
+            Assert.NotEqual(session, next);
+            Assert.Equal(downloads.Count - first, SessionHistory.Load(Path.Combine(next, camera.GetCameraId() + "_ImageLog.xml")).list.Count);
         }
 
         [Fact]

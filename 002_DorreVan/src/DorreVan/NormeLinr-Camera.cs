@@ -114,9 +114,15 @@ namespace App.Capture
             {
                 TimelapseStatus.WindowTitle = "Project: " + CurrentProject.FileName;
                 TimelapseStatus.ActiveProject = CurrentProject;
-                var logWriter = new Thread(TimelapseStatus.Show);
-                logWriter.IsBackground = true;
-                logWriter.Start();
+                // Mono's WinForms has one X connection for all threads: the status window lives on the window's own thread there
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                    TimelapseStatus.Show();
+                else
+                {
+                    var logWriter = new Thread(TimelapseStatus.Show);
+                    logWriter.IsBackground = true;
+                    logWriter.Start();
+                }
                 HasUnsavedChanges = true;
             }
         }

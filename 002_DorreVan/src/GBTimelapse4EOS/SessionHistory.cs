@@ -25,6 +25,9 @@ namespace GBTimelapseEOS
 
         private readonly Dictionary<string, ImageLog> logs = new Dictionary<string, ImageLog>();
 
+        /// <summary>The logs of ended sessions, until SaveAllLogs writes them.</summary>
+        private readonly List<KeyValuePair<string, ImageLog>> endedLogs = new List<KeyValuePair<string, ImageLog>>();
+
         /// <summary>
         /// One image of the session.
         /// </summary>
@@ -54,6 +57,9 @@ namespace GBTimelapseEOS
             public ArrayList list = new ArrayList();
             [XmlIgnore]
             public int current;
+            /// <summary>The session folder its images were taken for, where SaveAllLogs writes it.</summary>
+            [XmlIgnore]
+            public string folder;
         }
 
         /// <summary>
@@ -98,13 +104,18 @@ namespace GBTimelapseEOS
         }
 
         /// <summary>
-        /// Adds an image to its camera's log, which keeps the last MaximumImageCount; the History tab shows it.
+        /// Adds an image to its camera's log of the session, which keeps the last MaximumImageCount; the History tab shows it.
+        /// A new session (another image log folder) begins a new log.
         /// </summary>
         public void Add(string cameraId, ImageInfo info)
         {
             ImageLog log;
-            if (!logs.TryGetValue(cameraId, out log))
-                logs[cameraId] = log = new ImageLog();
+            if (!logs.TryGetValue(cameraId, out log) || log.folder != ImageLogFolder)
+            {
+                if (log != null)
+                    endedLogs.Add(new KeyValuePair<string, ImageLog>(cameraId, log));
+                logs[cameraId] = log = new ImageLog { folder = ImageLogFolder };
+            }
             log.list.Add(info);
             if (log.list.Count > MaximumImageCount)
                 log.list.RemoveAt(0);
@@ -112,17 +123,18 @@ namespace GBTimelapseEOS
         }
 
         /// <summary>
-        /// Writes each camera's image log to the image log folder, as "camera_ImageLog.xml".
+        /// Writes each camera's image log, and those of ended sessions, to its session's folder, as "camera_ImageLog.xml".
         /// </summary>
         public void SaveAllLogs(bool verboseLogFilesEnabled)
         {
             XmlSerializer serializer = new XmlSerializer(typeof(ImageLog));
-            foreach (KeyValuePair<string, ImageLog> log in logs)
+            foreach (KeyValuePair<string, ImageLog> log in endedLogs.Concat(logs))
             {
-                string path = Path.Combine(ImageLogFolder, log.Key + "_ImageLog.xml");
+                string path = Path.Combine(log.Value.folder, log.Key + "_ImageLog.xml");
                 using (StreamWriter file = new StreamWriter(path))
                     serializer.Serialize(file, log.Value);
             }
+            endedLogs.Clear();
         }
 
         /// <summary>

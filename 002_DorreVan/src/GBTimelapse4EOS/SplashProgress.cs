@@ -57,7 +57,9 @@ namespace StatusCodes
             {
                 Show(Parent);
                 canClose = false;
-                Application.Run(this);
+                // on Mono the window's own message loop serves it (a second loop on another thread deadlocks with the first)
+                if (Environment.OSVersion.Platform != PlatformID.Unix)
+                    Application.Run(this);
             }
         }
 

@@ -126,6 +126,8 @@ namespace App.Capture
             dialog.AddPage("Ramper", ramper.Panel);
             if (dialog.ShowDialog(this) == DialogResult.OK)
             {
+                // the copy's folder preview names a session folder: the project stays in its own session
+                capture.Settings.sessionFolderPathName = project.Capture.sessionFolderPathName;
                 project.Capture = capture.Settings;
                 project.IntervalSettings = interval.Settings;
                 project.Program = program.Settings;

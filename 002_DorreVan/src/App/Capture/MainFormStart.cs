@@ -502,7 +502,11 @@ namespace App.Capture
         private void OnClockTick(object sender, EventArgs e)
         {
             StatusLabel.Text = DateTime.Now.ToLongTimeString();
-            if (programCheckQueued)
+            // the program's check waits while a camera's pictures are coming in: its end saves the logs with the last one
+            bool capturing = false;
+            foreach (CameraEntry entry in CameraEntries)
+                capturing |= entry.Camera.IsCapturing();
+            if (programCheckQueued && !capturing)
             {
                 programCheckQueued = false;
                 CheckProgramState();

@@ -62,7 +62,7 @@ namespace App.Capture
             CurrentProject.Mode = Project.ProjectMode.Manual;
             CurrentProject.Program.CompletedStepCount = 0;
             CurrentProject.Program.Interval = null;
-            if (CurrentProject.IntervalSettings.UseIntervalSchedule)
+            if (ProVersionEnabled && CurrentProject.IntervalSettings.UseIntervalSchedule)
                 OnIntervalScheduleElapsed(null, null);
             StartWorkerThread();
             CurrentProject.timelapseTimer.Start();
@@ -98,7 +98,7 @@ namespace App.Capture
         /// </summary>
         private void OnTimelapseStep(object sender, EventArgs e)
         {
-            if (CurrentProject.IntervalSettings.UseIntervalSchedule)
+            if (ProVersionEnabled && CurrentProject.IntervalSettings.UseIntervalSchedule)
                 OnIntervalScheduleElapsed(null, null);
             TriggerShutter(true, 0);
             StepMotion();
