@@ -185,8 +185,9 @@ namespace Timelapse.Tests
             Assert.StartsWith("Lens calibration: " + id + nl + "8.0, 8.000" + nl + "5.6, 5.65", results[0]);
             Assert.StartsWith("ISO calibration: " + id + nl + "100, 100.0" + nl + "200, 20", results[1]);
 
-            // Tools: the lens calibration of the saved image log, and its images into the plan
+            // Tools: the lens calibration of the session's saved image log, and its images into the plan
             string log = Path.Combine(folder, id + "_ImageLog.xml");
+            File.Copy(Path.Combine(project.Capture.sessionFolderPathName, id + "_ImageLog.xml"), log);
             var dialog = Ui.Get<OpenFileDialog>(form, "OpenProjectDialog");
             List<string> fstops = null;
             Ui.AnswerFile(dialog, log, () => fstops = Ui.MessageBoxes(() => Ui.Click(form, "OnImageLogFStopsClick")));

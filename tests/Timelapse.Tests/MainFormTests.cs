@@ -172,6 +172,7 @@ namespace Timelapse.Tests
             }
             finally
             {
+                MainForm.AppOptions.mainOpts.recentProjects.Clear();
                 Quit(form);
                 File.Delete(path);
             }
