@@ -11,6 +11,11 @@
  * exposure compensation in the automatic modes) against a scene brightness: EDSDK_SCENE_EV, in EV at
  * ISO 100, default 12 (overcast daylight).
  *
+ * The camera's remote release terminal, where an outside device's shutter cable plugs in (the TB3 head stand-in's
+ * camera port, stubs/serial/pantilt.c): while a session is open, a datagram socket at the path EDSDK_REMOTE names,
+ * if it names one. "1" closes the release, "0" opens it: in Bulb the shutter is open while it is closed, otherwise
+ * closing it takes a picture.
+ *
  * Built three times by the camera library's project: EDSDK.dll and EDSDKDll2.10/EDSDK.dll with 32-bit
  * sizes and the EDSDK 2 directory item, EDSDKDll3.11.0/EDSDK.dll with EDS_64 (64-bit sizes, the EDSDK 3
  * directory item and 1053 focus points).
@@ -22,8 +27,11 @@
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
+#include <sys/socket.h>
 #include <sys/time.h>
+#include <sys/un.h>
 #include <time.h>
+#include <unistd.h>
 
 typedef uint32_t EdsError;
 #ifdef EDS_64
@@ -441,6 +449,57 @@ static int continuousDrive(void)
     return drive == 1 || drive == 4 || drive == 5;
 }
 
+/* The remote release terminal's socket while a session is open, and its reader: a picture per release. */
+static int remoteSocket = -1;
+static struct sockaddr_un remoteAddress = { AF_UNIX };
+
+static void *readRemoteRelease(void *arg)
+{
+    int s = (int)(intptr_t)arg;
+    double closedAt = 0;
+    char c;
+    while (recv(s, &c, 1, 0) == 1) {
+        pthread_mutex_lock(&lock);
+        if (c == '1' && !closedAt) {
+            closedAt = now();
+            if (!isBulb()) takePicture(0);
+        } else if (c == '0' && closedAt) {
+            if (isBulb()) takePicture(now() - closedAt);
+            closedAt = 0;
+        }
+        pthread_mutex_unlock(&lock);
+    }
+    close(s);
+    return NULL;
+}
+
+static void openRemoteRelease(void)
+{
+    const char *path = getenv("EDSDK_REMOTE");
+    pthread_t reader;
+    if (!path || remoteSocket >= 0) return;
+    snprintf(remoteAddress.sun_path, sizeof remoteAddress.sun_path, "%s", path);
+    unlink(path);
+    remoteSocket = socket(AF_UNIX, SOCK_DGRAM, 0);
+    if (bind(remoteSocket, (struct sockaddr *)&remoteAddress, sizeof remoteAddress)) {
+        perror(path);
+        close(remoteSocket);
+        remoteSocket = -1;
+        return;
+    }
+    pthread_create(&reader, NULL, readRemoteRelease, (void *)(intptr_t)remoteSocket);
+    pthread_detach(reader);
+}
+
+/* Unplugs the cable: the reader ends, and closes the socket. */
+static void closeRemoteRelease(void)
+{
+    if (remoteSocket < 0) return;
+    unlink(remoteAddress.sun_path);
+    shutdown(remoteSocket, SHUT_RDWR);
+    remoteSocket = -1;
+}
+
 /* ---- SDK ---- */
 
 EdsError EdsInitializeSDK(void) { pthread_mutex_lock(&lock); initialized++; setupCard(); setupProperties(); pthread_mutex_unlock(&lock); return EDS_ERR_OK; }
@@ -526,11 +585,17 @@ EdsError EdsGetDeviceInfo(void *cam, EdsDeviceInfo *info)
     return EDS_ERR_OK;
 }
 
-EdsError EdsOpenSession(void *cam) { return cam == &camera ? EDS_ERR_OK : EDS_ERR_INVALID_HANDLE; }
+EdsError EdsOpenSession(void *cam)
+{
+    if (cam != &camera) return EDS_ERR_INVALID_HANDLE;
+    openRemoteRelease();
+    return EDS_ERR_OK;
+}
 
 EdsError EdsCloseSession(void *cam)
 {
     if (cam != &camera) return EDS_ERR_INVALID_HANDLE;
+    closeRemoteRelease();
     dropObjectEvents();
     return EDS_ERR_OK;
 }

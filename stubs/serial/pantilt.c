@@ -13,6 +13,9 @@
  * zeroes the aux axis. The TB3's master program runs while "o" is 1 (as its start button, "o1", sets it): every
  * "i" tenths of a second it waits, "w" 1, for the program to shoot, which clears the wait ("w0"); that shot is
  * counted in "cf", and after "cx" shots the program stops. These changes are told unasked, as answers.
+ * A bulb exposure, "b<milliseconds>" (a number the line's pause may end), closes the camera port's release for that
+ * time, then answers "b *OK=true"; the port's cable goes to the camera stand-in's remote release terminal, the
+ * socket EDSDK_REMOTE names (stubs/EDSDK/edsdk.c), when it names one.
  */
 #define _XOPEN_SOURCE 600
 #define _DEFAULT_SOURCE
@@ -21,6 +24,9 @@
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
+#include <sys/socket.h>
+#include <sys/time.h>
+#include <sys/un.h>
 #include <termios.h>
 #include <unistd.h>
 
@@ -39,6 +45,7 @@ static struct axis axes[] = {
 };
 static const char *version = "PAN-TILT CONTROLLER v3.1 (stand-in)";
 static int fd;
+static double bulbEnd;                  /* when the bulb exposure running ends */
 
 static struct axis *find(const char *key)
 {
@@ -74,6 +81,27 @@ static void move(const char *key, long steps)
     snprintf(find(key)->value, sizeof find(key)->value, "%ld", steps);
 }
 
+static double now(void)
+{
+    struct timeval tv;
+    gettimeofday(&tv, NULL);
+    return tv.tv_sec + tv.tv_usec / 1e6;
+}
+
+/* the camera port: closes ('1') or opens ('0') the release of the camera on its cable, if one is plugged in */
+static void release(char state)
+{
+    const char *cable = getenv("EDSDK_REMOTE");
+    struct sockaddr_un camera = { AF_UNIX };
+    if (!cable)
+        return;
+    snprintf(camera.sun_path, sizeof camera.sun_path, "%s", cable);
+    int s = socket(AF_UNIX, SOCK_DGRAM, 0);
+    if (sendto(s, &state, 1, 0, (struct sockaddr *)&camera, sizeof camera) < 0)
+        perror(cable);
+    close(s);
+}
+
 static const char *power(char c)
 {
     return c == 'h' ? "HIGH" : c == 'l' ? "LOW" : c == 'o' ? "OFF" : "REGULAR";
@@ -86,7 +114,10 @@ static void command(const char *c)
         key[1] = 0;                             /* one-letter commands: "m" */
     struct axis *a = find(key);
     const char *value = c + strlen(key);
-    if (!strcmp(c, "v"))
+    if (c[0] == 'b' && c[1] >= '0' && c[1] <= '9') {
+        release('1');
+        bulbEnd = now() + atol(c + 1) / 1000.0;
+    } else if (!strcmp(c, "v"))
         answer("v", version);
     else if (c[1] == 'o' && strchr("ptz", c[0])) {  /* offsets: "po", "to", "zo" */
         char position[3] = { c[0], 'p', 0 };
@@ -105,7 +136,7 @@ static void command(const char *c)
         strcpy(a->value, power(value[0]));
     else if (a)
         snprintf(a->value, sizeof a->value, "%s", value);
-    /* ft (flush), a (await), i (immediate), h (halt), rd, zh, b (bulb): nothing to do, moves end at once */
+    /* ft (flush), a (await), i (immediate), h (halt), rd, zh: nothing to do, moves end at once */
 }
 
 static void set(const char *key, long value)
@@ -161,8 +192,20 @@ int main(int argc, char **argv)
     int tenths = 0, waiting = 0;
     struct pollfd p = { fd, POLLIN, 0 };
     for (;;) {
-        if (poll(&p, 1, 100) == 0) {
-            run(&tenths, &waiting);
+        if (bulbEnd && now() >= bulbEnd) {
+            bulbEnd = 0;
+            release('0');
+            answer("b", "OK=true");
+        }
+        int wait = bulbEnd && bulbEnd - now() < 0.1 ? (int)((bulbEnd - now()) * 1000) + 1 : 100;
+        if (poll(&p, 1, wait) == 0) {
+            if (n && word[0] == 'b') {          /* the line's pause ends a bulb command */
+                word[n] = 0;
+                command(word);
+                n = 0;
+            }
+            if (wait == 100)
+                run(&tenths, &waiting);
             continue;
         }
         if (read(fd, &c, 1) != 1)

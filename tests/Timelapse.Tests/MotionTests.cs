@@ -58,6 +58,18 @@ namespace Timelapse.Tests
         bool At(double pan, double tilt) => Ui.PumpUntil(() =>
             Math.Abs(head.PositionCurrentActual.Pan - pan) < 0.06 && Math.Abs(head.PositionCurrentActual.Tilt - tilt) < 0.06, 5000);
 
+        // a TB3 head that can be a master, on a port of its own, which the options name
+        Process StartTB3()
+        {
+            string program = Path.Combine(Path.GetDirectoryName(typeof(MainForm).Assembly.Location), "pantilt");
+            var tb3 = Process.Start(new ProcessStartInfo(program, port + "TB3 \"GBT/TB3 VER 1.08d MASTER\"") { UseShellExecute = false, RedirectStandardOutput = true });
+            tb3.StandardOutput.ReadLine();
+            head.ComPort = port + "TB3";
+            return tb3;
+        }
+
+        ToolStripItem Tool(string text) => Ui.Get<ToolStripMenuItem>(form, "EditMenu").DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == text);
+
         [Fact]
         public void The_pan_tilt_head_opens_on_its_port_and_answers_its_limits_and_positions()
         {
@@ -71,13 +83,36 @@ namespace Timelapse.Tests
             head.OffsetPan(-2);
             Assert.True(At(10, -8));
             // Tools ▸ Pan/Tilt Settings: the pan speed set there goes to the head, which answers it when asked again
-            Ui.Answer<App.PanTiltUi.PanTiltOptionsDialog>(() => Ui.Get<ToolStripMenuItem>(form, "EditMenu").DropDownItems.Cast<ToolStripItem>()
-                .Single(i => i.Text == "Pan/Tilt Settings").PerformClick(), d => { Ui.Get<NumericUpDown>(d, "numericUpDownPanSpeed").Value = 20; d.Close(); });
+            Ui.Answer<App.PanTiltUi.PanTiltOptionsDialog>(() => Tool("Pan/Tilt Settings").PerformClick(),
+                d => { Ui.Get<NumericUpDown>(d, "numericUpDownPanSpeed").Value = 20; d.Close(); });
             head.CurrentSetup.Speed.Pan = 0;
             head.SendInitialization();
             Assert.True(Ui.PumpUntil(() => Math.Abs(head.CurrentSetup.Speed.Pan - 20) < 0.06), head.CurrentSetup.Speed.Pan.ToString());
+            // its Reset to defaults sends the options' default speed, which the head answers
+            Ui.Answer<App.PanTiltUi.PanTiltOptionsDialog>(() => Tool("Pan/Tilt Settings").PerformClick(), d => MainFormTests.ClickButton(d, "Reset to defaults"));
+            Assert.True(Ui.PumpUntil(() => Math.Abs(head.CurrentSetup.Speed.Pan - 5) < 0.06), head.CurrentSetup.Speed.Pan.ToString());
             head.CloseDevice();
             Assert.False(head.IsConnected());
+        }
+
+        [Fact]
+        public void Tools_Cine_Lens_keeps_each_field_edited_in_the_lens_shown()
+        {
+            CineLens lens = null;
+            decimal teeth = 0;
+            Ui.Answer<App.PanTiltUi.CineLensDialog>(() => Tool("Cine Lens").PerformClick(), d =>
+            {
+                Ui.Get<NumericUpDown>(d, "numericUpDownGearTeeth").Value = 20;
+                Ui.Get<NumericUpDown>(d, "numericUpDownMinFStop").Value = 4;
+                teeth = Ui.Get<NumericUpDown>(d, "numericUpDownGearTeeth").Value;
+                lens = (CineLens)Ui.Get<ComboBox>(d, "comboBoxKnownLenses").SelectedItem;
+                d.Close();
+            });
+            Assert.Equal(20, teeth);
+            Assert.Same(lens, head.CurrentSetup.CineLens);
+            Assert.Equal(new[] { 20, 4.0 }, new[] { lens.GearTeeth, lens.MinFStop });
+            lens.GearTeeth = 13;
+            lens.MinFStop = 2.8;
         }
 
         [Fact]
@@ -178,19 +213,80 @@ namespace Timelapse.Tests
         }
 
         [Fact]
+        public void Without_a_dolly_on_its_port_Step_and_a_dolly_timelapse_say_the_ports_error_and_go_on()
+        {
+            var dolly = MainForm.AppOptions.dollyOpts;
+            dolly.ComPort = "COM1";
+            int steps = dolly.StepCount;
+            var boxes = Ui.MessageBoxes(() => Ui.Click(Ui.Get<MX2DollySettingsPanel>(form, "DollyPanel"), "buttonStepDolly_Click"));
+            Assert.Single(boxes);
+            Assert.StartsWith("MX2 Dolly: MX2 dolly port COM1: ", boxes[0]);
+
+            // with dolly stepping on, each step of the timelapse logs it
+            Ui.Get<CheckBox>(form, "MonitorEnabledCheck").Checked = true;
+            Ui.Get<NumericUpDown>(form, "IntervalInput").Value = 1;
+            Assert.Empty(Ui.MessageBoxes(() => Ui.Click(form, "OnTimelapseStart")));
+            var program = Ui.Get<Project>(form, "CurrentProject").Program;
+            Assert.True(Ui.PumpUntil(() => program.CompletedStepCount == 2, 8000));
+            Ui.Click(form, "OnTimelapseStop");
+            Assert.Contains(boxes[0].Substring(11), Ui.Get<TextBox>(form, "LogTextBox").Text);
+            Assert.Equal(steps, dolly.StepCount);
+        }
+
+        [Fact]
+        public void As_a_slave_to_an_MX3_Begin_says_once_that_its_protocol_is_missing_and_the_program_goes_on()
+        {
+            var dolly = MainForm.AppOptions.dollyOpts;
+            dolly.ComPort = terminal;
+            Ui.Click(Ui.Get<MX2DollySettingsPanel>(form, "DollyPanel"), "buttonStepDolly_Click");
+            Assert.True(dolly.PortIsOpen());
+            var program = Ui.Get<Project>(form, "CurrentProject").Program;
+            program.StartCondition = ProgramSettings.RunWhen.Immediately;
+            MainForm.AppOptions.featureOpts.ShowMasterSlave = true;
+            Ui.Call(form, "ApplyMasterSettings", new MasterSettings { MasterSlaveMode = MasterOptions.MasterSlaveModes.Slave_MX3 });
+            var boxes = Ui.MessageBoxes(() =>
+            {
+                Ui.Click(form, "OnStartClick");
+                Assert.True(Ui.PumpUntil(() => program.CurrentState == ProgramSettings.State.Running, 5000), "running");
+                Ui.Click(form, "OnDownloadClick");
+                Assert.Equal(ProgramSettings.State.Idle, program.CurrentState);
+            });
+            Assert.Equal(new[] { "Slave/MX3: Not implemented: the MX3 dolly's protocol is not in the source tree" }, boxes);
+            Assert.Equal(0, program.CompletedStepCount);
+        }
+
+        [Fact]
         public void As_a_slave_to_the_Phidget_a_closed_input_shoots_and_pulses_the_boards_moco_output()
         {
             var program = Ui.Get<Project>(form, "CurrentProject").Program;
             program.StartCondition = ProgramSettings.RunWhen.Immediately;
             MainForm.AppOptions.featureOpts.ShowMasterSlave = MainForm.AppOptions.phidgetOpts.Enabled = true;
             Ui.Call(form, "ApplyMasterSettings", new MasterSettings { MasterSlaveMode = MasterOptions.MasterSlaveModes.Slave_Phidget, Master_PhidgetMoco = true });
+            Ui.Get<NumericUpDown>(form, "IntervalInput").Value = 1;
             Assert.Empty(Ui.MessageBoxes(() => Ui.Click(form, "OnStartClick")));
             Assert.True(MainForm.AppOptions.phidgetOpts.IsOpen);
             Assert.True(Ui.PumpUntil(() => program.CurrentState == ProgramSettings.State.Running, 5000), "running");
+            // no shot of its own interval, only its master's
+            Assert.False(Ui.PumpUntil(() => program.CompletedStepCount > 0, 2500), "a shot of its own");
             var board = Phidgets.InterfaceKit.Attached;
             System.Threading.ThreadPool.QueueUserWorkItem(s => board.SetInput(2, true));
             Assert.True(Ui.PumpUntil(() => program.CompletedStepCount == 1, 5000));
             Assert.Equal(new[] { "0=on", "0=off" }, board.OutputChanges);
+            Ui.Click(form, "OnDownloadClick");
+            Assert.False(Ui.PumpUntil(() => program.CompletedStepCount > 1, 2500), "a shot after End");
+        }
+
+        [Fact]
+        public void A_master_with_Phidget_capture_pulses_the_boards_outputs_at_each_step()
+        {
+            MainForm.AppOptions.phidgetOpts.Enabled = true;
+            Ui.Call(form, "ApplyMasterSettings", new MasterSettings { Master_PhidgetCapture = true });
+            Ui.Get<NumericUpDown>(form, "IntervalInput").Value = 1;
+            Assert.Empty(Ui.MessageBoxes(() => Ui.Click(form, "OnTimelapseStart")));
+            Assert.True(Ui.PumpUntil(() => Phidgets.InterfaceKit.Attached != null && Phidgets.InterfaceKit.Attached.OutputChanges.Count == 4, 8000));
+            Ui.Click(form, "OnTimelapseStop");
+            Assert.Equal(new[] { "0=on", "0=off", "0=on", "0=off" }, Phidgets.InterfaceKit.Attached.OutputChanges);
+            Assert.Equal(2, Ui.Get<Project>(form, "CurrentProject").Program.CompletedStepCount);
         }
 
         [Fact]
@@ -215,20 +311,19 @@ namespace Timelapse.Tests
         [Fact]
         public void As_a_slave_to_the_TB3_its_program_gets_the_shots_and_each_wait_of_it_shoots_and_resumes_it()
         {
-            // a TB3 head that can be a master, on a port of its own
-            string program = Path.Combine(Path.GetDirectoryName(typeof(MainForm).Assembly.Location), "pantilt");
-            var tb3 = Process.Start(new ProcessStartInfo(program, port + "TB3 \"GBT/TB3 VER 1.08d MASTER\"") { UseShellExecute = false, RedirectStandardOutput = true });
-            tb3.StandardOutput.ReadLine();
+            var tb3 = StartTB3();
             try
             {
                 var project = Ui.Get<Project>(form, "CurrentProject");
                 project.Program.StartCondition = ProgramSettings.RunWhen.Immediately;
                 project.Program.EndCondition = ProgramSettings.EndWhen.AtStep;
                 project.Program.EndStepCount = 3;
-                head.ComPort = port + "TB3";
+                Ui.Get<NumericUpDown>(form, "IntervalInput").Value = 1;
+                // the head open before the program becomes its slave, as on the Pan/Tilt tab
+                Assert.Null(head.Connect());
+                Assert.True(Ui.PumpUntil(() => head.IsEmotimo && head.HasValidLimits(), 10000), "open");
                 MainForm.AppOptions.featureOpts.ShowMasterSlave = true;
                 Ui.Call(form, "ApplyMasterSettings", new MasterSettings { MasterSlaveMode = MasterOptions.MasterSlaveModes.Slave_TB3 });
-                Assert.Null(head.Connect());
                 Assert.True(Ui.PumpUntil(() => head.TB3_IsMaster, 10000), "master");
                 Assert.Empty(Ui.MessageBoxes(() => Ui.Click(form, "OnStartClick")));
                 Assert.True(Ui.PumpUntil(() => head.TB3MasterSettings.TB3_MovingShots == 3, 10000), "shots");
@@ -240,11 +335,67 @@ namespace Timelapse.Tests
                 Assert.True(Ui.PumpUntil(() => !head.TB3_Running && !head.TB3_IsWaiting, 5000), "stopped");
                 Ui.Click(form, "OnDownloadClick");
                 Assert.Equal(ProgramSettings.State.Idle, project.Program.CurrentState);
+                Assert.False(Ui.PumpUntil(() => project.Program.CompletedStepCount > 3, 2500), "a shot after End");
             }
             finally
             {
                 tb3.Kill();
                 File.Delete(port + "TB3");
+            }
+        }
+
+        [Fact]
+        public void An_external_bulb_the_TB3_times_gives_a_picture_as_bright_as_its_time()
+        {
+            var tb3 = StartTB3();
+            var camera = MainFormTests.Camera(form);
+            try
+            {
+                // a dim scene, which 1 s at f/8 and ISO 100 exposes to mid gray
+                Environment.SetEnvironmentVariable("EDSDK_SCENE_EV", "6");
+                head.EnableTB3BulbControl = MainForm.AppOptions.mainOpts.DontShowMX2BulbWarning = true;
+                Assert.Null(head.Connect());
+                Assert.True(Ui.PumpUntil(() => head.IsEmotimo && head.HasValidLimits(), 10000), "open");
+                // Shutter tab: Bulb for 2 s, EXT, which the TB3 times
+                Ui.Get<RadioButton>(form, "ScriptOnRadio").Checked = true;
+                Ui.Get<NumericUpDown>(form, "ScriptCountInput").Value = 2;
+                Ui.Get<CheckBox>(form, "ReportAutoCheck").Checked = true;
+                Assert.Equal("TB3", Ui.Get<CheckBox>(form, "ReportAutoCheck").Text);
+                Assert.Empty(Ui.MessageBoxes(() => Ui.Click(form, "OnPressClick")));
+                var luminance = Ui.Get<Label>(form, "CardLabel");
+                Assert.True(Ui.PumpUntil(() => luminance.Text.StartsWith("Luminance = "), 10000), luminance.Text);
+                // ended by the head's answer; twice the time, a stop above mid gray
+                Assert.Contains("OK=true", Ui.Get<string>(camera.shutterController, "externalBulbResponse"));
+                Assert.InRange(camera.shutter.BulbDurationMillisecondsActual, 1800u, 2600u);
+                Assert.InRange(double.Parse(luminance.Text.Substring(12)), 145, 178);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("EDSDK_SCENE_EV", null);
+                head.EnableTB3BulbControl = MainForm.AppOptions.mainOpts.DontShowMX2BulbWarning = false;
+                tb3.Kill();
+                File.Delete(port + "TB3");
+            }
+        }
+
+        [Fact]
+        public void An_external_bulb_the_MX_would_time_says_that_it_has_no_controller()
+        {
+            var dolly = MainForm.AppOptions.dollyOpts;
+            dolly.ComPort = terminal;
+            dolly.EnableMX2BulbControl = MainForm.AppOptions.mainOpts.DontShowMX2BulbWarning = true;
+            try
+            {
+                Ui.Click(Ui.Get<MX2DollySettingsPanel>(form, "DollyPanel"), "buttonStepDolly_Click");
+                Ui.Get<RadioButton>(form, "ScriptOnRadio").Checked = true;
+                Ui.Get<CheckBox>(form, "ReportAutoCheck").Checked = true;
+                Assert.Equal("MX", Ui.Get<CheckBox>(form, "ReportAutoCheck").Text);
+                Assert.Empty(Ui.MessageBoxes(() => Ui.Click(form, "OnPressClick")));
+                Assert.True(Ui.PumpUntil(() => Ui.Get<TextBox>(form, "LogTextBox").Text.Contains("External Bulb error 'External bulb delegate undefined'")));
+            }
+            finally
+            {
+                dolly.EnableMX2BulbControl = MainForm.AppOptions.mainOpts.DontShowMX2BulbWarning = false;
             }
         }
     }

@@ -234,7 +234,9 @@ namespace TordeVex {
 
 		private void buttonStepDolly_Click(object sender, EventArgs e)
 		{
-			options.dollyOpts.Pulse();
+			string message = options.dollyOpts.Pulse();
+			if (message != null)
+				MessageBox.Show(message, "MX2 Dolly");
 			RefreshDollyStatus();
 		}
 

@@ -4,14 +4,14 @@ namespace TordeVex
 {
     /// <summary>
     /// The timer of a running timelapse: Tick every interval while it runs, unless paused or held. A slave
-    /// timelapse only marks it running (Set): its master gives the steps.
+    /// timelapse only marks it running (Set): its master gives the steps, and Reset starts none.
     /// </summary>
     public class TimelapseTimer
     {
         private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
         private TimeSpan interval = new TimeSpan(0, 0, 6);
         private DateTime nextStepTime;
-        private bool running, held;
+        private bool running, held, stepping;
 
         /// <summary>A step of the timelapse is due.</summary>
         public event EventHandler Tick;
@@ -39,14 +39,14 @@ namespace TordeVex
         /// <summary>Runs, the first step one interval from now.</summary>
         public void Start()
         {
-            running = true;
+            running = stepping = true;
             held = false;
             Schedule();
         }
 
         public void Stop()
         {
-            running = false;
+            running = stepping = false;
             timer.Stop();
         }
 
@@ -56,11 +56,11 @@ namespace TordeVex
             timer.Stop();
         }
 
-        /// <summary>Starts the interval again from now, if it runs.</summary>
+        /// <summary>Starts the interval again from now, if it runs on steps of its own (Start).</summary>
         public void Reset()
         {
             timer.Stop();
-            if (running)
+            if (stepping)
                 Schedule();
         }
 
@@ -68,6 +68,7 @@ namespace TordeVex
         public void Set(bool isRunning)
         {
             running = isRunning;
+            stepping = false;
             timer.Stop();
         }
 

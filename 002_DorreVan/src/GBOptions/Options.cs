@@ -141,31 +141,53 @@ namespace GBOptions
 
         public void MX3Resume()
         {
-            throw new NotImplementedException(MX3ProtocolAbsent);
+            MX3NotImplemented();
         }
 
         public void MX3Refresh()
         {
-            throw new NotImplementedException(MX3ProtocolAbsent);
+            MX3NotImplemented();
         }
 
         /// <summary>The MX3 dolly's commands: its protocol is not in the source tree.</summary>
         internal const string MX3ProtocolAbsent = "the MX3 dolly's protocol is not in the source tree";
+        private static bool mx3NotImplementedShown;
+
+        /// <summary>
+        /// An MX3 command does nothing: the first one tells the user why, as Begin tells that the MX3's port is not open.
+        /// </summary>
+        internal static void MX3NotImplemented()
+        {
+            if (mx3NotImplementedShown)
+                return;
+            mx3NotImplementedShown = true;
+            System.Windows.Forms.MessageBox.Show("Not implemented: " + MX3ProtocolAbsent, "Slave/MX3",
+                System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
+        }
 
         /// <summary>
         /// Moves the dolly one step and counts it; the port opens on the first step.
         /// </summary>
-        public void Pulse()
+        /// <returns>Null if stepped, otherwise the port's error message</returns>
+        public string Pulse()
         {
             if (!PortIsOpen())
             {
                 serialPort = new System.IO.Ports.SerialPort(ComPort);
-                serialPort.Open();
+                try
+                {
+                    serialPort.Open();
+                }
+                catch (Exception ex)
+                {
+                    return string.Format("MX2 dolly port {0}: {1}", ComPort, ex.Message);
+                }
             }
             serialPort.DtrEnable = true;
             System.Threading.Thread.Sleep(50);
             serialPort.DtrEnable = false;
             StepCount++;
+            return null;
         }
     }
 

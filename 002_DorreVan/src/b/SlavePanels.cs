@@ -10,12 +10,12 @@ namespace b
     {
         public void SetMaxShots(int count, bool inSteps)
         {
-            throw new NotImplementedException(GBOptions.DollyOptions.MX3ProtocolAbsent);
+            GBOptions.DollyOptions.MX3NotImplemented();
         }
 
         public void StopSlave()
         {
-            throw new NotImplementedException(GBOptions.DollyOptions.MX3ProtocolAbsent);
+            GBOptions.DollyOptions.MX3NotImplemented();
         }
     }
 

@@ -29,7 +29,8 @@ namespace App.Capture
         {
             CameraShutter shutter = camera.shutter;
             shutter.BulbDurationMilliseconds = (uint)(ScriptCountInput.Value * 1000);
-            shutter.UseMX2BulbControl = CurrentProject.MasterSettings.BulbController == MasterOptions.BulbControllers.MX;
+            // an external bulb: the MX's, or the TB3's as the alternate one
+            shutter.UseMX2BulbControl = CurrentProject.MasterSettings.BulbController != MasterOptions.BulbControllers.Internal;
             shutter.UseTB3BulbControl = CurrentProject.MasterSettings.BulbController == MasterOptions.BulbControllers.TB3;
             shutter.Action = CameraShutter.ShutterAction.SingleRelease;
             if (ScriptOnRadio.Checked)

@@ -26,7 +26,8 @@ namespace App.Capture
 
         /// <summary>
         /// After the shot of a timelapse step the motion devices that are on move to the next shot's place.
-        /// A master in the message mode signals its slaves to shoot.
+        /// A master in the message mode signals its slaves to shoot; with Phidget/Capture or Phidget/Moco it
+        /// pulses the Phidget board's outputs, wired to a slave's input or a moco device.
         /// </summary>
         private void StepMotion()
         {
@@ -34,6 +35,12 @@ namespace App.Capture
             StepPanTilt();
             if (appliedMasterSettings.Master_Message)
                 ShutdownSignal.Set();
+            if ((appliedMasterSettings.Master_PhidgetCapture || appliedMasterSettings.Master_PhidgetMoco) && AppOptions.phidgetOpts.Enabled)
+            {
+                if (!AppOptions.phidgetOpts.IsOpen)
+                    AppOptions.phidgetOpts.Open();
+                AppOptions.phidgetOpts.Pulse(AppOptions.phidgetOpts.MocoOutputs);
+            }
         }
 
         /// <summary>
@@ -75,13 +82,26 @@ namespace App.Capture
         }
 
         /// <summary>
+        /// The pan/tilt head's answers, on its port's thread: the TB3's answer to a bulb ends the active camera's
+        /// external bulb.
+        /// </summary>
+        private void OnPanTiltResponse(string response)
+        {
+            CameraEntry entry = ActiveCameraEntry;
+            if (entry != null)
+                entry.Camera.shutterController.OnExternalBulbResponse(response);
+        }
+
+        /// <summary>
         /// With dolly stepping on, the MX2 dolly moves a step until the project's step count limit is reached.
         /// </summary>
         private void StepDolly()
         {
             if (!CurrentProject.Mx2DollySettings.Active || AppOptions.dollyOpts.StepCount >= CurrentProject.Mx2DollySettings.StepCountLimit)
                 return;
-            AppOptions.dollyOpts.Pulse();
+            string message = AppOptions.dollyOpts.Pulse();
+            if (message != null)
+                QueueAppendLog(message);
             DollyPanel.RefreshDollyStatus();
         }
 

@@ -90,13 +90,17 @@ namespace App.Capture
             LicenseCheck.ParentForm = this;
             LicenseCheck.Opts = AppOptions;
             // Tools: the pan/tilt head's own dialogs
-            EditMenu.DropDownItems.Add("Pan/Tilt Settings", null, delegate { using (var d = new App.PanTiltUi.PanTiltOptionsDialog { Options = AppOptions.panTiltOpts }) d.ShowDialog(this); });
+            // Pan/Tilt Settings' "Reset to defaults" closes it with Retry: the head gets the default settings
+            EditMenu.DropDownItems.Add("Pan/Tilt Settings", null, delegate { using (var d = new App.PanTiltUi.PanTiltOptionsDialog { Options = AppOptions.panTiltOpts }) if (d.ShowDialog(this) == DialogResult.Retry) AppOptions.panTiltOpts.ApplyDefaultSetup(); });
             EditMenu.DropDownItems.Add("Aux Stepper", null, delegate { using (var d = new App.PanTiltUi.AuxStepperDialog { Options = AppOptions.panTiltOpts }) d.ShowDialog(this); });
             EditMenu.DropDownItems.Add("Cine Lens", null, delegate { using (var d = new App.PanTiltUi.CineLensDialog { Options = AppOptions.panTiltOpts }) d.ShowDialog(this); });
             DeviceRegistry = new b.DeviceManager();
             ProgressSink = new b.ProgressReporter();
             AppOptions.phidgetOpts.OnInputClosed = OnPhidgetInputClosed;
             AppOptions.panTiltOpts.OnTB3Capture = OnTB3Capture;
+            // the TB3 times external bulbs: the controllers send it their bulbs, and its answers end them
+            App.Events.Items.CameraController.AlternateExternalBulbCallback = AppOptions.panTiltOpts.SendBulbCommand;
+            AppOptions.panTiltOpts.OnResponseReceived = OnPanTiltResponse;
 
             // the camera controller hands its results to the window's thread
             CreateHandle();
@@ -184,6 +188,7 @@ namespace App.Capture
             camera.OnProgressMade += OnProgressValueChanged;
             camera.OnLiveViewEvent += OnLiveViewChanged;
             camera.OnNewEvfImage += OnNewLiveViewImage;
+            camera.shutterController.BulbErrorCallback = new App.Events.Items.CameraController.ErrorHandler(OnCameraError);
         }
 
         private void UnlinkEventHandlers(CameraSession camera)
@@ -198,6 +203,7 @@ namespace App.Capture
             camera.OnProgressMade -= OnProgressValueChanged;
             camera.OnLiveViewEvent -= OnLiveViewChanged;
             camera.OnNewEvfImage -= OnNewLiveViewImage;
+            camera.shutterController.BulbErrorCallback = null;
         }
 
         /// <summary>

@@ -354,9 +354,9 @@ namespace GBOptions
             set
             {
                 if (value)
-                    SendRawCommand("m1 m");
+                    SendRawCommand("m1 m ");
                 else
-                    SendRawCommand("m0 m");
+                    SendRawCommand("m0 m ");
             }
         }
         [XmlIgnore()]

@@ -68,6 +68,7 @@ namespace App.PanTiltUi
                 if (String.Compare(options.CurrentSetup.CineLens.Name, cl.Name, true) == 0)
                 {
                     foundIt = true;
+                    options.CurrentSetup.CineLens = cl; // the known lens itself, which the fields show and edit
                 }
             }
             // Not in list? Add it.
