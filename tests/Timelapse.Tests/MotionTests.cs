@@ -42,6 +42,11 @@ namespace Timelapse.Tests
             Ui.Click(form, "OnDownloadClick");
             Ui.Click(form, "OnTimelapseStop");
             Ui.Call(form, "ApplyMasterSettings", new MasterSettings());
+            // the camera stand-in keeps its settings for the tests after this one: a bulb leaves it in Bulb
+            var camera = MainFormTests.Camera(form);
+            camera.cameraModel.propertyAEMode.NewStrValue = "Manual";
+            camera.shutterController.WriteProperty(camera, camera.cameraModel.propertyAEMode);
+            Ui.PumpUntil(() => camera.cameraModel.propertyAEMode.StrValue == "Manual" && !camera.cameraModel.propertyAEMode.NeedsWriting);
             head.Disconnect();
             head.ComPort = "";
             head.EnablePanTiltControl = head.DoAvControl = false;
