@@ -182,5 +182,29 @@ namespace Timelapse.Tests
                 Quit(form);
             }
         }
+
+        [Fact]
+        public void The_camera_profile_dialog_shows_the_cameras_model_text_settings_and_stats_and_writes_an_edited_one()
+        {
+            var form = Start();
+            try
+            {
+                string shown = null;
+                Ui.Answer<App.PanTiltUi.CameraProfileDialog>(() => Ui.Click(form, "OnCameraProfileClick"), dialog =>
+                {
+                    var artist = Ui.Get<App.Capture.UCPropertyString>(dialog, "ucPropertyStringArtist");
+                    shown = Ui.Get<Label>(dialog, "labelModelName").Text + "|" + artist.LabelName + "|"
+                        + Ui.Get<App.Capture.UCPropertyString>(dialog, "ucPropertyStringFirmwareVersion").TextValue + "|" + Ui.Get<Label>(dialog, "labelStats").Text;
+                    artist.TextValue = "Jane Doe";
+                    ClickButton(dialog, "OK");
+                });
+                Assert.StartsWith(Camera(form).cameraModel.ModelName + "|Artist|1.3.5|Stats summary", shown);
+                Assert.True(Ui.PumpUntil(() => Camera(form).cameraModel.FindProperty(0x418).StrValue == "Jane Doe"), "artist written");
+            }
+            finally
+            {
+                Quit(form);
+            }
+        }
     }
 }

@@ -284,6 +284,7 @@ namespace App.Capture
             CameraModel model = ActiveCameraEntry.Camera.cameraModel;
             App.PanTiltUi.CameraProfileDialog dialog = new App.PanTiltUi.CameraProfileDialog();
             dialog.CameraProfile = model.modelProfile;
+            dialog.ShowCamera(ActiveCameraEntry.Camera);
             if (dialog.ShowDialog(this) == DialogResult.OK)
             {
                 model.modelProfile = dialog.CameraProfile;
