@@ -508,6 +508,7 @@ namespace App.Capture
 			appliedMasterSettings.Master_Message = newsettings.Master_Message;
 			appliedMasterSettings.Master_PhidgetMoco = newsettings.Master_PhidgetMoco;
 			appliedMasterSettings.Master_PhidgetCapture = newsettings.Master_PhidgetCapture;
+			HistoryLabel.Text = MasterOptions.MasterSlaveModeName(appliedMasterSettings.MasterSlaveMode);
 
             
             this.InvokeControlUpdate("");

@@ -22,6 +22,8 @@ namespace App.Capture
             Dock = host.Dock;
             parent.Controls.Add(this);
             BringToFront();
+            // hidden, as Mono may stack it over the canvas beside a sibling with no size (an empty label)
+            host.Visible = false;
         }
     }
 }

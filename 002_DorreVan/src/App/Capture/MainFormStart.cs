@@ -35,6 +35,9 @@ namespace App.Capture
         public MainForm()
         {
             InitializeComponent();
+            // the designer's sample texts: these show nothing until a message or an image fills them
+            FramesStatusLabel.Text = ReportLabel.Text = FrameCountLabel.Text = CardLabel.Text = "";
+            ApertureLabel.Text = ImageInfoLine2Label.Text = IsoLabel.Text = FirmwareVersionLabel.Text = "";
             InitializeOptions();
             RefreshProVersionState(false);
 
@@ -252,6 +255,9 @@ namespace App.Capture
             TrialCheck.Shutter = entry.Camera.shutter;
             SelectCameraEntry(entry.Camera);
             RemainingStatusLabel.Text = entry.Camera.GetName();
+            SetFifthText(entry.Camera.DiskStatusText);
+            SetSixthText(entry.Camera.ErrorStatusText);
+            SetEighthText(entry.Camera.JobStatusText);
             RefreshControls();
         }
 
