@@ -128,6 +128,25 @@ namespace Timelapse.Tests
         }
 
         [Fact]
+        public void History_Play_steps_through_the_images_and_Monitor_keeps_to_the_newest()
+        {
+            for (int i = 1; i <= 2; i++)
+            {
+                Ui.Click(form, "OnPressClick");
+                WaitForImages(i);
+            }
+            var position = Control<TrackBar>("TimelineTrackBar");
+            position.Value = 1;
+            // the pointer on Play, then on Monitor
+            Ui.Call(Control<Button>("FirstFrameButton"), "OnMouseEnter", EventArgs.Empty);
+            Assert.True(Ui.PumpUntil(() => position.Value == 0), "played on");
+            Ui.Call(Control<Button>("FirstFrameButton"), "OnMouseLeave", EventArgs.Empty);
+            Ui.Call(Control<Button>("LastFrameButton"), "OnMouseEnter", EventArgs.Empty);
+            Assert.True(Ui.PumpUntil(() => position.Value == 1), "newest");
+            Assert.False(Ui.PumpUntil(() => position.Value != 1, 500), "kept to the newest");
+        }
+
+        [Fact]
         public void The_memory_card_is_browsed_and_its_images_downloaded_and_the_debug_tabs_saved()
         {
             Ui.Click(form, "OnPressClick");

@@ -264,8 +264,8 @@ namespace App.Capture
         /// </summary>
         private void OnHistoryPlayModeChanged(object sender, EventArgs e)
         {
-            IsConnecting = FrameStepRadio.Checked;
-            IsCapturing = ReviewOffRadio.Checked;
+            IsConnecting = ReviewOffRadio.Checked;
+            IsCapturing = FrameStepRadio.Checked;
             IsPaused = ReviewOnRadio.Checked;
         }
 

@@ -494,9 +494,9 @@ namespace App.Capture
         /// </summary>
         private void OnPlaybackTick(object sender, EventArgs e)
         {
-            if (IsCapturing)
+            if (IsConnecting)
                 TimelineTrackBar.Value = TimelineTrackBar.Value < TimelineTrackBar.Maximum ? TimelineTrackBar.Value + 1 : TimelineTrackBar.Minimum;
-            else if (IsConnecting)
+            else if (IsCapturing)
                 TimelineTrackBar.Value = TimelineTrackBar.Maximum;
         }
 
