@@ -100,6 +100,25 @@ namespace Timelapse.Tests
         }
 
         [Fact]
+        public void Cancel_in_the_options_dialog_keeps_the_options()
+        {
+            MainForm.AppOptions.mainOpts.LoadMostRecentProject = true;
+            try
+            {
+                Ui.Answer<SettingsDialog>(() => Ui.Click(form, "OnOptionsClick"), dialog =>
+                {
+                    Find<CheckBox>(dialog, "checkBoxLoadMostRecentProject").Checked = false;
+                    MainFormTests.ClickButton(dialog, "Cancel");
+                });
+                Assert.True(MainForm.AppOptions.mainOpts.LoadMostRecentProject);
+            }
+            finally
+            {
+                MainForm.AppOptions.mainOpts.LoadMostRecentProject = true;
+            }
+        }
+
+        [Fact]
         public void The_options_dialog_saves_the_options_file()
         {
             string file = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\GBTimelapseEOS\GBTimelapseEOS_Options.xml";

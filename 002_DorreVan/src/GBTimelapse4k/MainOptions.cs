@@ -163,6 +163,12 @@ namespace GBOptions {
             DontShowMX2BulbWarning = false;
         }
 
+		// a copy to edit, kept only when the edit is confirmed
+		public object Clone()
+		{
+			return this.MemberwiseClone();
+		}
+
 		public void ClearRecentProjects()
 		{
 			while (recentProjects.Count > 0) {

@@ -138,12 +138,12 @@ namespace App.Capture
         }
 
         /// <summary>
-        /// The main and auto-ramp options on the pages of a dialog; OK saves them in the options file.
+        /// The main and auto-ramp options on the pages of a dialog, the main ones a copy; OK saves them in the options file.
         /// </summary>
         private void OnOptionsClick(object sender, EventArgs e)
         {
             MainOptionsControl main = new MainOptionsControl();
-            main.Options = AppOptions.mainOpts;
+            main.Options = (GBOptions.MainOptions)AppOptions.mainOpts.Clone();
             AutoRampOptionsControl autoRamp = new AutoRampOptionsControl();
             autoRamp.Options = AppOptions.autorampOpts;
 
