@@ -95,5 +95,26 @@ namespace Timelapse.Tests
             Ui.Answer<FollowPlanWarning>(() => follow.Checked = true, dialog => MainFormTests.ClickButton(dialog, "Yes"));
             Assert.True(Timeline.FollowPlan);
         }
+
+        [Fact]
+        public void An_image_log_loaded_into_the_plan_keeps_its_images_exposure_and_scene_EV()
+        {
+            // an image at f8, 1/125 s, ISO 100 (EV 12.97), a stop brighter than mid-grey
+            string id = Path.GetFileNameWithoutExtension(script), log = Path.Combine(Path.GetTempPath(), id + "_ImageLog.xml");
+            var history = new GBTimelapseEOS.SessionHistory { ImageLogFolder = Path.GetTempPath() };
+            history.Add(id, new GBTimelapseEOS.SessionHistory.ImageInfo { timeShutterReleaseSent = DateTime.Now, Tv = 1 / 125.0, Av = 8, ISO = 100, Luminance = 118 * Math.Pow(2, 1 / 2.2) });
+            history.SaveAllLogs(false);
+            try
+            {
+                Ui.AnswerFile(Ui.Get<OpenFileDialog>(form, "OpenProjectDialog"), log, () => Ui.Click(form, "OnLoadImageLogClick"));
+                var image = Assert.IsType<SunTimeline.TimelineEntry>(Assert.Single(Timeline.SessionEntries)).Image;
+                Assert.Equal(12.97, image.TEV, 2);
+                Assert.Equal(14.0, image.SceneEV, 1);
+            }
+            finally
+            {
+                File.Delete(log);
+            }
+        }
     }
 }

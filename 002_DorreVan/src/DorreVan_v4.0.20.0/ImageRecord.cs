@@ -22,9 +22,18 @@ namespace AutoRamp
             bvo = DateTime.Now;
         }
 
+        /// <summary>The luminance of a mid-grey (18 %) image, gamma encoded.</summary>
+        private static readonly double MidGreyLuminance = 255 * Math.Pow(0.18, 1 / GBTimelapseEOS.SessionHistory.ImageGamma);
+
+        /// <summary>
+        /// An image of a log: its exposure's EV at ISO 100 as TEV, and the scene's EV, a stop above it for each stop the
+        /// image is brighter than mid-grey (the exposure's, for a raw image).
+        /// </summary>
         public ImageRecord(GBTimelapseEOS.SessionHistory.ImageInfo info)
         {
             bvo = info.timeShutterReleaseSent;
+            TEV = Math.Log(info.Av * info.Av / info.Tv, 2) - Math.Log(info.ISO / 100, 2);
+            SceneEV = info.Luminance > 0 ? TEV + GBTimelapseEOS.SessionHistory.ImageGamma * Math.Log(info.Luminance / MidGreyLuminance, 2) : TEV;
         }
 
         public object Clone()
