@@ -199,5 +199,16 @@ namespace Timelapse.Tests
             Ui.Click(form, "OnResizeClick");
             Assert.Equal(form.MinimumSize, form.Size);
         }
+
+        [Fact]
+        public void A_file_that_is_not_an_image_log_is_reported_and_the_program_goes_on()
+        {
+            string bad = Path.Combine(Directory.CreateDirectory(folder).FullName, "notes_ImageLog.xml");
+            File.WriteAllText(bad, "not an image log");
+            List<string> boxes = null;
+            Ui.AnswerFile(Ui.Get<OpenFileDialog>(form, "OpenProjectDialog"), bad, () => boxes = Ui.MessageBoxes(() => Ui.Click(form, "OnLoadImageLogClick")));
+            Assert.StartsWith("Project file error: There is an error in XML document (1, 1).", Assert.Single(boxes));
+            Assert.Empty(Ui.Get<SunTimeline>(form, "ScheduleState").SessionEntries);
+        }
     }
 }

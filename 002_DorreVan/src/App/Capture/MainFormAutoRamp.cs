@@ -198,14 +198,23 @@ namespace App.Capture
         }
 
         /// <summary>
-        /// The image log the user picks in the image log folder, or null.
+        /// The image log the user picks in the image log folder, or null; a file that is not one is reported as a project file is.
         /// </summary>
         private SessionHistory.ImageLog OpenImageLog()
         {
             OpenProjectDialog.FileName = "";
             OpenProjectDialog.InitialDirectory = LogHistory.ImageLogFolder;
             OpenProjectDialog.Filter = "Image logs (*_ImageLog.xml)|*_ImageLog.xml|All files (*.*)|*.*";
-            return OpenProjectDialog.ShowDialog(this) == DialogResult.OK ? SessionHistory.Load(OpenProjectDialog.FileName) : null;
+            try
+            {
+                return OpenProjectDialog.ShowDialog(this) == DialogResult.OK ? SessionHistory.Load(OpenProjectDialog.FileName) : null;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.InnerException == null ? ex.Message : ex.Message + Environment.NewLine + ex.InnerException.Message,
+                    ValsaRo.Properties.Resources.ProjectFileIOError);
+                return null;
+            }
         }
 
         /// <summary>
