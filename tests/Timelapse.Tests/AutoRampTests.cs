@@ -203,7 +203,8 @@ namespace Timelapse.Tests
         [Fact]
         public void A_file_that_is_not_an_image_log_is_reported_and_the_program_goes_on()
         {
-            string bad = Path.Combine(Directory.CreateDirectory(folder).FullName, "notes_ImageLog.xml");
+            Ui.Get<GBTimelapseEOS.SessionHistory>(form, "LogHistory").ImageLogFolder = Directory.CreateDirectory(folder).FullName;
+            string bad = Path.Combine(folder, "notes_ImageLog.xml");
             File.WriteAllText(bad, "not an image log");
             List<string> boxes = null;
             Ui.AnswerFile(Ui.Get<OpenFileDialog>(form, "OpenProjectDialog"), bad, () => boxes = Ui.MessageBoxes(() => Ui.Click(form, "OnLoadImageLogClick")));

@@ -102,6 +102,8 @@ namespace Timelapse.Tests
             // an image at f8, 1/125 s, ISO 100 (EV 12.97), a stop brighter than mid-grey
             string id = Path.GetFileNameWithoutExtension(script), log = Path.Combine(Path.GetTempPath(), id + "_ImageLog.xml");
             var history = new GBTimelapseEOS.SessionHistory { ImageLogFolder = Path.GetTempPath() };
+            // the dialog opens in the window's image log folder
+            Ui.Get<GBTimelapseEOS.SessionHistory>(form, "LogHistory").ImageLogFolder = Path.GetTempPath();
             history.Add(id, new GBTimelapseEOS.SessionHistory.ImageInfo { timeShutterReleaseSent = DateTime.Now, Tv = 1 / 125.0, Av = 8, ISO = 100, Luminance = 118 * Math.Pow(2, 1 / 2.2) });
             history.SaveAllLogs(false);
             try
