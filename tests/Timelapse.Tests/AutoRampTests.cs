@@ -50,7 +50,8 @@ namespace Timelapse.Tests
             Set(model.propertyTv, tv);
             Set(model.propertyAv, "f8");
             Set(model.propertyISO, "100");
-            Ui.Get<CheckBox>(form, "ShowHistogramCheck").Checked = true;
+            // the Setting Wizard it opens is cancelled
+            Ui.Answer<AutoRamp.AutoRampWizard>(() => Ui.Get<CheckBox>(form, "ShowHistogramCheck").Checked = true, wizard => MainFormTests.ClickButton(wizard, "Cancel"));
             var ramp = camera.shutter.AutoRamper;
             ramp.MaxLum = 118;
             ramp.MinTv = 1 / 4000.0;
@@ -130,6 +131,20 @@ namespace Timelapse.Tests
             Ui.Get<NumericUpDown>(panel, "numericUpDownNightTimelapseInterval").Value = 60;
             Assert.Equal(60, project.Ramper.NightTimelapseInterval);
             Assert.NotEqual(ramped, steps.Text);
+        }
+
+        [Fact]
+        public void Auto_ramping_on_opens_the_Setting_Wizard_as_the_options_ask()
+        {
+            bool opened = false;
+            MainForm.AppOptions.autorampOpts.ShowWizard = true;
+            Ui.Answer<AutoRamp.AutoRampWizard>(() => Ui.Get<CheckBox>(form, "ShowHistogramCheck").Checked = true, wizard =>
+            {
+                opened = true;
+                MainFormTests.ClickButton(wizard, "Cancel");
+            });
+            Assert.True(opened);
+            Assert.True(camera.shutter.AutoRamper.Active);
         }
 
         [Fact]

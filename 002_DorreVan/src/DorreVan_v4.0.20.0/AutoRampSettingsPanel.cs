@@ -7,6 +7,15 @@ namespace AutoRamp
   {
     //------------------------------------------------------------------------------
     /// <summary>
+    /// Opens the Setting Wizard, as its button does.
+    /// </summary>
+    public void ShowWizard()
+    {
+      buttonWizard_Click( this, EventArgs.Empty );
+    }
+
+    //------------------------------------------------------------------------------
+    /// <summary>
     /// Shows the shutter's AutoRamper in the controls.
     /// </summary>
     private void PrivateUpdatePanel()

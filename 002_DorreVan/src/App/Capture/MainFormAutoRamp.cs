@@ -20,6 +20,8 @@ namespace App.Capture
         {
             foreach (CameraEntry entry in CameraEntries)
                 entry.Camera.shutter.AutoRamper.Active = ShowHistogramCheck.Checked;
+            if (ShowHistogramCheck.Checked && AppOptions.autorampOpts.ShowWizard)
+                TrialCheck.ShowWizard();
         }
 
         /// <summary>
