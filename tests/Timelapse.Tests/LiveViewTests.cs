@@ -147,6 +147,25 @@ namespace Timelapse.Tests
         }
 
         [Fact]
+        public void With_copying_from_the_card_on_a_new_picture_copies_the_card_into_the_capture_folder()
+        {
+            MainForm.AppOptions.mainOpts.CopyImagesFromCamera = true;
+            Directory.CreateDirectory(folder);
+            // the options it saves go beside the capture folder
+            Ui.Set(form, "OptionsFilePath", folder + "-options.xml");
+            try
+            {
+                Ui.Click(form, "OnPressClick");
+                Assert.True(Ui.PumpUntil(() => Control<TextBox>("LogTextBox").Text.Contains(" images copied from memory card to " + folder), 15000));
+            }
+            finally
+            {
+                MainForm.AppOptions.mainOpts.CopyImagesFromCamera = false;
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
         public void The_memory_card_is_browsed_and_its_images_downloaded_and_the_debug_tabs_saved()
         {
             Ui.Click(form, "OnPressClick");

@@ -39,6 +39,8 @@ namespace App.Capture
             FramesStatusLabel.Text = ReportLabel.Text = FrameCountLabel.Text = CardLabel.Text = "";
             ApertureLabel.Text = ImageInfoLine2Label.Text = IsoLabel.Text = FirmwareVersionLabel.Text = "";
             InitializeOptions();
+            // the project folder, until a session log is saved elsewhere
+            ProjectFilePath = AppOptions.mainOpts.DefaultProjectFolder;
             RefreshProVersionState(false);
 
             string name = Assembly.GetExecutingAssembly().GetName().Name;
