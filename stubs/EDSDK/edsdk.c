@@ -9,7 +9,8 @@
  *
  * A picture is an uncompressed 24-bit BMP whose brightness follows the camera's Tv, Av and ISO (or the
  * exposure compensation in the automatic modes) against a scene brightness: EDSDK_SCENE_EV, in EV at
- * ISO 100, default 12 (overcast daylight).
+ * ISO 100, default 12 (overcast daylight). AE bracketing is set on the body, here by EDSDK_AEB, the
+ * bracket in stops: the Bracket property then reads AE, and the pictures go 0, -stops, +stops in turn.
  *
  * Built three times by the camera library's project: EDSDK.dll and EDSDKDll2.10/EDSDK.dll with 32-bit
  * sizes and the EDSDK 2 directory item, EDSDKDll3.11.0/EDSDK.dll with EDS_64 (64-bit sizes, the EDSDK 3
@@ -163,7 +164,7 @@ static Property properties[] = {
     { 0x407, T_UINT, 1, 0 },            /* ExposureCompensation */
     { 0x408, T_UINT, 1, 0 },            /* FlashCompensation */
     { 0x40A, T_UINT, 0, 0 },            /* AvailableShots, from the card */
-    { 0x40B, T_UINT, 0, 0 },            /* Bracket: none */
+    { 0x40B, T_UINT, 0, 0 },            /* Bracket: none, or AE with EDSDK_AEB */
     { 0x416, T_UINT, 0, 1 },            /* LensStatus: attached */
     { 0x106, T_UINT, 1, 0 },            /* WhiteBalance: auto */
     { 0x107, T_UINT, 1, 5200 },         /* ColorTemperature */
@@ -299,6 +300,13 @@ static double exposureStops(double bulbSeconds)
     return compensation(value(0x407));
 }
 
+/* The AE bracket set on the body, in stops: EDSDK_AEB, none when unset. */
+static double aebStops(void)
+{
+    const char *aeb = getenv("EDSDK_AEB");
+    return aeb ? atof(aeb) : 0;
+}
+
 /* An uncompressed 24-bit BMP, a gray ramp around the exposure's brightness. */
 static unsigned char *makeBitmap(int width, int height, double stops, size_t *size)
 {
@@ -414,6 +422,14 @@ static void takePicture(double bulbSeconds)
     uint32_t quality = value(0x100), saveTo = value(0x00B);
     int raw = ((quality >> 16) & 0xFF) == 0x64;
     int jpeg = !raw || (quality & 0xFFFF) != 0xFF0F;
+    /* with AEB set, each picture takes the bracket's next exposure: 0, -stops, +stops */
+    static int bracketShot;
+    double bracket = 0, stops = aebStops();
+    if (stops > 0) {
+        double steps[] = { 0, -stops, stops };
+        bracket = steps[bracketShot++ % 3];
+    } else
+        bracketShot = 0;
     pictureNumber++;
     for (int part = 0; part < 2; part++) {
         if ((part == 0 && !jpeg) || (part == 1 && !raw)) continue;
@@ -421,7 +437,7 @@ static void takePicture(double bulbSeconds)
         snprintf(name, sizeof name, "IMG_%04d.%s", pictureNumber % 10000, part ? "CR2" : "JPG");
         Object *item = newObject(ITEM, name);
         item->groupId = pictureNumber;
-        item->data = makeBitmap(160, 120, exposureStops(bulbSeconds), &item->size);
+        item->data = makeBitmap(160, 120, exposureStops(bulbSeconds) + bracket, &item->size);
         if (saveTo != 2) {
             item->fixed = 1;
             addChild(&folder100, item);
@@ -656,6 +672,9 @@ EdsError EdsGetPropertyData(void *ref, uint32_t id, int32_t param, int32_t size,
         for (int i = 0; i < 9; i++)
             focus->focusPoint[i] = (EdsFocusPoint){ 1, i == 4, i == 4 && buttonPressed, { 1200 + (i % 3) * 1500, 800 + (i / 3) * 1000, 300, 200 }, 0 };
         length = sizeof *focus;
+    } else if (id == 0x40B) {
+        uint32_t bracket = aebStops() > 0 ? 1 : 0;
+        memcpy(buffer, &bracket, 4);
     } else if (id == 0x40A) {
         uint32_t shots = (uint32_t)((CARD_BYTES - cardUsed()) / PICTURE_BYTES);
         memcpy(buffer, &shots, 4);

@@ -129,6 +129,34 @@ namespace Timelapse.Tests
         }
 
         [Fact]
+        public void AEB_takes_the_bracket_set_on_the_body_the_metered_picture_then_the_darker_and_the_brighter()
+        {
+            Environment.SetEnvironmentVariable("EDSDK_AEB", "1");
+            try
+            {
+                // the body's setting is read again, as Refresh does
+                Ui.Click(form, "OnDisconnectClick");
+                Assert.True(Ui.PumpUntil(() => camera.cameraModel.FindProperty(0x40B).IntValue == 1), "AE bracket");
+                Control<RadioButton>("ScriptOnceRadio").Checked = true;
+                Assert.Empty(Press());
+                var luminance = WaitForImages(3).Select(path =>
+                {
+                    using (var image = new System.Drawing.Bitmap(path))
+                    {
+                        var meter = new TalmeVio.Histogram();
+                        meter.ComputeHistogram(image);
+                        return meter.MeanLuminance;
+                    }
+                }).ToList();
+                Assert.True(luminance[1] < luminance[0] && luminance[0] < luminance[2], string.Join(", ", luminance));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("EDSDK_AEB", null);
+            }
+        }
+
+        [Fact]
         public void Each_image_is_mirrored_and_signalled_to_the_monitor_program()
         {
             project.Capture.UseMirrorFolder = true;
