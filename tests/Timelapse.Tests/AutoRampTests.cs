@@ -50,7 +50,8 @@ namespace Timelapse.Tests
             Set(model.propertyTv, tv);
             Set(model.propertyAv, "f8");
             Set(model.propertyISO, "100");
-            Ui.Get<CheckBox>(form, "ShowHistogramCheck").Checked = true;
+            // the Setting Wizard it opens is cancelled
+            Ui.Answer<AutoRamp.AutoRampWizard>(() => Ui.Get<CheckBox>(form, "ShowHistogramCheck").Checked = true, wizard => MainFormTests.ClickButton(wizard, "Cancel"));
             var ramp = camera.shutter.AutoRamper;
             ramp.MaxLum = 118;
             ramp.MinTv = 1 / 4000.0;
@@ -133,6 +134,20 @@ namespace Timelapse.Tests
         }
 
         [Fact]
+        public void Auto_ramping_on_opens_the_Setting_Wizard_as_the_options_ask()
+        {
+            bool opened = false;
+            MainForm.AppOptions.autorampOpts.ShowWizard = true;
+            Ui.Answer<AutoRamp.AutoRampWizard>(() => Ui.Get<CheckBox>(form, "ShowHistogramCheck").Checked = true, wizard =>
+            {
+                opened = true;
+                MainFormTests.ClickButton(wizard, "Cancel");
+            });
+            Assert.True(opened);
+            Assert.True(camera.shutter.AutoRamper.Active);
+        }
+
+        [Fact]
         public void The_AutoRamp_tab_checks_its_settings_and_its_wizard_applies_a_preset()
         {
             var panel = Ui.Get<AutoRamp.AutoRampSettingsPanel>(form, "TrialCheck");
@@ -199,6 +214,18 @@ namespace Timelapse.Tests
             form.Size = form.MinimumSize + new System.Drawing.Size(100, 100);
             Ui.Click(form, "OnResizeClick");
             Assert.Equal(form.MinimumSize, form.Size);
+        }
+
+        [Fact]
+        public void A_file_that_is_not_an_image_log_is_reported_and_the_program_goes_on()
+        {
+            Ui.Get<GBTimelapseEOS.SessionHistory>(form, "LogHistory").ImageLogFolder = Directory.CreateDirectory(folder).FullName;
+            string bad = Path.Combine(folder, "notes_ImageLog.xml");
+            File.WriteAllText(bad, "not an image log");
+            List<string> boxes = null;
+            Ui.AnswerFile(Ui.Get<OpenFileDialog>(form, "OpenProjectDialog"), bad, () => boxes = Ui.MessageBoxes(() => Ui.Click(form, "OnLoadImageLogClick")));
+            Assert.StartsWith("Project file error: There is an error in XML document (1, 1).", Assert.Single(boxes));
+            Assert.Empty(Ui.Get<SunTimeline>(form, "ScheduleState").SessionEntries);
         }
     }
 }

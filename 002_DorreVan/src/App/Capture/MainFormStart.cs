@@ -35,7 +35,12 @@ namespace App.Capture
         public MainForm()
         {
             InitializeComponent();
+            // the designer's sample texts: these show nothing until a message or an image fills them
+            FramesStatusLabel.Text = ReportLabel.Text = FrameCountLabel.Text = CardLabel.Text = "";
+            ApertureLabel.Text = ImageInfoLine2Label.Text = IsoLabel.Text = FirmwareVersionLabel.Text = "";
             InitializeOptions();
+            // the project folder, until a session log is saved elsewhere
+            ProjectFilePath = AppOptions.mainOpts.DefaultProjectFolder;
             RefreshProVersionState(false);
 
             string name = Assembly.GetExecutingAssembly().GetName().Name;
@@ -261,6 +266,9 @@ namespace App.Capture
             TrialCheck.Shutter = entry.Camera.shutter;
             SelectCameraEntry(entry.Camera);
             RemainingStatusLabel.Text = entry.Camera.GetName();
+            SetFifthText(entry.Camera.DiskStatusText);
+            SetSixthText(entry.Camera.ErrorStatusText);
+            SetEighthText(entry.Camera.JobStatusText);
             RefreshControls();
         }
 
@@ -293,6 +301,7 @@ namespace App.Capture
             CameraModel model = ActiveCameraEntry.Camera.cameraModel;
             App.PanTiltUi.CameraProfileDialog dialog = new App.PanTiltUi.CameraProfileDialog();
             dialog.CameraProfile = model.modelProfile;
+            dialog.ShowCamera(ActiveCameraEntry.Camera);
             if (dialog.ShowDialog(this) == DialogResult.OK)
             {
                 model.modelProfile = dialog.CameraProfile;
@@ -499,9 +508,9 @@ namespace App.Capture
         /// </summary>
         private void OnPlaybackTick(object sender, EventArgs e)
         {
-            if (IsCapturing)
+            if (IsConnecting)
                 TimelineTrackBar.Value = TimelineTrackBar.Value < TimelineTrackBar.Maximum ? TimelineTrackBar.Value + 1 : TimelineTrackBar.Minimum;
-            else if (IsConnecting)
+            else if (IsCapturing)
                 TimelineTrackBar.Value = TimelineTrackBar.Maximum;
         }
 
