@@ -157,6 +157,8 @@ namespace Timelapse.Tests
             {
                 Ui.Click(form, "OnPressClick");
                 Assert.True(Ui.PumpUntil(() => Control<TextBox>("LogTextBox").Text.Contains(" images copied from memory card to " + folder), 15000));
+                // the copy's report e-mail, with no e-mail set up, leaves the rest of the picture's handling to run
+                Assert.True(Ui.PumpUntil(() => Control<Label>("ScriptOutputLabel").Text.StartsWith("Capture time ")));
             }
             finally
             {

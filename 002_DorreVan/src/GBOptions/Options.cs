@@ -224,7 +224,8 @@ namespace GBOptions
         /// </summary>
         public void sendMessage(string subject, string body, string attachment)
         {
-            if (!NotificationEnabled || !EnableEmailNotification)
+            // no sender or recipient in the options: e-mail is not set up
+            if (!NotificationEnabled || !EnableEmailNotification || string.IsNullOrEmpty(EmailFrom) || string.IsNullOrEmpty(EmailTo))
                 return;
             using (MailMessage message = new MailMessage(EmailFrom, EmailTo, subject, body))
             using (SmtpClient client = new SmtpClient(SmtpServer, SmtpPort))
