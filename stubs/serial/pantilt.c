@@ -12,7 +12,8 @@
  * on a line; an error is a line "!<message>". Moves end at once; "re" calibrates (pan and tilt back to 0), "rz"
  * zeroes the aux axis. The TB3's master program runs while "o" is 1 (as its start button, "o1", sets it): every
  * "i" tenths of a second it waits, "w" 1, for the program to shoot, which clears the wait ("w0"); that shot is
- * counted in "cf", and after "cx" shots the program stops. These changes are told unasked, as answers.
+ * counted in "cf", from 0 at each start, and after "cx" shots the program stops. These changes are told unasked,
+ * as answers.
  * A bulb exposure, "b<milliseconds>" (a number the line's pause may end), closes the camera port's release for that
  * time, then answers "b *OK=true"; the port's cable goes to the camera stand-in's remote release terminal, the
  * socket EDSDK_REMOTE names (stubs/EDSDK/edsdk.c), when it names one.
@@ -136,6 +137,8 @@ static void command(const char *c)
         strcpy(a->value, power(value[0]));
     else if (a)
         snprintf(a->value, sizeof a->value, "%s", value);
+    if (!strcmp(c, "o1"))                       /* the start begins a new series */
+        strcpy(find("cf")->value, "0");
     /* ft (flush), a (await), i (immediate), h (halt), rd, zh: nothing to do, moves end at once */
 }
 

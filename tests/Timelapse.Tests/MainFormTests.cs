@@ -104,6 +104,37 @@ namespace Timelapse.Tests
         }
 
         [Fact]
+        public void Started_with_the_most_recent_project_it_shoots_a_manual_timelapse_and_applies_master_slave_settings()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "recent-" + Guid.NewGuid().ToString("N") + ".xml");
+            var first = Start();
+            TordeVex.Project.Save(Ui.Get<TordeVex.Project>(first, "CurrentProject"), path, false);
+            MainForm.AppOptions.mainOpts.AddRecentProject(path);
+            Quit(first);
+            var form = Start();
+            try
+            {
+                // "Load most recent project" is on by default; the label shows the mode applied, as with a new project
+                Assert.Equal("GBTimelapseEOS - " + Path.GetFileName(path), form.Text);
+                Assert.Equal("Master", Ui.Get<Label>(form, "HistoryLabel").Text);
+                var project = Ui.Get<TordeVex.Project>(form, "CurrentProject");
+                Ui.Get<NumericUpDown>(form, "IntervalInput").Value = 1;
+                Assert.Empty(Ui.MessageBoxes(() => Ui.Click(form, "OnTimelapseStart")));
+                Assert.True(Ui.PumpUntil(() => project.Program.CompletedStepCount >= 2, 10000));
+                Ui.Click(form, "OnTimelapseStop");
+                Ui.Answer<TordeVex.MasterSettingsDialog>(() => Ui.Click(form, "OnMasterSettingsClick"), dialog => ClickButton(dialog, "OK"));
+                Assert.False(form.IsDisposed);
+                Assert.Equal("Master", Ui.Get<Label>(form, "HistoryLabel").Text);
+            }
+            finally
+            {
+                MainForm.AppOptions.mainOpts.recentProjects.Clear();
+                Quit(form);
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
         public void Disengage_engage_refresh_and_disconnect_the_active_camera()
         {
             var form = Start();

@@ -14,6 +14,8 @@ namespace Timelapse.Tests
     public class NotifyTests : IDisposable
     {
         readonly MainForm form = MainFormTests.Start();
+        // the options the tests change; Dispose puts them back for the tests after
+        readonly GBOptions.CommunicationOptions communication = MainForm.AppOptions.communicationOpts;
         readonly Project project;
         readonly string folder = Path.Combine(Path.GetTempPath(), "notify-" + Guid.NewGuid().ToString("N"));
         Process server;
@@ -21,6 +23,7 @@ namespace Timelapse.Tests
         public NotifyTests()
         {
             project = Ui.Get<Project>(form, "CurrentProject");
+            MainForm.AppOptions.communicationOpts = new GBOptions.CommunicationOptions();
             project.Capture.FolderName = folder;
             Directory.CreateDirectory(folder);
         }
@@ -28,6 +31,7 @@ namespace Timelapse.Tests
         public void Dispose()
         {
             form.ProVersionEnabled = false;
+            MainForm.AppOptions.communicationOpts = communication;
             MainFormTests.Quit(form);
             if (server != null && !server.HasExited)
                 server.Kill();

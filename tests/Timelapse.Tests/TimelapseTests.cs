@@ -154,6 +154,28 @@ namespace Timelapse.Tests
         }
 
         [Fact]
+        public void A_program_with_the_interval_schedule_and_the_AE_mode_options_keeps_the_plain_interval_while_Pro_is_off()
+        {
+            project.Program.StartCondition = ProgramSettings.RunWhen.Immediately;
+            project.Program.EndCondition = ProgramSettings.EndWhen.Manually;
+            project.IntervalSettings.UseIntervalSchedule = true;
+            project.IntervalSettings.knownIntervals.Add(new IntervalSettings.Interval(0, 0, 2, "Bulb", false));
+            MainForm.AppOptions.autorampOpts.ExternallySwitchAEMode = MainForm.AppOptions.autorampOpts.SetAEModeRegistry = true;
+            try
+            {
+                Assert.Empty(Ui.MessageBoxes(() => Ui.Click(form, "OnStartClick")));
+                Assert.True(Ui.PumpUntil(() => downloads.Count >= 1, 10000));
+                Assert.Equal(TimeSpan.FromSeconds(1), project.timelapseTimer.GetInterval());
+                Assert.DoesNotContain("Interval schedule", Log);
+                Ui.Click(form, "OnDownloadClick");
+            }
+            finally
+            {
+                MainForm.AppOptions.autorampOpts.ExternallySwitchAEMode = MainForm.AppOptions.autorampOpts.SetAEModeRegistry = false;
+            }
+        }
+
+        [Fact]
         public void The_program_can_be_ended_and_its_session_log_cleared_and_saved()
         {
             project.Program.StartCondition = ProgramSettings.RunWhen.Immediately;
@@ -177,11 +199,17 @@ namespace Timelapse.Tests
         }
 
         [Fact]
-        public void Begin_without_a_camera_or_with_the_end_before_the_start_says_so()
+        public void Begin_without_a_camera_with_the_end_before_the_start_or_at_interval_0_says_so()
         {
             project.Program.EndCondition = ProgramSettings.EndWhen.AtElapsedTime;
             project.Program.endDuration = TimeSpan.Zero;
             Assert.Equal("Program: End time: ", Ui.MessageBoxes(() => Ui.Click(form, "OnStartClick")).Single().Substring(0, 19));
+            Assert.Equal(Project.ProjectMode.Edit, project.Mode);
+
+            // the program runs the manual timelapse's timer, which takes no interval under a second
+            project.Program.EndCondition = ProgramSettings.EndWhen.Manually;
+            Ui.Get<NumericUpDown>(form, "IntervalInput").Value = 0;
+            Assert.Equal(new[] { "Program: The interval must be at least 1 second" }, Ui.MessageBoxes(() => Ui.Click(form, "OnStartClick")));
             Assert.Equal(Project.ProjectMode.Edit, project.Mode);
 
             Ui.Click(form, "OnCloseClick");

@@ -20,7 +20,7 @@ namespace App.Capture
     public partial class MainForm
     {
         #region "Fields the other parts use"
-        private MasterSettings appliedMasterSettings;
+        private MasterSettings appliedMasterSettings = new MasterSettings();
         private bool IsShuttingDown, SkipUnsavedCheck, endedManually, mirrorErrorReported;
         private int firstSlotCount, secondSlotCount, minimumSlotCount;
         private bool firstSlotPending, secondSlotPending;
@@ -112,7 +112,11 @@ namespace App.Capture
             CreateCameraController();
 
             if (AppOptions.mainOpts.LoadMostRecentProject && AppOptions.mainOpts.GetRecentProjectCount() > 0)
+            {
                 OpenProject(AppOptions.mainOpts.GetRecentProject(0));
+                // the master/slave settings, the M/S label and the devices' panels, as a new project applies them
+                ApplyMasterSettings(appliedMasterSettings);
+            }
             else
                 NewProject();
             ScanForCameras(false);

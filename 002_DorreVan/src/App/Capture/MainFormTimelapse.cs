@@ -17,7 +17,8 @@ namespace App.Capture
         private bool programCheckQueued;
 
         /// <summary>
-        /// Whether a timelapse can begin: an engaged camera that is not busy and, for a program, an end after its start; says why not.
+        /// Whether a timelapse can begin: an engaged camera that is not busy and, for a program, an end after its start and an
+        /// interval of a second at least; says why not.
         /// </summary>
         private bool PreflightCheck(bool program)
         {
@@ -35,6 +36,9 @@ namespace App.Capture
                 if (!(DateTime.Compare(start, end) < 0))
                     problem = string.Format("End time: {0} is not after Start time: {1}", end, start);
             }
+            // the program runs the manual timelapse's timer
+            if (problem == null && program && CurrentProject.timelapseTimer.GetInterval().TotalSeconds < 1)
+                problem = "The interval must be at least 1 second";
             if (problem != null)
                 MessageBox.Show(problem, program ? "Program" : "Timelapse");
             return problem == null;
@@ -62,7 +66,7 @@ namespace App.Capture
             CurrentProject.Mode = Project.ProjectMode.Manual;
             CurrentProject.Program.CompletedStepCount = 0;
             CurrentProject.Program.Interval = null;
-            if (ProVersionEnabled && CurrentProject.IntervalSettings.UseIntervalSchedule)
+            if (CurrentProject.IntervalSettings.UseIntervalSchedule)
                 OnIntervalScheduleElapsed(null, null);
             StartWorkerThread();
             CurrentProject.timelapseTimer.Start();
@@ -98,7 +102,7 @@ namespace App.Capture
         /// </summary>
         private void OnTimelapseStep(object sender, EventArgs e)
         {
-            if (ProVersionEnabled && CurrentProject.IntervalSettings.UseIntervalSchedule)
+            if (CurrentProject.IntervalSettings.UseIntervalSchedule)
                 OnIntervalScheduleElapsed(null, null);
             TriggerShutter(true, 0);
             StepMotion();
@@ -134,12 +138,13 @@ namespace App.Capture
         }
 
         /// <summary>
-        /// The interval schedule's entry for now gives the timer its interval and, when it names one, the AE mode to switch to.
+        /// The interval schedule's entry for now gives the timer its interval and, when it names one, the AE mode to switch to;
+        /// the schedule is a Pro feature.
         /// </summary>
         private void OnIntervalScheduleElapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
             IntervalSettings.Interval interval = CurrentProject.IntervalSettings.IntervalAtTime(DateTime.Now);
-            if (interval == null)
+            if (!ProVersionEnabled || interval == null)
                 return;
             CurrentProject.timelapseTimer.SetInterval(TimeSpan.FromMilliseconds(interval.IntervalMilliseconds));
             IntervalSettings.Interval previous = CurrentProject.Program.Interval;
