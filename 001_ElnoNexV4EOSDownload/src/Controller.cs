@@ -94,7 +94,8 @@ namespace App.Events.Items
             global::App.Events.Core.PropertyContext.OwnerForm = form;
             timerId = 0U;
             timerUserData = 0;
-            bulbStopwatch = null;
+            bulbStopwatch = new System.Diagnostics.Stopwatch();
+            ownerForm = form;
         }
 
         public void SetLogSink(CameraController.LogHandler handler)
