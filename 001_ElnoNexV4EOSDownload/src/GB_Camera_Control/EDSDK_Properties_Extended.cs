@@ -445,7 +445,8 @@ namespace App.Events.Shutdown
 
                     EnumNames = new System.Collections.ArrayList();
                     foreach (KeyValuePair<string, int> kvp in EnumValues)
-						EnumNames.Add( kvp.Key );
+						if ( context.y( Type, kvp.Value ) != null )
+							EnumNames.Add( kvp.Key );
 				}
 
 				if ( desc.NumElements > 0 )
