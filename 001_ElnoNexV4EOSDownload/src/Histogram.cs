@@ -646,6 +646,7 @@ namespace TalmeVio
 				HistClear();
 
 				totalSampledPixels = 0;
+				double clipR = 0, clipG = 0, clipB = 0;
 				ClippedRed = 0;
 				ClippedGreen = 0;
 				ClippedBlue = 0;
@@ -709,13 +710,17 @@ namespace TalmeVio
 						totalSampledPixels += tmpweight;
 
 						if (tmpimgval == 255)
-							ClippedRed++;
+							clipR += tmpweight;
 						if (imgval == 255)
-							ClippedGreen++;
+							clipG += tmpweight;
 						if (imgpuck == 255)
-							ClippedBlue++;
+							clipB += tmpweight;
 					}
 				}
+
+				ClippedRed = (ulong)Math.Round(clipR);
+				ClippedGreen = (ulong)Math.Round(clipG);
+				ClippedBlue = (ulong)Math.Round(clipB);
 
 				image.UnlockBits(bmData);
 
