@@ -121,7 +121,7 @@ namespace App.Events.Capture
 		[DllImport("EDSDKDll2.15/EDSDK.dll", EntryPoint = "EdsGetVolumeInfo")]
 		public static extern uint GetVolumeInfo(IntPtr volume, out EdsVolumeInfo volumeInfo);
 
-		[DllImport("EDSDKDll2.14/EDSDK.dll", EntryPoint = "EdsDeleteDirectoryItem")]
+		[DllImport("EDSDKDll2.15/EDSDK.dll", EntryPoint = "EdsDeleteDirectoryItem")]
 		private static extern uint EdsDeleteDirectoryItem(IntPtr directoryItem);
 
 		public override uint DeleteItem(IntPtr directoryItem)
