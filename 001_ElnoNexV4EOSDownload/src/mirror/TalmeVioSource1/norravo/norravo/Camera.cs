@@ -280,7 +280,7 @@ namespace App.Events.Jobs
         {
             return String.Format("{0}, {1}, Tv {2}, Av {3}, ISO {4}, GroupID:{5}, Interleave:{6}",
                 name, dimensions.ToString(),
-                ShutterSpeed.FormatValue(), Aperture.FormatValue(), Iso.FormatValue(), GroupID.ToString(), Interleave);
+                ShutterSpeed == null ? "" : ShutterSpeed.FormatValue(), Aperture == null ? "" : Aperture.FormatValue(), Iso == null ? "" : Iso.FormatValue(), GroupID.ToString(), Interleave);
         }
 
         private string TvDisplay(double Tv)
@@ -477,6 +477,8 @@ namespace App.Events.Jobs
                 rawfile = true;
                 xmpfilepath = xmpfilepath.Replace(".CR3", ".XMP"); //otherwise it's jpeg or bmp
             }
+            if (!rawfile)
+                return;
             
 
             try
