@@ -112,7 +112,8 @@ namespace App.PanTiltUi
 			comboBoxKnownAuxSteppers.DataSource = Options.knownAuxSteppers;
 			comboBoxKnownAuxSteppers.DisplayMember = "Name";
 
-			comboBoxKnownAuxSteppers.SelectedIndex = comboBoxKnownAuxSteppers.FindStringExact(Options.CurrentSetup.AuxStepper.Name);
+			int index = comboBoxKnownAuxSteppers.Items.IndexOf(Options.CurrentSetup.AuxStepper);
+			comboBoxKnownAuxSteppers.SelectedIndex = index >= 0 ? index : comboBoxKnownAuxSteppers.FindStringExact(Options.CurrentSetup.AuxStepper.Name);
 			if ( comboBoxKnownAuxSteppers.SelectedIndex < 0 )
 			{
 				comboBoxKnownAuxSteppers.SelectedIndex = 0;
@@ -155,6 +156,8 @@ namespace App.PanTiltUi
 
 			Options.knownAuxSteppers.Add(ld);
 			Options.CurrentSetup.AuxStepper = ld;
+
+			FormInitializing = true;
 
 			comboBoxKnownAuxSteppers.SelectedIndex = comboBoxKnownAuxSteppers.FindStringExact(Options.CurrentSetup.AuxStepper.Name);
 
@@ -300,7 +303,7 @@ namespace App.PanTiltUi
 			this.comboBoxKnownAuxSteppers.Location = new System.Drawing.Point(6, 19);
 			this.comboBoxKnownAuxSteppers.Name = "comboBoxKnownAuxSteppers";
 			this.comboBoxKnownAuxSteppers.Size = new System.Drawing.Size(173, 176);
-			this.comboBoxKnownAuxSteppers.Sorted = true;
+			this.comboBoxKnownAuxSteppers.Sorted = false;
 			this.comboBoxKnownAuxSteppers.TabIndex = 116;
 			this.comboBoxKnownAuxSteppers.SelectedIndexChanged += new System.EventHandler(this.comboBoxKnownAuxSteppers_SelectedIndexChanged);
 			// 
