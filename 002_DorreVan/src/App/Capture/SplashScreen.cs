@@ -94,7 +94,10 @@ namespace App.Capture
 		{
 			base.OnClosing(m);
 			if (fadeTimer.Interval == 1)
+			{
 				m.Cancel = false;
+				Instance = null;
+			}
 			else if (Application.OpenForms.Count > 1)
 			{
 				// Must be our form competing!
