@@ -161,6 +161,7 @@ namespace TordeVex {
 		public object Clone() {
 			ProgramSettings settings = new ProgramSettings();
 			settings = (ProgramSettings)this.MemberwiseClone();
+			settings.runDaysOfWeek = (bool[])this.runDaysOfWeek.Clone();
 			settings.runSpecificDates = new ArrayList();
 			foreach(DateTime date in this.runSpecificDates) {
 				settings.runSpecificDates.Add(date);
@@ -198,7 +199,7 @@ namespace TordeVex {
 					IEnumerator selectedDates = this.runSpecificDates.GetEnumerator();
 					while(selectedDates.MoveNext() && !dateFound) {
 						DateTime checkdate = (DateTime)selectedDates.Current;
-						if(DateTime.Compare(baseday, checkdate)<0) {
+						if(DateTime.Compare(baseday, checkdate)<=0) {
 							baseday = new DateTime(checkdate.Year, checkdate.Month, checkdate.Day);
 							dateFound=true;
 						}
