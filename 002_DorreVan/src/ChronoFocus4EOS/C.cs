@@ -98,7 +98,7 @@ namespace App.Capture
                 bool controllerKnown = AppOptions.CheckBulbControllers(out message, out warnIfChecked, out forceInternal, out controller);
                 global::Ftp.DeviceLink.IsEmotimo = AppOptions.panTiltOpts.IsEmotimo;
 
-                if (IsRunningTimelapse && CurrentProject.MasterSettings.BulbController == MasterOptions.BulbControllers.Internal)
+                if (IsRunningTimelapse && CurrentProject.MasterSettings.BulbController != MasterOptions.BulbControllers.Internal)
                 {
                     if (forceInternal || (warnIfChecked && ReportAutoCheck.Checked))
                     {
@@ -333,9 +333,11 @@ namespace App.Capture
                         CleanupWorker.CancelAsync();
 
                         if (CurrentProject != null)
+                        {
                             CurrentProject.timelapseTimer.Set(false);
 
-                        CurrentProject.Program.CurrentState = ProgramSettings.State.Idle;
+                            CurrentProject.Program.CurrentState = ProgramSettings.State.Idle;
+                        }
                         QueueAppendLog("Slave Program idle");
 						break;
 
@@ -408,11 +410,13 @@ namespace App.Capture
                         CleanupWorker.RunWorkerAsync();
 
                         if (CurrentProject != null)
+                        {
                             CurrentProject.timelapseTimer.Set(true);
 
-                        CurrentProject.Program.CurrentState = ProgramSettings.State.Running;
-                        CurrentProject.Program.TimeStarted = DateTime.Now;
-                        CurrentProject.Program.CompletedStepCount = 0;
+                            CurrentProject.Program.CurrentState = ProgramSettings.State.Running;
+                            CurrentProject.Program.TimeStarted = DateTime.Now;
+                            CurrentProject.Program.CompletedStepCount = 0;
+                        }
 
                         AppendLog("Slave Program running");
 
