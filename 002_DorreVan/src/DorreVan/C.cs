@@ -569,6 +569,7 @@ namespace AutoRamp
 			if (!updating)
 			{
 				Project.PanTiltSettings.EndPosition.a((double)numericUpDownEndPan.Value);
+				project.changed = true;
 				UpdateControls();
 			}
 		}
@@ -578,6 +579,7 @@ namespace AutoRamp
 			if (!updating)
 			{
 				Project.PanTiltSettings.EndPosition.B((double)numericUpDownEndTilt.Value);
+				project.changed = true;
 				UpdateControls();
 			}
 		}
