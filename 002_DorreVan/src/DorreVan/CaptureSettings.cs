@@ -285,7 +285,6 @@ namespace TordeVex
 
         public string IssueNextImagePathName(string oldFileName, uint cameraID, App.Events.Commands.CameraSession imageNumber)
         {
-            string oldFolderPathName = imageNumber.PreviousFolderName;
             bool useOldFileNumber = false;
             string sequentialFileSuffix = ".unk";
             int titleEnd = -1;
@@ -299,8 +298,6 @@ namespace TordeVex
                 imageNumber.LastGroupID = cameraID;
             }
             this.incrementImageNumber = !useOldFileNumber;
-            String destinationFolder = oldFolderPathName;
-            this.cameraSubfolderName = destinationFolder;
             String NextSequentialFileName = GetNextImagePathName(imageNumber);
             return NextSequentialFileName + sequentialFileSuffix;
         }
