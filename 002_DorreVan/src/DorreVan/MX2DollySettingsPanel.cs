@@ -199,8 +199,10 @@ namespace TordeVex {
 			{
 				mx2DollySettings.StepDistance = (double)numericUpDownStepDistance.Value;
 				if( TotalDistance() > mx2DollySettings.TravelLimit) SystemSounds.Beep.Play();
-				while( TotalDistance() > mx2DollySettings.TravelLimit )
+				while( TotalDistance() > mx2DollySettings.TravelLimit && mx2DollySettings.StepDistance - 0.01 >= (double)numericUpDownStepDistance.Minimum )
 					mx2DollySettings.StepDistance -= 0.01;
+				while( TotalDistance() > mx2DollySettings.TravelLimit )
+					mx2DollySettings.StepCountLimit--;
 
 				project.changed = true;
 				RefreshDollyStatus();
