@@ -767,9 +767,9 @@ namespace App.Capture
             {
                 QueueAppendLog(string.Format("Ending session in {0}", oldFolder));
 
+                BeginInvoke(new SessionEndHandler(this.SaveSessionLog), new object[] { oldFolder });
                 if (AppOptions == null || !AppOptions.mainOpts.DontSaveImageLogs)
-                    BeginInvoke(new SessionEndHandler(this.SaveSessionLog), new object[] { oldFolder });
-                BeginInvoke(new LogSaveHandler(this.LogHistory.SaveAllLogs), new object[] { true });
+                    BeginInvoke(new LogSaveHandler(this.LogHistory.SaveAllLogs), new object[] { true });
             }
 
             QueueAppendLog(string.Format("Begin new session in {0}", newFolder));
@@ -1127,7 +1127,7 @@ namespace App.Capture
             }
 
             IsoPanel.Size = new System.Drawing.Size(ExportPreviewPanel.Size.Width - colHeight, ExportPreviewPanel.Size.Height - resizeToolbar - rowHeight);
-            WhiteBalancePanel.Size = new System.Drawing.Size(IsoPanel.Width - 8, IsoPanel.Height - ModePanel.Location.Y - 8);
+            WhiteBalancePanel.Size = new System.Drawing.Size(IsoPanel.Width - 8, IsoPanel.Height - WhiteBalancePanel.Location.Y - 8);
             FocusPanel.Size = new System.Drawing.Size(FocusPanel.Width, ExportPreviewPanel.Size.Height - resizeToolbar - rowHeight);
 
             if (PreviewPanelTwo != null)
