@@ -399,6 +399,13 @@ namespace AutoRamp
     }
 
     //------------------------------------------------------------------------------
+    private void AddWarningColor(NumericUpDown c, string r, string s, Color x)
+    {
+      if ( r.Contains( s ) )
+        c.BackColor = x;
+    }
+
+    //------------------------------------------------------------------------------
     private void Check( bool show_ok )
     {
       if ( Camera != null && Project != null )
@@ -420,21 +427,21 @@ namespace AutoRamp
 
         SetWarningColor( numericUpDownMinimumBulbTime, m, "'Switch to bulb @'", Color.Yellow );
 
-        SetWarningColor( numericUpDownMinimumTv, m, "For HDR 'Tv range' Min", Color.Red );
-        SetWarningColor( numericUpDownMaxISOReciprocity, m, "For HDR 'Shift ISO at Tv' Max", Color.Red );
+        AddWarningColor( numericUpDownMinimumTv, m, "For HDR 'Tv range' Min", Color.Red );
+        AddWarningColor( numericUpDownMaxISOReciprocity, m, "For HDR 'Shift ISO at Tv' Max", Color.Red );
         SetWarningColor( checkBoxUseAvReciprocity, m, "Can't check both 'AutoRamp", Color.Red );
 
         SetWarningColor( numericUpDownNDFilterAStops, m, "NDFilter 1", Color.Red );
-        SetWarningColor( numericUpDownMaximumTv, m, "NDFilter 1", Color.Yellow );
-        SetWarningColor( numericUpDownMaximumISO, m, "NDFilter 1", Color.Yellow );
+        AddWarningColor( numericUpDownMaximumTv, m, "NDFilter 1", Color.Yellow );
+        AddWarningColor( numericUpDownMaximumISO, m, "NDFilter 1", Color.Yellow );
 
         SetWarningColor( numericUpDownNDFilterBStops, m, "NDFilter 2", Color.Red );
-        SetWarningColor( numericUpDownMaximumTv, m, "NDFilter 2", Color.Yellow );
-        SetWarningColor( numericUpDownMaximumISO, m, "NDFilter 2", Color.Yellow );
+        AddWarningColor( numericUpDownMaximumTv, m, "NDFilter 2", Color.Yellow );
+        AddWarningColor( numericUpDownMaximumISO, m, "NDFilter 2", Color.Yellow );
 
         SetWarningColor( numericUpDownNDFilterCStops, m, "NDFilter 3", Color.Red );
-        SetWarningColor( numericUpDownMaximumTv, m, "NDFilter 3", Color.Yellow );
-        SetWarningColor( numericUpDownMaximumISO, m, "NDFilter 3", Color.Yellow );
+        AddWarningColor( numericUpDownMaximumTv, m, "NDFilter 3", Color.Yellow );
+        AddWarningColor( numericUpDownMaximumISO, m, "NDFilter 3", Color.Yellow );
 
         SetWarningColor( numericUpDownFEVReferenceDuration, m, "NDEV", Color.Red );
         SetWarningColor( checkBoxUseSunAngle, m, "Time Zone", Color.Red );
