@@ -309,7 +309,7 @@ namespace TordeVex
             this.textBoxFtpUploadProjectFolder.Name = "textBoxFtpUploadProjectFolder";
             this.textBoxFtpUploadProjectFolder.Size = new System.Drawing.Size(207, 20);
             this.textBoxFtpUploadProjectFolder.TabIndex = 9;
-            this.textBoxFtpUploadProjectFolder.TextChanged += new System.EventHandler(this.LeaveFolder);
+            this.textBoxFtpUploadProjectFolder.Leave += new System.EventHandler(this.LeaveFolder);
             // 
             // checkBoxFtpUploadToProjectFolder
             // 
@@ -328,7 +328,7 @@ namespace TordeVex
             this.textBoxConstantName.Name = "textBoxConstantName";
             this.textBoxConstantName.Size = new System.Drawing.Size(207, 20);
             this.textBoxConstantName.TabIndex = 7;
-            this.textBoxConstantName.TextChanged += new System.EventHandler(this.LeaveFolder);
+            this.textBoxConstantName.Leave += new System.EventHandler(this.LeaveFolder);
             // 
             // checkBoxUseConstantName
             // 
