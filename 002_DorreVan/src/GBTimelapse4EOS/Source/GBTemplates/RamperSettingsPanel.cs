@@ -122,7 +122,8 @@ namespace TordeVex
         {
           checkBoxFollowScript.Checked = me.FollowISOStopScript;
           checkBoxFollowScript.Text = "Follow ISO script";
-          me.ISOStopScript = string.Copy(DefaultISOStops);
+          if (string.IsNullOrEmpty(me.ISOStopScript))
+            me.ISOStopScript = string.Copy(DefaultISOStops);
           textBoxFStopScript.Text = me.ISOStopScript;
         }
 
