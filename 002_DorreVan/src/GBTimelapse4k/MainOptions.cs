@@ -166,7 +166,9 @@ namespace GBOptions {
 		// a copy to edit, kept only when the edit is confirmed
 		public object Clone()
 		{
-			return this.MemberwiseClone();
+			MainOptions copy = (MainOptions)this.MemberwiseClone();
+			copy.recentProjects = (System.Collections.ArrayList)recentProjects.Clone();
+			return copy;
 		}
 
 		public void ClearRecentProjects()
