@@ -491,8 +491,7 @@ namespace App.Capture
             {
                 //Get the path of specified file
                 FileInfo fi = new FileInfo(SaveProjectDialog.FileName);
-                ProjectFilePath = fi.Directory.ToString();
-                SaveLogFile(SaveProjectDialog.FileName, LogTextBox.Text);
+                SaveLogFile(fi.FullName, LogTextBox.Text);
             }
         }
 
