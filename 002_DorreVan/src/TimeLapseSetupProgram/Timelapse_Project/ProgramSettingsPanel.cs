@@ -35,20 +35,13 @@ namespace TordeVex
 				else if (programSettings.RunFrequency == ProgramSettings.RunHowOften.SpecificDates)
 					radioButtonSpecificDates.Checked = true;
 
-				if (programSettings.RunDaysOfWeek[0] == true)
-					checkBoxSunday.Checked = true;
-				if (programSettings.RunDaysOfWeek[1] == true)
-					checkBoxMonday.Checked = true;
-				if (programSettings.RunDaysOfWeek[2] == true)
-					checkBoxTuesday.Checked = true;
-				if (programSettings.RunDaysOfWeek[3] == true)
-					checkBoxWednesday.Checked = true;
-				if (programSettings.RunDaysOfWeek[4] == true)
-					checkBoxThursday.Checked = true;
-				if (programSettings.RunDaysOfWeek[5] == true)
-					checkBoxFriday.Checked = true;
-				if (programSettings.RunDaysOfWeek[6] == true)
-					checkBoxSaturday.Checked = true;
+				checkBoxSunday.Checked = programSettings.RunDaysOfWeek[0];
+				checkBoxMonday.Checked = programSettings.RunDaysOfWeek[1];
+				checkBoxTuesday.Checked = programSettings.RunDaysOfWeek[2];
+				checkBoxWednesday.Checked = programSettings.RunDaysOfWeek[3];
+				checkBoxThursday.Checked = programSettings.RunDaysOfWeek[4];
+				checkBoxFriday.Checked = programSettings.RunDaysOfWeek[5];
+				checkBoxSaturday.Checked = programSettings.RunDaysOfWeek[6];
 
 				if (programSettings.StartCondition == ProgramSettings.RunWhen.Immediately)
 					radioButtonImmediately.Checked = true;
