@@ -89,6 +89,7 @@ namespace TordeVex
                 sizeCrop[4] = new Size(1280, 720);
                 sizeCrop[5] = new Size(1920, 1080);
                 sizeCrop[6] = new Size(0, 0);
+                this.comboBoxSizeCrop.Items.Clear();
                 for (int i = 0; i < sizeCrop.Length - 1; i++)
                     this.comboBoxSizeCrop.Items.Add(SizeToString(sizeCrop[i]));
                 bool flagFound = false;
@@ -161,6 +162,8 @@ namespace TordeVex
                 {
                     Size sizeNew = value;
                     sizeCrop[sizeCrop.Length - 1] = sizeNew;
+                    if (this.comboBoxSizeCrop.Items.Count >= sizeCrop.Length)
+                        this.comboBoxSizeCrop.Items.RemoveAt(sizeCrop.Length - 1);
                     this.comboBoxSizeCrop.Items.Add(SizeToString(sizeNew));
                 }
                 this.comboBoxSizeCrop.SelectedIndex = iIndex;
