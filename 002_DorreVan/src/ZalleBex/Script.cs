@@ -166,7 +166,7 @@ namespace TordeVex
                     case Kind.AV:
                         val = 16;
                         if (s.EndsWith("_1_2"))
-                            s = s.Replace("_1_2", "*");
+                            s = s.Replace("_1_2", "");
                         s = s.Replace("/", "");
                         s = s.Replace("f", "");
                         s = s.Replace('_', '.');
@@ -658,7 +658,7 @@ namespace TordeVex
                 String[] fields = valueList[i];
                 try
                 {
-                    s.Point.Add(new Setting(i, fields[1], s.Param));
+                    s.Point.Add(new Setting((int)Double.Parse(fields[0], System.Globalization.CultureInfo.InvariantCulture), fields[1], s.Param));
                 }
                 catch
                 {
