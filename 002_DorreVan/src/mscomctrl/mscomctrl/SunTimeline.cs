@@ -148,7 +148,7 @@ namespace App.Capture
                     return;
                 }
                 timeShowX = ts1.Ticks / (double)Math.Max(ts2.Ticks, 1);
-                timeShowX = Math.Min(timeShowX, 1);
+                timeShowX = Math.Max(0.0, Math.Min(timeShowX, 1));
             }
             catch
             { }
