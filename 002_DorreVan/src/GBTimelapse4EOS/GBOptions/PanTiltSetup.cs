@@ -103,6 +103,7 @@ namespace GBOptions
 
         public CineLens()
         {
+            Name = "";
         }
 
         public CineLens(string name, double gearTeeth, double minFStop, double maxFStop)

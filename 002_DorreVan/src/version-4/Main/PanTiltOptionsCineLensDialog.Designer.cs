@@ -67,7 +67,7 @@ namespace App.PanTiltUi
             this.comboBoxKnownLenses.Location = new System.Drawing.Point(6, 19);
             this.comboBoxKnownLenses.Name = "comboBoxKnownLenses";
             this.comboBoxKnownLenses.Size = new System.Drawing.Size(173, 124);
-            this.comboBoxKnownLenses.Sorted = true;
+            this.comboBoxKnownLenses.Sorted = false;
             this.comboBoxKnownLenses.TabIndex = 116;
             this.comboBoxKnownLenses.SelectedIndexChanged += new System.EventHandler(this.IrisDialog_CineLensList);
             // 

@@ -61,7 +61,7 @@ namespace App.PanTiltUi
 
             // See if CurrentSetup.CineLens is in our list of known lenses.
             System.Collections.IEnumerator ie = options.knownLenses.GetEnumerator();
-            bool foundIt = false;
+            bool foundIt = options.knownLenses.Contains(options.CurrentSetup.CineLens);
             while (ie.MoveNext() && !foundIt)
             {
                 cl = (CineLens)ie.Current;
@@ -80,7 +80,7 @@ namespace App.PanTiltUi
             comboBoxKnownLenses.DataSource = null;
             comboBoxKnownLenses.DataSource = options.knownLenses;
             comboBoxKnownLenses.DisplayMember = "Name";
-            comboBoxKnownLenses.SelectedIndex = comboBoxKnownLenses.FindStringExact(options.CurrentSetup.CineLens.Name);
+            comboBoxKnownLenses.SelectedIndex = comboBoxKnownLenses.Items.IndexOf(options.CurrentSetup.CineLens);
             if (comboBoxKnownLenses.SelectedIndex < 0)
                 comboBoxKnownLenses.SelectedIndex = 0;
 
