@@ -118,6 +118,20 @@ namespace Timelapse.Tests
             Assert.Equal(new[] { 20, 4.0 }, new[] { lens.GearTeeth, lens.MinFStop });
             lens.GearTeeth = 13;
             lens.MinFStop = 2.8;
+
+            // New twice: the second new lens is the one shown and set up
+            CineLens first = head.CurrentSetup.CineLens;
+            Ui.Answer<App.PanTiltUi.CineLensDialog>(() => Tool("Cine Lens").PerformClick(), d =>
+            {
+                MainFormTests.ClickButton(d, "New");
+                MainFormTests.ClickButton(d, "New");
+                lens = (CineLens)Ui.Get<ComboBox>(d, "comboBoxKnownLenses").SelectedItem;
+                d.Close();
+            });
+            Assert.Same(head.knownLenses[head.knownLenses.Count - 1], lens);
+            Assert.Same(lens, head.CurrentSetup.CineLens);
+            head.knownLenses.RemoveRange(head.knownLenses.Count - 2, 2);
+            head.CurrentSetup.CineLens = first;
         }
 
         [Fact]

@@ -156,6 +156,12 @@ namespace Timelapse.Tests
             Assert.Equal(location.RiseOrSet(start.Date, true).AddMinutes(45), start);
             Assert.True(start.AddHours(2) > DateTime.Now);
             Assert.True(start.Date <= DateTime.Today.AddDays(1));
+
+            // on specific dates, one of them today starts it today
+            program.RunFrequency = ProgramSettings.RunHowOften.SpecificDates;
+            program.RunSpecificDates.Add(DateTime.Today);
+            program.RunSpecificDates.Add(DateTime.Today.AddDays(3));
+            Assert.Equal(DateTime.Today, program.RelativeStartTime(location, 0).Date);
         }
 
         [Fact]
@@ -215,6 +221,12 @@ namespace Timelapse.Tests
                 Assert.True(Directory.Exists(folder));
                 capture.BeginNewSession = true;
                 Assert.Equal(folder + "DUSK_0001", capture.GetNextImagePathName(camera.Session));
+                // the pictures downloaded from the camera, one after another in its subfolder
+                capture.UseCameraSubfolder = true;
+                capture.CameraSubfolderName = "5D";
+                Assert.Equal(folder + "5D\\DUSK_0001.JPG", capture.IssueNextImagePathName("IMG_0001.JPG", 0, camera.Session));
+                Assert.Equal(folder + "5D\\DUSK_0002.JPG", capture.IssueNextImagePathName("IMG_0002.JPG", 0, camera.Session));
+                capture.UseCameraSubfolder = false;
                 capture.UseDateTimeFileNames = true;
                 capture.DateTimeFileNameFormat = "'night'";
                 Assert.Equal(folder + "night", capture.GetNextImagePathName(camera.Session));

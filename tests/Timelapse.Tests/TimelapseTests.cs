@@ -193,9 +193,23 @@ namespace Timelapse.Tests
             ((MainForm)form).AppendLog("after clearing");
             Ui.Click(form, "OnFormCloseSaveLogs");
             string session = project.Capture.sessionFolderPathName;
-            string saved = File.ReadAllText(session + "SessionLog_ProjectName_" + project.Capture.sessionSubfolderName + ".txt");
+            string log = session + "SessionLog_ProjectName_" + project.Capture.sessionSubfolderName + ".txt";
+            string saved = File.ReadAllText(log);
             Assert.Contains("after clearing", saved);
             Assert.DoesNotContain("Program ending", saved);
+
+            // a new session saves the session log of the one before, also while the image logs are not saved
+            File.Delete(log);
+            MainForm.AppOptions.mainOpts.DontSaveImageLogs = true;
+            try
+            {
+                Ui.Call(form, "BeginNewSession", session, session + "next\\");
+                Assert.True(Ui.PumpUntil(() => File.Exists(log)));
+            }
+            finally
+            {
+                MainForm.AppOptions.mainOpts.DontSaveImageLogs = false;
+            }
         }
 
         [Fact]
