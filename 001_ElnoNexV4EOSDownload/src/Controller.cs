@@ -136,8 +136,6 @@ namespace App.Events.Items
         {
             Setup(form, sdkKind, camera.DisplayName + camera.SerialNumber);
             InitializeSdk();
-            bulbStopwatch = new System.Diagnostics.Stopwatch();
-            ownerForm = form;
         }
 
         [System.Runtime.InteropServices.DllImport("Winmm.dll", EntryPoint = "timeGetTime")] 
