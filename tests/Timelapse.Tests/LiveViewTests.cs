@@ -72,7 +72,7 @@ namespace Timelapse.Tests
             Control<RadioButton>("SingleShotRadio").Checked = true;
             Assert.True(Ui.PumpUntil(() => frames.Last().EvfZoom.IntValue == 5), "5x zoom");
             Control<CheckBox>("BulbCheck").Checked = true;
-            foreach (string focus in new[] { "OnSpeedHigh", "OnSpeedMid", "OnSpeedLow", "OnSpeedFast", "OnSpeedFaster", "OnSpeedFastest" })
+            foreach (string focus in new[] { "OnFocusNearestClick", "OnFocusNearerClick", "OnFocusNearClick", "OnFocusFarClick", "OnFocusFartherClick", "OnFocusFarthestClick" })
                 Ui.Click(form, focus);
             Control<CheckBox>("MirrorLockCheck").Checked = true;
             Assert.True(Ui.PumpUntil(() => Files.Length >= 2), "recorded frames");
@@ -86,7 +86,7 @@ namespace Timelapse.Tests
             Assert.False(Control<CheckBox>("MirrorLockCheck").Enabled);
 
             Ui.Get<TordeVex.Project>(form, "CurrentProject").Setup.ConnectAutomatic = false;
-            Ui.Click(form, "OnConnectClick");
+            Ui.Click(form, "OnDisconnectClick");
             Assert.True(Ui.PumpUntil(() => Ui.Get<CameraEntry>(form, "ActiveCameraEntry") == null));
             Ui.Click(form, "OnLiveViewOn");
             Assert.Equal("No cameras connected", Control<ToolStripStatusLabel>("CameraStatusLabel").Text);

@@ -141,23 +141,23 @@ namespace Timelapse.Tests
             try
             {
                 var list = Ui.Get<ComboBox>(form, "CameraStatusList");
-                Ui.Click(form, "OnCloseClick");
+                Ui.Click(form, "OnDisengageClick");
                 Assert.False(Camera(form).IsEngaged());
                 Assert.Equal("Canon EOS 5D Mark III SN083021002345 [Disengaged]", list.Items[0]);
                 Assert.False(Ui.Get<Button>(form, "CloseButton").Enabled);
-                Ui.Click(form, "OnReleaseClick");
+                Ui.Click(form, "OnEngageClick");
                 Assert.True(Camera(form).IsEngaged());
                 Assert.True(Ui.Get<Button>(form, "CloseButton").Enabled);
 
                 var tv = Camera(form).cameraModel.propertyTv;
                 uint value = tv.IntValue;
                 tv.IntValue = 0;
-                Ui.Click(form, "OnDisconnectClick");
+                Ui.Click(form, "OnRefreshSettingsClick");
                 Assert.True(Ui.PumpUntil(() => tv.IntValue == value), "settings read again");
 
                 // disconnected, the camera is found by the scan that follows and connected again, as the project asks
                 var first = Camera(form);
-                Ui.Click(form, "OnConnectClick");
+                Ui.Click(form, "OnDisconnectClick");
                 Assert.True(Ui.PumpUntil(() => Ui.Get<CameraEntry>(form, "ActiveCameraEntry") != null && Camera(form) != first, 15000));
                 Assert.False(first.IsConnected());
                 Assert.True(Camera(form).IsConnected());
@@ -174,7 +174,7 @@ namespace Timelapse.Tests
         {
             var form = Start();
             var first = Camera(form);
-            Ui.Click(form, "OnConnectClick");
+            Ui.Click(form, "OnDisconnectClick");
             Assert.True(Ui.PumpUntil(() => Ui.Get<CameraEntry>(form, "ActiveCameraEntry") != null && Camera(form) != first, 15000));
             var controllers = new[] { Ui.Get<App.Events.Items.CameraController>(form, "SessionControl"), first.shutterController, Camera(form).shutterController };
             Ui.MessageBoxes(() => Ui.Click(form, "OnExitClick"));

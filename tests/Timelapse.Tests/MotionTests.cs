@@ -39,7 +39,7 @@ namespace Timelapse.Tests
         {
             // as a user before closing: stop the program or timelapse and leave slave mode, else the window stays open
             // ("Please end timelapse before quitting") with the camera and its slave mode into the next test
-            Ui.Click(form, "OnDownloadClick");
+            Ui.Click(form, "OnProgramEndClick");
             Ui.Click(form, "OnTimelapseStop");
             Ui.Call(form, "ApplyMasterSettings", new MasterSettings());
             // the camera stand-in keeps its settings for the tests after this one: a bulb leaves it in Bulb
@@ -265,9 +265,9 @@ namespace Timelapse.Tests
             Ui.Call(form, "ApplyMasterSettings", new MasterSettings { MasterSlaveMode = MasterOptions.MasterSlaveModes.Slave_MX3 });
             var boxes = Ui.MessageBoxes(() =>
             {
-                Ui.Click(form, "OnStartClick");
+                Ui.Click(form, "OnProgramBeginClick");
                 Assert.True(Ui.PumpUntil(() => program.CurrentState == ProgramSettings.State.Running, 5000), "running");
-                Ui.Click(form, "OnDownloadClick");
+                Ui.Click(form, "OnProgramEndClick");
                 Assert.Equal(ProgramSettings.State.Idle, program.CurrentState);
             });
             Assert.Equal(new[] { "Slave/MX3: Not implemented: the MX3 dolly's protocol is not in the source tree" }, boxes);
@@ -282,7 +282,7 @@ namespace Timelapse.Tests
             MainForm.AppOptions.featureOpts.ShowMasterSlave = MainForm.AppOptions.phidgetOpts.Enabled = true;
             Ui.Call(form, "ApplyMasterSettings", new MasterSettings { MasterSlaveMode = MasterOptions.MasterSlaveModes.Slave_Phidget, Master_PhidgetMoco = true });
             Ui.Get<NumericUpDown>(form, "IntervalInput").Value = 1;
-            Assert.Empty(Ui.MessageBoxes(() => Ui.Click(form, "OnStartClick")));
+            Assert.Empty(Ui.MessageBoxes(() => Ui.Click(form, "OnProgramBeginClick")));
             Assert.True(MainForm.AppOptions.phidgetOpts.IsOpen);
             Assert.True(Ui.PumpUntil(() => program.CurrentState == ProgramSettings.State.Running, 5000), "running");
             // no shot of its own interval, only its master's
@@ -291,7 +291,7 @@ namespace Timelapse.Tests
             System.Threading.ThreadPool.QueueUserWorkItem(s => board.SetInput(2, true));
             Assert.True(Ui.PumpUntil(() => program.CompletedStepCount == 1, 5000));
             Assert.Equal(new[] { "0=on", "0=off" }, board.OutputChanges);
-            Ui.Click(form, "OnDownloadClick");
+            Ui.Click(form, "OnProgramEndClick");
             Assert.False(Ui.PumpUntil(() => program.CompletedStepCount > 1, 2500), "a shot after End");
         }
 
@@ -344,7 +344,7 @@ namespace Timelapse.Tests
                 MainForm.AppOptions.featureOpts.ShowMasterSlave = true;
                 Ui.Call(form, "ApplyMasterSettings", new MasterSettings { MasterSlaveMode = MasterOptions.MasterSlaveModes.Slave_TB3 });
                 Assert.True(Ui.PumpUntil(() => head.TB3_IsMaster, 10000), "master");
-                Assert.Empty(Ui.MessageBoxes(() => Ui.Click(form, "OnStartClick")));
+                Assert.Empty(Ui.MessageBoxes(() => Ui.Click(form, "OnProgramBeginClick")));
                 Assert.True(Ui.PumpUntil(() => head.TB3MasterSettings.TB3_MovingShots == 3, 10000), "shots");
 
                 // the TB3's start button
@@ -352,7 +352,7 @@ namespace Timelapse.Tests
                 Assert.True(Ui.PumpUntil(() => project.Program.CompletedStepCount == 3 && head.TB3MasterSettings.TB3_ShotsFired == 3, 15000),
                     project.Program.CompletedStepCount + " " + head.TB3MasterSettings.TB3_ShotsFired + " " + head.TB3_Running);
                 Assert.True(Ui.PumpUntil(() => !head.TB3_Running && !head.TB3_IsWaiting, 5000), "stopped");
-                Ui.Click(form, "OnDownloadClick");
+                Ui.Click(form, "OnProgramEndClick");
                 Assert.Equal(ProgramSettings.State.Idle, project.Program.CurrentState);
                 Assert.False(Ui.PumpUntil(() => project.Program.CompletedStepCount > 3, 2500), "a shot after End");
             }

@@ -69,13 +69,13 @@ namespace Timelapse.Tests
             try
             {
                 // Pro off: no mail
-                Ui.Click(form, "OnStartClick");
+                Ui.Click(form, "OnProgramBeginClick");
                 Assert.True(Ui.PumpUntil(() => project.Program.CurrentState == ProgramSettings.State.Idle && project.Program.CompletedStepCount == 1, 15000));
                 Ui.PumpUntil(() => false, 2000);
                 Assert.False(Directory.Exists(mailbox + "/new") && Directory.GetFiles(mailbox + "/new").Length > 0);
 
                 form.ProVersionEnabled = true;
-                Ui.Click(form, "OnStartClick");
+                Ui.Click(form, "OnProgramBeginClick");
                 Assert.True(Ui.PumpUntil(() => Directory.Exists(mailbox + "/new") && Directory.GetFiles(mailbox + "/new").Length == 3, 20000));
                 var mails = Directory.GetFiles(mailbox + "/new").Select(File.ReadAllText).ToList();
                 Assert.Contains(mails, mail => mail.Contains("Subject: Untitled.xml begin program"));

@@ -135,7 +135,7 @@ namespace Timelapse.Tests
             try
             {
                 // the body's setting is read again, as Refresh does
-                Ui.Click(form, "OnDisconnectClick");
+                Ui.Click(form, "OnRefreshSettingsClick");
                 Assert.True(Ui.PumpUntil(() => camera.cameraModel.FindProperty(0x40B).IntValue == 1), "AE bracket");
                 Control<RadioButton>("ScriptOnceRadio").Checked = true;
                 Assert.Empty(Press());
@@ -192,7 +192,7 @@ namespace Timelapse.Tests
         public void Press_without_a_camera_says_so()
         {
             project.Setup.ConnectAutomatic = false;
-            Ui.Click(form, "OnConnectClick");
+            Ui.Click(form, "OnDisconnectClick");
             Assert.True(Ui.PumpUntil(() => Ui.Get<CameraEntry>(form, "ActiveCameraEntry") == null));
             Assert.False(Control<Button>("CloseButton").Enabled);
             Assert.Empty(Press());

@@ -110,17 +110,17 @@ namespace Timelapse.Tests
             project.Program.EndStepCount = 3;
             MainForm.AppOptions.mainOpts.SaveProgramSummary = true;
 
-            Assert.Empty(Ui.MessageBoxes(() => Ui.Click(form, "OnStartClick")));
+            Assert.Empty(Ui.MessageBoxes(() => Ui.Click(form, "OnProgramBeginClick")));
             Assert.Equal(Project.ProjectMode.Program, project.Mode);
             Assert.True(Ui.PumpUntil(() => project.Program.CurrentState == ProgramSettings.State.Running, 5000));
             Assert.True(Ui.PumpUntil(() => StatusWindow != null && StatusWindow.Controls.Find("labelProjectInfo", true)[0].Text.Contains("Running"), 5000),
                 "the status window shows the program running");
             Assert.True(Ui.PumpUntil(() => downloads.Count >= 1, 10000));
 
-            Ui.Click(form, "OnTimerClick");
+            Ui.Click(form, "OnProgramPauseClick");
             Assert.Equal(ProgramSettings.State.Paused, project.Program.CurrentState);
             AssertNoNewImages();
-            Ui.Click(form, "OnStopClick");
+            Ui.Click(form, "OnProgramResumeClick");
             // the clock ticks while the last step's picture is coming in
             Assert.True(Ui.PumpUntil(() => project.Program.CompletedStepCount == 3 && camera.IsCapturing(), 15000));
             Ui.Click(form, "OnClockTick");
@@ -143,7 +143,7 @@ namespace Timelapse.Tests
             int first = downloads.Count;
             project.Program.EndCondition = ProgramSettings.EndWhen.AtElapsedTime;
             project.Program.endDuration = TimeSpan.FromSeconds(2);
-            Assert.Empty(Ui.MessageBoxes(() => Ui.Click(form, "OnStartClick")));
+            Assert.Empty(Ui.MessageBoxes(() => Ui.Click(form, "OnProgramBeginClick")));
             Assert.True(Ui.PumpUntil(() => Log.Contains("Program end time"), 15000));
             Assert.True(Ui.PumpUntil(() => project.Program.CurrentState == ProgramSettings.State.Idle));
             Assert.True(File.Exists(folder + "\\Sessions\\ProjectName" + project.Capture.sessionSubfolderName + ".xml"));
@@ -163,11 +163,11 @@ namespace Timelapse.Tests
             MainForm.AppOptions.autorampOpts.ExternallySwitchAEMode = MainForm.AppOptions.autorampOpts.SetAEModeRegistry = true;
             try
             {
-                Assert.Empty(Ui.MessageBoxes(() => Ui.Click(form, "OnStartClick")));
+                Assert.Empty(Ui.MessageBoxes(() => Ui.Click(form, "OnProgramBeginClick")));
                 Assert.True(Ui.PumpUntil(() => downloads.Count >= 1, 10000));
                 Assert.Equal(TimeSpan.FromSeconds(1), project.timelapseTimer.GetInterval());
                 Assert.DoesNotContain("Interval schedule", Log);
-                Ui.Click(form, "OnDownloadClick");
+                Ui.Click(form, "OnProgramEndClick");
             }
             finally
             {
@@ -180,15 +180,15 @@ namespace Timelapse.Tests
         {
             project.Program.StartCondition = ProgramSettings.RunWhen.Immediately;
             project.Program.EndCondition = ProgramSettings.EndWhen.Manually;
-            Assert.Empty(Ui.MessageBoxes(() => Ui.Click(form, "OnStartClick")));
+            Assert.Empty(Ui.MessageBoxes(() => Ui.Click(form, "OnProgramBeginClick")));
             Assert.True(Ui.PumpUntil(() => downloads.Count >= 1, 10000));
-            Ui.Click(form, "OnDownloadClick");
+            Ui.Click(form, "OnProgramEndClick");
             Assert.Equal(ProgramSettings.State.Idle, project.Program.CurrentState);
             Assert.True(Ui.PumpUntil(() => Log.Contains("Program ending manually")));
             AssertNoNewImages();
 
             // Session Log tab: Clear, then Tools > Save Log Files
-            Ui.Click(form, "OnHelpClick");
+            Ui.Click(form, "OnClearSessionLogClick");
             Assert.True(Ui.PumpUntil(() => Log.Length == 0));
             ((MainForm)form).AppendLog("after clearing");
             Ui.Click(form, "OnFormCloseSaveLogs");
@@ -217,17 +217,17 @@ namespace Timelapse.Tests
         {
             project.Program.EndCondition = ProgramSettings.EndWhen.AtElapsedTime;
             project.Program.endDuration = TimeSpan.Zero;
-            Assert.Equal("Program: End time: ", Ui.MessageBoxes(() => Ui.Click(form, "OnStartClick")).Single().Substring(0, 19));
+            Assert.Equal("Program: End time: ", Ui.MessageBoxes(() => Ui.Click(form, "OnProgramBeginClick")).Single().Substring(0, 19));
             Assert.Equal(Project.ProjectMode.Edit, project.Mode);
 
             // the program runs the manual timelapse's timer, which takes no interval under a second
             project.Program.EndCondition = ProgramSettings.EndWhen.Manually;
             Ui.Get<NumericUpDown>(form, "IntervalInput").Value = 0;
-            Assert.Equal(new[] { "Program: The interval must be at least 1 second" }, Ui.MessageBoxes(() => Ui.Click(form, "OnStartClick")));
+            Assert.Equal(new[] { "Program: The interval must be at least 1 second" }, Ui.MessageBoxes(() => Ui.Click(form, "OnProgramBeginClick")));
             Assert.Equal(Project.ProjectMode.Edit, project.Mode);
 
-            Ui.Click(form, "OnCloseClick");
-            Assert.Equal(new[] { "Program: No cameras connected" }, Ui.MessageBoxes(() => Ui.Click(form, "OnStartClick")));
+            Ui.Click(form, "OnDisengageClick");
+            Assert.Equal(new[] { "Program: No cameras connected" }, Ui.MessageBoxes(() => Ui.Click(form, "OnProgramBeginClick")));
             Assert.Equal(new[] { "Timelapse: No cameras connected" }, Ui.MessageBoxes(() => Ui.Click(form, "OnTimelapseStart")));
             Assert.Equal(Project.ProjectMode.Edit, project.Mode);
         }

@@ -641,7 +641,7 @@ namespace App.Capture
             InvokeRefresh();
 		}
 
-        private void OnIdleTick(object sender, System.EventArgs e)
+        private void OnMovieDeInterleaveChanged(object sender, System.EventArgs e)
         {
         }
 

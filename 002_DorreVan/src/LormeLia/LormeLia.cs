@@ -800,7 +800,7 @@ namespace App.Capture
             this.ResetWhiteBalanceButton.Text = "<";
             this.HelpToolTip.SetToolTip((Control)this.ResetWhiteBalanceButton, "Small step near");
             this.ResetWhiteBalanceButton.UseVisualStyleBackColor = true;
-            this.ResetWhiteBalanceButton.Click += new System.EventHandler(this.OnSpeedLow);
+            this.ResetWhiteBalanceButton.Click += new System.EventHandler(this.OnFocusNearClick);
             this.ResetDriveButton.Location = new System.Drawing.Point(135, 13);
             this.ResetDriveButton.Name = "buttonFocusFarther";
             this.ResetDriveButton.Size = new System.Drawing.Size(31, 23);
@@ -808,7 +808,7 @@ namespace App.Capture
             this.ResetDriveButton.Text = ">>";
             this.HelpToolTip.SetToolTip((Control)this.ResetDriveButton, "Medium step farther");
             this.ResetDriveButton.UseVisualStyleBackColor = true;
-            this.ResetDriveButton.Click += new System.EventHandler(this.OnSpeedFaster);
+            this.ResetDriveButton.Click += new System.EventHandler(this.OnFocusFartherClick);
             this.ResetModeButton.Location = new System.Drawing.Point(108, 13);
             this.ResetModeButton.Name = "buttonFocusFar";
             this.ResetModeButton.Size = new System.Drawing.Size(25, 23);
@@ -816,7 +816,7 @@ namespace App.Capture
             this.ResetModeButton.Text = ">";
             this.HelpToolTip.SetToolTip((Control)this.ResetModeButton, "Small step far");
             this.ResetModeButton.UseVisualStyleBackColor = true;
-            this.ResetModeButton.Click += new System.EventHandler(this.OnSpeedFast);
+            this.ResetModeButton.Click += new System.EventHandler(this.OnFocusFarClick);
             this.ResetZoomButton.Location = new System.Drawing.Point(48, 13);
             this.ResetZoomButton.Name = "buttonFocusNearer";
             this.ResetZoomButton.Size = new System.Drawing.Size(27, 23);
@@ -824,7 +824,7 @@ namespace App.Capture
             this.ResetZoomButton.Text = "<<";
             this.HelpToolTip.SetToolTip((Control)this.ResetZoomButton, "Medium step nearer");
             this.ResetZoomButton.UseVisualStyleBackColor = true;
-            this.ResetZoomButton.Click += new System.EventHandler(this.OnSpeedMid);
+            this.ResetZoomButton.Click += new System.EventHandler(this.OnFocusNearerClick);
             this.ResetFocusButton.Location = new System.Drawing.Point(168, 13);
             this.ResetFocusButton.Name = "buttonFocusFarthest";
             this.ResetFocusButton.Size = new System.Drawing.Size(39, 23);
@@ -832,7 +832,7 @@ namespace App.Capture
             this.ResetFocusButton.Text = ">>>";
             this.HelpToolTip.SetToolTip((Control)this.ResetFocusButton, "Large step farthest");
             this.ResetFocusButton.UseVisualStyleBackColor = true;
-            this.ResetFocusButton.Click += new System.EventHandler(this.OnSpeedFastest);
+            this.ResetFocusButton.Click += new System.EventHandler(this.OnFocusFarthestClick);
             this.ResetShutterButton.Location = new System.Drawing.Point(9, 13);
             this.ResetShutterButton.Name = "buttonFocusNearest";
             this.ResetShutterButton.Size = new System.Drawing.Size(38, 23);
@@ -840,7 +840,7 @@ namespace App.Capture
             this.ResetShutterButton.Text = "<<<";
             this.HelpToolTip.SetToolTip((Control)this.ResetShutterButton, "Large step nearest");
             this.ResetShutterButton.UseVisualStyleBackColor = true;
-            this.ResetShutterButton.Click += new System.EventHandler(this.OnSpeedHigh);
+            this.ResetShutterButton.Click += new System.EventHandler(this.OnFocusNearestClick);
             this.IsoValueInput.Increment = new decimal(new int[]
             {
         5,
@@ -1087,7 +1087,7 @@ namespace App.Capture
             this.AutoPlayCheck.TabIndex = 14;
             this.AutoPlayCheck.Text = "De-interleave";
             this.AutoPlayCheck.UseVisualStyleBackColor = true;
-            this.AutoPlayCheck.CheckedChanged += new System.EventHandler(this.OnIdleTick);
+            this.AutoPlayCheck.CheckedChanged += new System.EventHandler(this.OnMovieDeInterleaveChanged);
             this.FrameStepRadio.AutoSize = true;
             this.FrameStepRadio.Checked = true;
             this.FrameStepRadio.Location = new System.Drawing.Point(138, 35);
@@ -1236,7 +1236,7 @@ namespace App.Capture
             this.PreviousButton.TabIndex = 1;
             this.PreviousButton.Text = "Clear";
             this.PreviousButton.UseVisualStyleBackColor = true;
-            this.PreviousButton.Click += new System.EventHandler(this.OnHelpClick);
+            this.PreviousButton.Click += new System.EventHandler(this.OnClearSessionLogClick);
             this.NextButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             this.NextButton.Location = new System.Drawing.Point(3, 413);
             this.NextButton.Name = "buttonSaveSessionLog";
@@ -1244,7 +1244,7 @@ namespace App.Capture
             this.NextButton.TabIndex = 2;
             this.NextButton.Text = "Save";
             this.NextButton.UseVisualStyleBackColor = true;
-            this.NextButton.Click += new System.EventHandler(this.OnSetupClick);
+            this.NextButton.Click += new System.EventHandler(this.OnSaveSessionLogClick);
             this.LogTextBox.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             this.LogTextBox.Location = new System.Drawing.Point(3, 3);
             this.LogTextBox.Multiline = true;
@@ -1828,7 +1828,7 @@ namespace App.Capture
             this.RefreshButton.TabIndex = 1;
             this.RefreshButton.Text = "Connect";
             this.RefreshButton.UseVisualStyleBackColor = true;
-            this.RefreshButton.Click += new System.EventHandler(this.OnCameraSelected);
+            this.RefreshButton.Click += new System.EventHandler(this.OnConnectClick);
             this.StartButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             this.StartButton.Location = new System.Drawing.Point(200, 116);
             this.StartButton.Name = "buttonDisconnect";
@@ -1836,7 +1836,7 @@ namespace App.Capture
             this.StartButton.TabIndex = 2;
             this.StartButton.Text = "Disconnect";
             this.StartButton.UseVisualStyleBackColor = true;
-            this.StartButton.Click += new System.EventHandler(this.OnConnectClick);
+            this.StartButton.Click += new System.EventHandler(this.OnDisconnectClick);
             this.StopButton.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Red;
             this.StopButton.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Lime;
             this.StopButton.FlatStyle = FlatStyle.System;
@@ -1859,7 +1859,7 @@ namespace App.Capture
             this.PauseButton.Text = "Refresh";
             this.HelpToolTip.SetToolTip((Control)this.PauseButton, "Refresh all camera settings");
             this.PauseButton.UseVisualStyleBackColor = true;
-            this.PauseButton.Click += new System.EventHandler(this.OnDisconnectClick);
+            this.PauseButton.Click += new System.EventHandler(this.OnRefreshSettingsClick);
             this.CloseButton.Location = new System.Drawing.Point(7, 5);
             this.CloseButton.Name = "buttonRelease";
             this.CloseButton.Size = new System.Drawing.Size(75, 23);
@@ -2676,28 +2676,28 @@ namespace App.Capture
             this.DefaultSettingsButton.TabIndex = 3;
             this.DefaultSettingsButton.Text = "Resume";
             this.DefaultSettingsButton.UseVisualStyleBackColor = true;
-            this.DefaultSettingsButton.Click += new System.EventHandler(this.OnStopClick);
+            this.DefaultSettingsButton.Click += new System.EventHandler(this.OnProgramResumeClick);
             this.ScriptLoadButton.Location = new System.Drawing.Point(7, 42);
             this.ScriptLoadButton.Name = "buttonProgramPause";
             this.ScriptLoadButton.Size = new System.Drawing.Size(54, 23);
             this.ScriptLoadButton.TabIndex = 2;
             this.ScriptLoadButton.Text = "Pause";
             this.ScriptLoadButton.UseVisualStyleBackColor = true;
-            this.ScriptLoadButton.Click += new System.EventHandler(this.OnTimerClick);
+            this.ScriptLoadButton.Click += new System.EventHandler(this.OnProgramPauseClick);
             this.ScriptSaveButton.Location = new System.Drawing.Point(78, 16);
             this.ScriptSaveButton.Name = "buttonProgramEnd";
             this.ScriptSaveButton.Size = new System.Drawing.Size(40, 23);
             this.ScriptSaveButton.TabIndex = 1;
             this.ScriptSaveButton.Text = "End";
             this.ScriptSaveButton.UseVisualStyleBackColor = true;
-            this.ScriptSaveButton.Click += new System.EventHandler(this.OnDownloadClick);
+            this.ScriptSaveButton.Click += new System.EventHandler(this.OnProgramEndClick);
             this.ScriptClearButton.Location = new System.Drawing.Point(7, 16);
             this.ScriptClearButton.Name = "buttonProgramBegin";
             this.ScriptClearButton.Size = new System.Drawing.Size(54, 23);
             this.ScriptClearButton.TabIndex = 0;
             this.ScriptClearButton.Text = "Begin";
             this.ScriptClearButton.UseVisualStyleBackColor = true;
-            this.ScriptClearButton.Click += new System.EventHandler(this.OnStartClick);
+            this.ScriptClearButton.Click += new System.EventHandler(this.OnProgramBeginClick);
             this.ScriptPreviewGroupBox.BackColor = System.Drawing.Color.Transparent;
             this.ScriptPreviewGroupBox.Controls.Add((Control)this.BrowseButton);
             this.ScriptPreviewGroupBox.Controls.Add((Control)this.ApplyButton);
@@ -2799,7 +2799,7 @@ namespace App.Capture
             this.SaveSettingsButton.Text = "Disengage";
             this.HelpToolTip.SetToolTip((Control)this.SaveSettingsButton, "Disengage from timelapse");
             this.SaveSettingsButton.UseVisualStyleBackColor = true;
-            this.SaveSettingsButton.Click += new System.EventHandler(this.OnCloseClick);
+            this.SaveSettingsButton.Click += new System.EventHandler(this.OnDisengageClick);
             this.LoadSettingsButton.Location = new System.Drawing.Point(63, 116);
             this.LoadSettingsButton.Name = "buttonEngage";
             this.LoadSettingsButton.Size = new System.Drawing.Size(54, 23);
@@ -2807,7 +2807,7 @@ namespace App.Capture
             this.LoadSettingsButton.Text = "Engage";
             this.HelpToolTip.SetToolTip((Control)this.LoadSettingsButton, "Engage in timelapse");
             this.LoadSettingsButton.UseVisualStyleBackColor = true;
-            this.LoadSettingsButton.Click += new System.EventHandler(this.OnReleaseClick);
+            this.LoadSettingsButton.Click += new System.EventHandler(this.OnEngageClick);
             this.GeneralOptionsTab.BackColor = System.Drawing.Color.White;
             this.GeneralOptionsTab.Controls.Add((Control)this.AdvancedBottomPanel);
             this.GeneralOptionsTab.Location = new System.Drawing.Point(4, 22);

@@ -1337,7 +1337,7 @@ namespace App.Capture
         /// <summary>
         /// Handler for start button 
         /// </summary>   
-        private void OnStartClick(object sender, EventArgs e)
+        private void OnProgramBeginClick(object sender, EventArgs e)
         {
             if (PreflightCheck(true))
             {
@@ -1382,17 +1382,17 @@ namespace App.Capture
             }
         }
 
-        private void OnDownloadClick(object sender, EventArgs e)
+        private void OnProgramEndClick(object sender, EventArgs e)
         {
             EndProgramByRequest(true);
         }
 
-        private void OnTimerClick(object sender, EventArgs e)
+        private void OnProgramPauseClick(object sender, EventArgs e)
         {
             PauseProgram();
         }
 
-        private void OnStopClick(object sender, EventArgs e)
+        private void OnProgramResumeClick(object sender, EventArgs e)
         {
             ResumeProgram();
         }
@@ -1410,7 +1410,7 @@ namespace App.Capture
         /// <summary>
         /// Handler for camera selector changed selected item
         /// </summary>   
-        private void OnCameraSelected(object sender, EventArgs e)
+        private void OnConnectClick(object sender, EventArgs e)
         {
             ActiveCameraHost.CameraDescriptor selectedItem = (ActiveCameraHost.CameraDescriptor)CameraSelector.SelectedItem;
 
@@ -1431,7 +1431,7 @@ namespace App.Capture
             }
         }
 
-        private void OnConnectClick(object sender, EventArgs e)
+        private void OnDisconnectClick(object sender, EventArgs e)
         {
             if (ActiveCameraEntry != null)
             {
@@ -1440,7 +1440,7 @@ namespace App.Capture
             }
         }
 
-        private void OnDisconnectClick(object sender, EventArgs e)
+        private void OnRefreshSettingsClick(object sender, EventArgs e)
         {
             if (ActiveCameraEntry != null)
             {
@@ -1449,7 +1449,7 @@ namespace App.Capture
             }
         }
 
-        private void OnReleaseClick(object sender, EventArgs e)
+        private void OnEngageClick(object sender, EventArgs e)
         {
             if (ActiveCameraEntry != null)
                 ReleaseShutter(ActiveCameraEntry.Camera);
@@ -1459,7 +1459,7 @@ namespace App.Capture
         /// <summary>
         /// Handler for explicit disengage camera button
         /// </summary> 
-        private void OnCloseClick(object sender, EventArgs e)
+        private void OnDisengageClick(object sender, EventArgs e)
         {
             if (ActiveCameraEntry != null)
                 DisengageCamera(ActiveCameraEntry.Camera);
@@ -1480,12 +1480,12 @@ namespace App.Capture
             DisconnectCameraByName(cameraName);
         }
 
-        private void OnHelpClick(object sender, EventArgs e)
+        private void OnClearSessionLogClick(object sender, EventArgs e)
         {
             QueueClearLog();
         }
 
-        private void OnSetupClick(object sender, EventArgs e)
+        private void OnSaveSessionLogClick(object sender, EventArgs e)
         {
             ShowSaveLogDialog();
         }
@@ -1501,32 +1501,32 @@ namespace App.Capture
         }
 
         #region focus drive handlers
-        private void OnSpeedHigh(object sender, EventArgs e)
+        private void OnFocusNearestClick(object sender, EventArgs e)
         {
             DriveLens(3u);
         }
 
-        private void OnSpeedMid(object sender, EventArgs e)
+        private void OnFocusNearerClick(object sender, EventArgs e)
         {
             DriveLens(2u);
         }
 
-        private void OnSpeedLow(object sender, EventArgs e)
+        private void OnFocusNearClick(object sender, EventArgs e)
         {
             DriveLens(1u);
         }
 
-        private void OnSpeedFast(object sender, EventArgs e)
+        private void OnFocusFarClick(object sender, EventArgs e)
         {
             DriveLens(32769u);
         }
 
-        private void OnSpeedFaster(object sender, EventArgs e)
+        private void OnFocusFartherClick(object sender, EventArgs e)
         {
             DriveLens(32770u);
         }
 
-        private void OnSpeedFastest(object sender, EventArgs e)
+        private void OnFocusFarthestClick(object sender, EventArgs e)
         {
             DriveLens(32771u);
         }
