@@ -35,12 +35,6 @@ namespace TalmeVio
 		[XmlIgnore] public double Aux { get { return slide; } set { slide = value; } }
 		[XmlIgnore] public double StepsPan { get { return pan; } set { pan = value; } }
 		[XmlIgnore] public double StepsTilt { get { return tilt; } set { tilt = value; } }
-		public double a() { return pan; }
-		public void a(double value) { pan = value; }
-		public double B() { return tilt; }
-		public void B(double value) { tilt = value; }
-		public double A() { return slide; }
-		public void A(double value) { slide = value; }
 		
 		public Position()
 		{

@@ -156,21 +156,21 @@ namespace AutoRamp
 				buttonGoToStart.Enabled = options.panTiltOpts.IsSupported && !project.timelapseTimer.a() && !project.PanTiltSettings.Previewing && !project.PanTiltSettings.Active;
 				buttonGoToEnd.Enabled = options.panTiltOpts.IsSupported && !project.timelapseTimer.a() && !project.PanTiltSettings.Previewing && !project.PanTiltSettings.Active;
 
-				numericUpDownStartPan.Maximum = (decimal)options.panTiltOpts.Maximum.a();
-				numericUpDownStartPan.Minimum = (decimal)options.panTiltOpts.Minimum.a();
-				numericUpDownStartPan.Value = Clamp(numericUpDownStartPan, (decimal)Project.PanTiltSettings.StartPosition.a());
+				numericUpDownStartPan.Maximum = (decimal)options.panTiltOpts.Maximum.Pan;
+				numericUpDownStartPan.Minimum = (decimal)options.panTiltOpts.Minimum.Pan;
+				numericUpDownStartPan.Value = Clamp(numericUpDownStartPan, (decimal)Project.PanTiltSettings.StartPosition.Pan);
 
-				numericUpDownStartTilt.Maximum = (decimal)options.panTiltOpts.Maximum.B();
-				numericUpDownStartTilt.Minimum = (decimal)options.panTiltOpts.Minimum.B();
-				numericUpDownStartTilt.Value = Clamp(numericUpDownStartTilt, (decimal)Project.PanTiltSettings.StartPosition.B());
+				numericUpDownStartTilt.Maximum = (decimal)options.panTiltOpts.Maximum.Tilt;
+				numericUpDownStartTilt.Minimum = (decimal)options.panTiltOpts.Minimum.Tilt;
+				numericUpDownStartTilt.Value = Clamp(numericUpDownStartTilt, (decimal)Project.PanTiltSettings.StartPosition.Tilt);
 
-				numericUpDownEndPan.Maximum = (decimal)options.panTiltOpts.Maximum.a();
-				numericUpDownEndPan.Minimum = (decimal)options.panTiltOpts.Minimum.a();
-				numericUpDownEndPan.Value = Clamp(numericUpDownEndPan, (decimal)Project.PanTiltSettings.EndPosition.a());
+				numericUpDownEndPan.Maximum = (decimal)options.panTiltOpts.Maximum.Pan;
+				numericUpDownEndPan.Minimum = (decimal)options.panTiltOpts.Minimum.Pan;
+				numericUpDownEndPan.Value = Clamp(numericUpDownEndPan, (decimal)Project.PanTiltSettings.EndPosition.Pan);
 
-				numericUpDownEndTilt.Maximum = (decimal)options.panTiltOpts.Maximum.B();
-				numericUpDownEndTilt.Minimum = (decimal)options.panTiltOpts.Minimum.B();
-				numericUpDownEndTilt.Value = Clamp(numericUpDownEndTilt, (decimal)Project.PanTiltSettings.EndPosition.B());
+				numericUpDownEndTilt.Maximum = (decimal)options.panTiltOpts.Maximum.Tilt;
+				numericUpDownEndTilt.Minimum = (decimal)options.panTiltOpts.Minimum.Tilt;
+				numericUpDownEndTilt.Value = Clamp(numericUpDownEndTilt, (decimal)Project.PanTiltSettings.EndPosition.Tilt);
 
 				numericUpDownStepCount.Value = Clamp(numericUpDownStepCount, (decimal)Project.PanTiltSettings.StepCount);
 
@@ -268,12 +268,12 @@ namespace AutoRamp
 
 				bool do_not_send_updates_back_to_panTilt = updating;
 				updating = true;
-				labelPanCommanded.Text = string.Format("Pan {0:n3}", options.panTiltOpts.PositionCurrentCommanded.a());
-				labelTiltCommanded.Text = string.Format("Tilt {0:n3}", options.panTiltOpts.PositionCurrentCommanded.B());
+				labelPanCommanded.Text = string.Format("Pan {0:n3}", options.panTiltOpts.PositionCurrentCommanded.Pan);
+				labelTiltCommanded.Text = string.Format("Tilt {0:n3}", options.panTiltOpts.PositionCurrentCommanded.Tilt);
 
 				if (options.panTiltOpts.DoAvControl)
 				{
-					double u = options.panTiltOpts.PositionCurrentCommanded.A();
+					double u = options.panTiltOpts.PositionCurrentCommanded.Slide;
 					double av = options.panTiltOpts.DegreesToFStop(u);
 					labelFStop.Text = string.Format("f/{0:n2}", av);
 					buttonfmax.Text = string.Format("f/{0:n1}", options.panTiltOpts.CurrentSetup.CineLens.MaxFStop);
@@ -282,25 +282,25 @@ namespace AutoRamp
 
 				if (options.panTiltOpts.HasValidLimits())
 				{
-					trackBarPan.Minimum = (int)options.panTiltOpts.Minimum.a();
-					trackBarPan.Maximum = (int)options.panTiltOpts.Maximum.a();
-					trackBarTilt.Minimum = (int)options.panTiltOpts.Minimum.B();
-					trackBarTilt.Maximum = (int)options.panTiltOpts.Maximum.B();
-					numericUpDownPan.Maximum = (decimal)options.panTiltOpts.Maximum.a();
-					numericUpDownPan.Minimum = (decimal)options.panTiltOpts.Minimum.a();
-					numericUpDownTilt.Maximum = (decimal)options.panTiltOpts.Maximum.B();
-					numericUpDownTilt.Minimum = (decimal)options.panTiltOpts.Minimum.B();
+					trackBarPan.Minimum = (int)options.panTiltOpts.Minimum.Pan;
+					trackBarPan.Maximum = (int)options.panTiltOpts.Maximum.Pan;
+					trackBarTilt.Minimum = (int)options.panTiltOpts.Minimum.Tilt;
+					trackBarTilt.Maximum = (int)options.panTiltOpts.Maximum.Tilt;
+					numericUpDownPan.Maximum = (decimal)options.panTiltOpts.Maximum.Pan;
+					numericUpDownPan.Minimum = (decimal)options.panTiltOpts.Minimum.Pan;
+					numericUpDownTilt.Maximum = (decimal)options.panTiltOpts.Maximum.Tilt;
+					numericUpDownTilt.Minimum = (decimal)options.panTiltOpts.Minimum.Tilt;
 
-					double cnt = (options.panTiltOpts.PositionCurrentActual.a() - options.panTiltOpts.Minimum.a()) 
-						/ (options.panTiltOpts.Maximum.a() - options.panTiltOpts.Minimum.a());
+					double cnt = (options.panTiltOpts.PositionCurrentActual.Pan - options.panTiltOpts.Minimum.Pan) 
+						/ (options.panTiltOpts.Maximum.Pan - options.panTiltOpts.Minimum.Pan);
 					trackBarPan.Value = Clamp(trackBarPan, trackBarPan.Minimum + (int)(cnt * (trackBarPan.Maximum - trackBarPan.Minimum)));
 
-					cnt = (options.panTiltOpts.PositionCurrentActual.B() - options.panTiltOpts.Minimum.B()) 
-						/ (options.panTiltOpts.Maximum.B() - options.panTiltOpts.Minimum.B());
+					cnt = (options.panTiltOpts.PositionCurrentActual.Tilt - options.panTiltOpts.Minimum.Tilt) 
+						/ (options.panTiltOpts.Maximum.Tilt - options.panTiltOpts.Minimum.Tilt);
 					trackBarTilt.Value = Clamp(trackBarTilt, trackBarTilt.Minimum + (int)(cnt * (trackBarTilt.Maximum - trackBarTilt.Minimum)));
 
-					numericUpDownPan.Value = Clamp(numericUpDownPan, (decimal)options.panTiltOpts.PositionCurrentActual.a());
-					numericUpDownTilt.Value = Clamp(numericUpDownTilt, (decimal)options.panTiltOpts.PositionCurrentActual.B());
+					numericUpDownPan.Value = Clamp(numericUpDownPan, (decimal)options.panTiltOpts.PositionCurrentActual.Pan);
+					numericUpDownTilt.Value = Clamp(numericUpDownTilt, (decimal)options.panTiltOpts.PositionCurrentActual.Tilt);
 				}
 
 				updating = do_not_send_updates_back_to_panTilt;
@@ -341,7 +341,7 @@ namespace AutoRamp
 			{
 				if (speedSaved) RestoreSpeed();
 				double cnt = (double)(trackBarPan.Value - trackBarPan.Minimum) / (double)(trackBarPan.Maximum - trackBarPan.Minimum);
-				panTarget = options.panTiltOpts.Minimum.a() + cnt * (options.panTiltOpts.Maximum.a() - options.panTiltOpts.Minimum.a());
+				panTarget = options.panTiltOpts.Minimum.Pan + cnt * (options.panTiltOpts.Maximum.Pan - options.panTiltOpts.Minimum.Pan);
 				panTrackBarChanged = true;
 				updating = false;
 			}
@@ -355,7 +355,7 @@ namespace AutoRamp
 			{
 				if (speedSaved) RestoreSpeed();
 				double cnt = (double)(trackBarPan.Value - trackBarPan.Minimum) / (double)(trackBarPan.Maximum - trackBarPan.Minimum);
-				panTarget = options.panTiltOpts.Minimum.a() + cnt * (options.panTiltOpts.Maximum.a() - options.panTiltOpts.Minimum.a());
+				panTarget = options.panTiltOpts.Minimum.Pan + cnt * (options.panTiltOpts.Maximum.Pan - options.panTiltOpts.Minimum.Pan);
 				panTrackBarChanged = true;
 				numericUpDownPan.Value = (decimal)(panTarget);
 				if (!options.panTiltOpts.IsEmotimo) options.panTiltOpts.SetPanIncrement(panTarget);
@@ -367,7 +367,7 @@ namespace AutoRamp
 			if (panTrackBarChanged)
 			{
 				double cnt = (double)(trackBarPan.Value - trackBarPan.Minimum) / (double)(trackBarPan.Maximum - trackBarPan.Minimum);
-				panTarget = options.panTiltOpts.Minimum.a() + cnt * (options.panTiltOpts.Maximum.a() - options.panTiltOpts.Minimum.a());
+				panTarget = options.panTiltOpts.Minimum.Pan + cnt * (options.panTiltOpts.Maximum.Pan - options.panTiltOpts.Minimum.Pan);
 				options.panTiltOpts.SetPanPosition(panTarget);
 			}
 			else
@@ -395,7 +395,7 @@ namespace AutoRamp
 				{
 					bool do_not_retrigger = updating;
 					updating = true;
-					numericUpDownPan.Value = Clamp(numericUpDownPan, (decimal)options.panTiltOpts.PositionCurrentActual.a());
+					numericUpDownPan.Value = Clamp(numericUpDownPan, (decimal)options.panTiltOpts.PositionCurrentActual.Pan);
 					updating = do_not_retrigger;
 				}
 			}
@@ -409,7 +409,7 @@ namespace AutoRamp
 				if (speedSaved) RestoreSpeed();
 
 				double cnt = (double)(trackBarTilt.Value - trackBarTilt.Minimum) / (double)(trackBarTilt.Maximum - trackBarTilt.Minimum);
-				tiltTarget = options.panTiltOpts.Minimum.B() + cnt * (options.panTiltOpts.Maximum.B() - options.panTiltOpts.Minimum.B());
+				tiltTarget = options.panTiltOpts.Minimum.Tilt + cnt * (options.panTiltOpts.Maximum.Tilt - options.panTiltOpts.Minimum.Tilt);
 				tiltTrackBarChanged = true;
 				updating = false;
 			}
@@ -424,7 +424,7 @@ namespace AutoRamp
 				if (speedSaved) RestoreSpeed();
 
 				double cnt = (double)(trackBarTilt.Value - trackBarTilt.Minimum) / (double)(trackBarTilt.Maximum - trackBarTilt.Minimum);
-				tiltTarget = options.panTiltOpts.Minimum.B() + cnt * (options.panTiltOpts.Maximum.B() - options.panTiltOpts.Minimum.B());
+				tiltTarget = options.panTiltOpts.Minimum.Tilt + cnt * (options.panTiltOpts.Maximum.Tilt - options.panTiltOpts.Minimum.Tilt);
 				tiltTrackBarChanged = true;
 				numericUpDownTilt.Value = (decimal)(tiltTarget);
 				if (!options.panTiltOpts.IsEmotimo) options.panTiltOpts.SetTiltIncrement(tiltTarget);
@@ -436,7 +436,7 @@ namespace AutoRamp
 			if (tiltTrackBarChanged)
 			{
 				double cnt = (double)(trackBarTilt.Value - trackBarTilt.Minimum) / (double)(trackBarTilt.Maximum - trackBarTilt.Minimum);
-				tiltTarget = options.panTiltOpts.Minimum.B() + cnt * (options.panTiltOpts.Maximum.B() - options.panTiltOpts.Minimum.B());
+				tiltTarget = options.panTiltOpts.Minimum.Tilt + cnt * (options.panTiltOpts.Maximum.Tilt - options.panTiltOpts.Minimum.Tilt);
 				options.panTiltOpts.SetTiltPosition(tiltTarget);
 			}
 			else
@@ -463,7 +463,7 @@ namespace AutoRamp
 				else
 				{
 					updating = true;
-					numericUpDownTilt.Value = Clamp(numericUpDownTilt, (decimal)options.panTiltOpts.PositionCurrentActual.B());
+					numericUpDownTilt.Value = Clamp(numericUpDownTilt, (decimal)options.panTiltOpts.PositionCurrentActual.Tilt);
 					updating = false;
 				}
 			}
@@ -520,9 +520,9 @@ namespace AutoRamp
 
 		private void buttonSetStart_Click(object sender, EventArgs e)
 		{
-			Project.PanTiltSettings.StartPosition.a((double)numericUpDownPan.Value);
-			Project.PanTiltSettings.StartPosition.B((double)numericUpDownTilt.Value);
-			Project.PanTiltSettings.StartPosition.A(options.panTiltOpts.PositionCurrentActual.A());
+			Project.PanTiltSettings.StartPosition.Pan = (double)numericUpDownPan.Value;
+			Project.PanTiltSettings.StartPosition.Tilt = (double)numericUpDownTilt.Value;
+			Project.PanTiltSettings.StartPosition.Slide = options.panTiltOpts.PositionCurrentActual.Slide;
 			project.changed = true;
 			UpdateControls();
 		}
@@ -531,7 +531,7 @@ namespace AutoRamp
 		{
 			if (!updating)
 			{
-				Project.PanTiltSettings.StartPosition.a((double)numericUpDownStartPan.Value);
+				Project.PanTiltSettings.StartPosition.Pan = (double)numericUpDownStartPan.Value;
 				project.changed = true;
 				UpdateControls();
 			}
@@ -541,7 +541,7 @@ namespace AutoRamp
 		{
 			if (!updating)
 			{
-				Project.PanTiltSettings.StartPosition.B((double)numericUpDownStartTilt.Value);
+				Project.PanTiltSettings.StartPosition.Tilt = (double)numericUpDownStartTilt.Value;
 				project.changed = true;
 				UpdateControls();
 			}
@@ -557,9 +557,9 @@ namespace AutoRamp
 
 		private void buttonSetEnd_Click(object sender, EventArgs e)
 		{
-			Project.PanTiltSettings.EndPosition.a((double)numericUpDownPan.Value);
-			Project.PanTiltSettings.EndPosition.B((double)numericUpDownTilt.Value);
-			Project.PanTiltSettings.EndPosition.A(options.panTiltOpts.PositionCurrentActual.A());
+			Project.PanTiltSettings.EndPosition.Pan = (double)numericUpDownPan.Value;
+			Project.PanTiltSettings.EndPosition.Tilt = (double)numericUpDownTilt.Value;
+			Project.PanTiltSettings.EndPosition.Slide = options.panTiltOpts.PositionCurrentActual.Slide;
 			project.changed = true;
 			UpdateControls();
 		}
@@ -568,7 +568,7 @@ namespace AutoRamp
 		{
 			if (!updating)
 			{
-				Project.PanTiltSettings.EndPosition.a((double)numericUpDownEndPan.Value);
+				Project.PanTiltSettings.EndPosition.Pan = (double)numericUpDownEndPan.Value;
 				project.changed = true;
 				UpdateControls();
 			}
@@ -578,7 +578,7 @@ namespace AutoRamp
 		{
 			if (!updating)
 			{
-				Project.PanTiltSettings.EndPosition.B((double)numericUpDownEndTilt.Value);
+				Project.PanTiltSettings.EndPosition.Tilt = (double)numericUpDownEndTilt.Value;
 				project.changed = true;
 				UpdateControls();
 			}
@@ -644,8 +644,8 @@ namespace AutoRamp
 		{
 			if (speedSaved)
 			{
-				options.panTiltOpts.CurrentSetup.Speed.a(savedSpeed.a());
-				options.panTiltOpts.CurrentSetup.Speed.B(savedSpeed.B());
+				options.panTiltOpts.CurrentSetup.Speed.Pan = savedSpeed.Pan;
+				options.panTiltOpts.CurrentSetup.Speed.Tilt = savedSpeed.Tilt;
                 options.panTiltOpts.ApplySetup(options.panTiltOpts.CurrentSetup);
                 speedSaved = false;
 			}
@@ -660,8 +660,8 @@ namespace AutoRamp
 					SaveSpeed();
 					TalmeVio.Position startPosition = (TalmeVio.Position)options.panTiltOpts.PositionCurrentActual.Clone();
 					TalmeVio.Position endPosition = project.PanTiltSettings.EndPosition;
-					double panDistance = endPosition.a() - startPosition.a();
-					double tiltDistance = endPosition.B() - startPosition.B();
+					double panDistance = endPosition.Pan - startPosition.Pan;
+					double tiltDistance = endPosition.Tilt - startPosition.Tilt;
 					double stepcount = project.PanTiltSettings.StepCount;
 					double panSpeed = Math.Abs(panDistance) / stepcount;
 					double tiltSpeed = Math.Abs(tiltDistance) / stepcount;
@@ -728,7 +728,7 @@ namespace AutoRamp
 		private void buttonHome_Click(object sender, EventArgs e)
 		{
 			if (speedSaved) RestoreSpeed();
-			double zoom = options.panTiltOpts.PositionCurrentActual.A();
+			double zoom = options.panTiltOpts.PositionCurrentActual.Slide;
             options.panTiltOpts.MoveToPosition(new TalmeVio.Position(0, 0, zoom));
 			UpdateControls();
 		}
@@ -742,7 +742,7 @@ namespace AutoRamp
 			double av_to_zoom;
 			av_to_zoom = options.panTiltOpts.FStopToDegrees(fStop);
 			TalmeVio.Position destination = (TalmeVio.Position)options.panTiltOpts.PositionCurrentActual.Clone();
-			destination.A(av_to_zoom);
+			destination.Slide = av_to_zoom;
 			options.panTiltOpts.MoveToPosition(destination);
 		}
 
@@ -754,7 +754,7 @@ namespace AutoRamp
 
 		private void buttonPlusOneStop_Click(object sender, EventArgs e)
 		{
-			double zoom = options.panTiltOpts.PositionCurrentActual.A();
+			double zoom = options.panTiltOpts.PositionCurrentActual.Slide;
 			double av = options.panTiltOpts.DegreesToFStop(zoom);
 			int i_av = 18;
 			while (i_av > 0 && av <= F.ahr[i_av-1] + 0.3) i_av--;
@@ -764,7 +764,7 @@ namespace AutoRamp
 
 		private void buttonMinusOneStop_Click(object sender, EventArgs e)
 		{
-			double zoom = options.panTiltOpts.PositionCurrentActual.A();
+			double zoom = options.panTiltOpts.PositionCurrentActual.Slide;
 			double av = options.panTiltOpts.DegreesToFStop(zoom);
 			int i_av = 0;
 			while (i_av < 17 && av >= F.ahr[i_av] - 0.3) i_av++;

@@ -68,12 +68,12 @@ namespace App.PanTiltUi
         {
             if (numericUpDownPanSpeed != null)
             {
-                numericUpDownPanSpeed.Maximum = (decimal)options.SpeedMaximum.a();
+                numericUpDownPanSpeed.Maximum = (decimal)options.SpeedMaximum.Pan;
             }
 
             if (numericUpDownTiltSpeed != null)
             {
-                numericUpDownTiltSpeed.Maximum = (decimal)options.SpeedMaximum.B();
+                numericUpDownTiltSpeed.Maximum = (decimal)options.SpeedMaximum.Tilt;
             }
         }
 
@@ -86,7 +86,7 @@ namespace App.PanTiltUi
 
         private void LoadSettings()
         {
-            numericUpDownPanSpeed.Value = Clamp(numericUpDownPanSpeed, (decimal)options.CurrentSetup.Speed.a());
+            numericUpDownPanSpeed.Value = Clamp(numericUpDownPanSpeed, (decimal)options.CurrentSetup.Speed.Pan);
             checkBoxReversePan.Checked = options.CurrentSetup.ReversePan;
             checkBoxReverseTilt.Checked = options.CurrentSetup.ReverseTilt;
 
@@ -103,7 +103,7 @@ namespace App.PanTiltUi
                 panelMovingPower.Visible = false;
                 numericUpDownTiltSpeed.Enabled = false;
 
-                numericUpDownTiltSpeed.Value = Clamp(numericUpDownTiltSpeed, (decimal)options.CurrentSetup.Speed.B());
+                numericUpDownTiltSpeed.Value = Clamp(numericUpDownTiltSpeed, (decimal)options.CurrentSetup.Speed.Tilt);
 
                 radioButtonTiltHoldRegular.Visible = false;
                 radioButtonTiltHoldLow.Visible = false;
@@ -126,10 +126,10 @@ namespace App.PanTiltUi
                 radioButtonTiltMoveRegular.Visible = true;
                 radioButtonTiltMoveLow.Visible = true;
 
-                numericUpDownPanSpeed.Maximum = (decimal)options.SpeedMaximum.a();
-                numericUpDownTiltSpeed.Maximum = (decimal)options.SpeedMaximum.B();
+                numericUpDownPanSpeed.Maximum = (decimal)options.SpeedMaximum.Pan;
+                numericUpDownTiltSpeed.Maximum = (decimal)options.SpeedMaximum.Tilt;
 
-                numericUpDownTiltSpeed.Value = Clamp(numericUpDownTiltSpeed, (decimal)options.CurrentSetup.Speed.B());
+                numericUpDownTiltSpeed.Value = Clamp(numericUpDownTiltSpeed, (decimal)options.CurrentSetup.Speed.Tilt);
 
                 radioButtonTiltHoldRegular.Checked = (options.CurrentSetup.TiltHoldingPower == GBOptions.PanTiltSetup.PanTiltHoldingPower.REGULAR);
                 radioButtonTiltHoldLow.Checked = (options.CurrentSetup.TiltHoldingPower == GBOptions.PanTiltSetup.PanTiltHoldingPower.LOW);
@@ -154,7 +154,7 @@ namespace App.PanTiltUi
         {
             if (!loading)
             {
-                options.CurrentSetup.Speed.a((double)numericUpDownPanSpeed.Value);
+                options.CurrentSetup.Speed.Pan = (double)numericUpDownPanSpeed.Value;
                 options.ApplySetup(options.CurrentSetup);
             }
         }
@@ -163,7 +163,7 @@ namespace App.PanTiltUi
         {
             if (!loading)
             {
-                options.CurrentSetup.Speed.B((double)numericUpDownTiltSpeed.Value);
+                options.CurrentSetup.Speed.Tilt = (double)numericUpDownTiltSpeed.Value;
                 options.ApplySetup(options.CurrentSetup);
             }
         }
