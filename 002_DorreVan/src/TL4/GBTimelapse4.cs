@@ -1408,7 +1408,7 @@ namespace App.Capture
 
         /// ********************************************************************
         /// <summary>
-        /// Handler for camera selector changed selected item
+        /// Handler for Connect button, for the camera the camera selector shows
         /// </summary>   
         private void OnConnectClick(object sender, EventArgs e)
         {
