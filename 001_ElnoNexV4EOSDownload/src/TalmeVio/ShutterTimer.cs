@@ -27,7 +27,7 @@ namespace TalmeVio
         /// <summary>
         /// Counts a download that became pending (+1) or finished (-1).
         /// </summary>
-        public void B(int delta)
+        public void ChangeDownloadsPending(int delta)
         {
             downloadsPending = Math.Max(0, downloadsPending + delta);
         }

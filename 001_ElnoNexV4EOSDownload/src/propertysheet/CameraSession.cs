@@ -215,7 +215,7 @@ namespace App.Events.Commands
                     {
                         pendingEndTime = DateTime.Now;
                         lastShutterDuration = (pendingEndTime.Ticks - pendingStartTime.Ticks) / TimeSpan.TicksPerMillisecond;
-                        timelapse.B(-1);
+                        timelapse.ChangeDownloadsPending(-1);
                         
                         NotifyOnCaptureComplete();
                     }
@@ -223,7 +223,7 @@ namespace App.Events.Commands
                     else if (downloadsPending&&(prev == false))
                     {
                         pendingStartTime = DateTime.Now;
-                        timelapse.B(1);
+                        timelapse.ChangeDownloadsPending(1);
                         
                     }
                     NotifyOnDownloadsPendingEvent();

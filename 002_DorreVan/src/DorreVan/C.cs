@@ -148,13 +148,13 @@ namespace AutoRamp
 				HandlePositionChanged();
 				buttonOpen.Enabled = !options.panTiltOpts.IsConnected();
 				buttonCalibrate.Enabled = options.panTiltOpts.IsConnected()
-					&& options.panTiltOpts.IsSupported && !project.timelapseTimer.a() && !project.PanTiltSettings.Previewing && !project.PanTiltSettings.Active;
+					&& options.panTiltOpts.IsSupported && !project.timelapseTimer.IsRunning() && !project.PanTiltSettings.Previewing && !project.PanTiltSettings.Active;
 				groupBoxAdjust.Enabled = options.panTiltOpts.IsSupported && options.panTiltOpts.HasValidLimits()
-					&& !project.timelapseTimer.a() && !project.PanTiltSettings.Previewing && !project.PanTiltSettings.Active;
+					&& !project.timelapseTimer.IsRunning() && !project.PanTiltSettings.Previewing && !project.PanTiltSettings.Active;
 				groupBoxRamp.Enabled = options.panTiltOpts.IsSupported && options.panTiltOpts.HasValidLimits();
 
-				buttonGoToStart.Enabled = options.panTiltOpts.IsSupported && !project.timelapseTimer.a() && !project.PanTiltSettings.Previewing && !project.PanTiltSettings.Active;
-				buttonGoToEnd.Enabled = options.panTiltOpts.IsSupported && !project.timelapseTimer.a() && !project.PanTiltSettings.Previewing && !project.PanTiltSettings.Active;
+				buttonGoToStart.Enabled = options.panTiltOpts.IsSupported && !project.timelapseTimer.IsRunning() && !project.PanTiltSettings.Previewing && !project.PanTiltSettings.Active;
+				buttonGoToEnd.Enabled = options.panTiltOpts.IsSupported && !project.timelapseTimer.IsRunning() && !project.PanTiltSettings.Previewing && !project.PanTiltSettings.Active;
 
 				numericUpDownStartPan.Maximum = (decimal)options.panTiltOpts.Maximum.Pan;
 				numericUpDownStartPan.Minimum = (decimal)options.panTiltOpts.Minimum.Pan;
@@ -179,7 +179,7 @@ namespace AutoRamp
 				numericUpDownEaseInOutSteps.Value = Clamp(numericUpDownEaseInOutSteps, (decimal)Project.PanTiltSettings.EaseInOutSteps);
 
 				buttonPreview.Enabled = options.panTiltOpts.IsSupported && options.panTiltOpts.HasValidLimits() 
-					&& !project.timelapseTimer.a() && !project.PanTiltSettings.Active;
+					&& !project.timelapseTimer.IsRunning() && !project.PanTiltSettings.Active;
 				buttonStop.Enabled = options.panTiltOpts.IsSupported && Project.PanTiltSettings.Previewing;
 				labelPreviewDuration.Enabled = buttonPreview.Enabled;
 				numericUpDownPreviewFPS.Enabled = buttonPreview.Enabled;

@@ -73,13 +73,13 @@ namespace TordeVex
         }
 
         /// <summary>Whether the timelapse runs.</summary>
-        public bool a()
+        public bool IsRunning()
         {
             return running;
         }
 
         /// <summary>Holds the steps back (true) while the user is asked something, or lets them go again (false).</summary>
-        public void a(bool hold)
+        public void Hold(bool hold)
         {
             held = hold;
         }

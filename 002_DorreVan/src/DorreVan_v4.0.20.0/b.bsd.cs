@@ -225,12 +225,12 @@ namespace AutoRamp
 
       try
       {
-        if ( Project.timelapseTimer.a()
+        if ( Project.timelapseTimer.IsRunning()
           && shutter.AutoRamper.Active )
         {
           if ( nd_old != shutter.AutoRamper.UseNDFilterA )
           {
-            Project.timelapseTimer.a( true );
+            Project.timelapseTimer.Hold( true );
 
             string s = "When the shutter is closed," + System.Environment.NewLine;
             if ( nd_old )
@@ -248,7 +248,7 @@ namespace AutoRamp
               checkBoxUseNDFilterA.Checked = nd_old;
             }
 
-            Project.timelapseTimer.a( false );
+            Project.timelapseTimer.Hold( false );
           }
         }
       }
@@ -279,12 +279,12 @@ namespace AutoRamp
 
       try
       {
-        if ( Project.timelapseTimer.a()
+        if ( Project.timelapseTimer.IsRunning()
           && shutter.AutoRamper.Active )
         {
           if ( nd_old != shutter.AutoRamper.UseNDFilterB )
           {
-            Project.timelapseTimer.a( true );
+            Project.timelapseTimer.Hold( true );
 
             string s = "When the shutter is closed," + System.Environment.NewLine;
             if ( nd_old )
@@ -302,7 +302,7 @@ namespace AutoRamp
               checkBoxUseNDFilterB.Checked = nd_old;
             }
 
-            Project.timelapseTimer.a( false );
+            Project.timelapseTimer.Hold( false );
           }
         }
       }
@@ -333,12 +333,12 @@ namespace AutoRamp
 
       try
       {
-        if ( Project.timelapseTimer.a()
+        if ( Project.timelapseTimer.IsRunning()
           && shutter.AutoRamper.Active )
         {
           if ( nd_old != shutter.AutoRamper.UseNDFilterC )
           {
-            Project.timelapseTimer.a( true );
+            Project.timelapseTimer.Hold( true );
 
             string s = "When the shutter is closed," + System.Environment.NewLine;
             if ( nd_old )
@@ -356,7 +356,7 @@ namespace AutoRamp
               checkBoxUseNDFilterC.Checked = nd_old;
             }
 
-            Project.timelapseTimer.a( false );
+            Project.timelapseTimer.Hold( false );
           }
         }
       }

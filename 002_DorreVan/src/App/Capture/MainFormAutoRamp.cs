@@ -107,10 +107,10 @@ namespace App.Capture
             if (filter < 0 || stops[filter] <= 0 || (!on[filter] && tv * Math.Pow(2, stops[filter]) > AutoRamp.RuntimeFlags.Y))
                 return 0;
 
-            CurrentProject.timelapseTimer.a(true);
+            CurrentProject.timelapseTimer.Hold(true);
             MessageBox.Show(string.Format("When the shutter is closed,{0}{1} the {2} filter and press Return", Environment.NewLine,
                 on[filter] ? "remove" : "add", new[] { "first", "second", "third" }[filter]), "Timelapse paused!", MessageBoxButtons.OK);
-            CurrentProject.timelapseTimer.a(false);
+            CurrentProject.timelapseTimer.Hold(false);
             on[filter] = !on[filter];
             ramp.UseNDFilterA = on[0];
             ramp.UseNDFilterB = on[1];
