@@ -183,7 +183,7 @@ namespace Timelapse.Tests
             var camera = new App.Events.Commands.CameraSession(null, new App.Events.Core.PropertyContext.CameraInfo { Name = "test" });
             var project = new Project();
             var options = new Options();
-            Assert.Equal("", RuntimeFlags.boh(camera, project, options));
+            Assert.Equal("", RuntimeFlags.Conflicts(camera, project, options));
 
             var ramp = camera.shutter.AutoRamper;
             ramp.MinTv = 90;
@@ -192,7 +192,7 @@ namespace Timelapse.Tests
             ramp.UseNDFilterB = true;
             ramp.UseHDR = true;
             ramp.MinimumBulbTime = 40;
-            string m = RuntimeFlags.boh(camera, project, options);
+            string m = RuntimeFlags.Conflicts(camera, project, options);
             Assert.Contains("'Tv range' Max", m);
             Assert.Contains("'Tv range' Min", m);
             Assert.Contains("Can't check both 'AutoRamp", m);

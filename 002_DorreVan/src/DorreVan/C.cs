@@ -757,8 +757,8 @@ namespace AutoRamp
 			double zoom = options.panTiltOpts.PositionCurrentActual.Slide;
 			double av = options.panTiltOpts.DegreesToFStop(zoom);
 			int i_av = 18;
-			while (i_av > 0 && av <= F.ahr[i_av-1] + 0.3) i_av--;
-			av = F.ahr[Math.Max(i_av - 1, 0)];
+			while (i_av > 0 && av <= FStops.FullStops[i_av-1] + 0.3) i_av--;
+			av = FStops.FullStops[Math.Max(i_av - 1, 0)];
 			GoToFStop(av);
 		}
 
@@ -767,8 +767,8 @@ namespace AutoRamp
 			double zoom = options.panTiltOpts.PositionCurrentActual.Slide;
 			double av = options.panTiltOpts.DegreesToFStop(zoom);
 			int i_av = 0;
-			while (i_av < 17 && av >= F.ahr[i_av] - 0.3) i_av++;
-			av = F.ahr[i_av];
+			while (i_av < 17 && av >= FStops.FullStops[i_av] - 0.3) i_av++;
+			av = FStops.FullStops[i_av];
 			GoToFStop(av);
 		}
 

@@ -49,7 +49,7 @@ namespace AutoRamp
         /// The conflicts between the auto-ramp's settings, one a line, naming the setting as the AutoRamp panel labels it
         /// ("Max" is the column used at sunset, "Min" the one used at sunrise); empty when there are none.
         /// </summary>
-        public static string boh(CameraSession camera, Project project, Options options)
+        public static string Conflicts(CameraSession camera, Project project, Options options)
         {
             TalmeVio.CameraShutter.AutoRamp r = camera.shutter.AutoRamper;
             StringBuilder m = new StringBuilder();

@@ -410,7 +410,7 @@ namespace AutoRamp
     {
       if ( Camera != null && Project != null )
       {
-        string m = RuntimeFlags.boh( Camera, Project, Options );
+        string m = RuntimeFlags.Conflicts( Camera, Project, Options );
 
         SetWarningColor( numericUpDownMinimumAv, m, "'Adjust Av between' Max", Color.Yellow );
         SetWarningColor( numericUpDownMaximumAv, m, "'Adjust Av between' Min", Color.Yellow );
