@@ -46,7 +46,7 @@ namespace App.Events.Jobs
             {
                 if (err == 0)
                 {
-                	err = 0xFFFFu & Session.H (h, ID, (int) InParam, out flag);
+                	err = 0xFFFFu & Session.GetPropertyData (h, ID, (int) InParam, out flag);
                 
                 	if (err == 0)
                 	{

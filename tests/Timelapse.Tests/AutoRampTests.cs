@@ -83,7 +83,7 @@ namespace Timelapse.Tests
             string log = Ui.Get<TextBox>(form, "LogTextBox").Text;
             Assert.True(log.IndexOf("ISO 125 ") > log.IndexOf("Tv 0.03"), log);
             Assert.Equal("800", model.propertyISO.StrValue);
-            Assert.InRange(App.Events.Core.PropertyContext.Z(typeof(SOLDAFEN.EDSDK.EdsTv), model.propertyTv.StrValue, 0), 1 / 30.0, 1 / 10.0);
+            Assert.InRange(App.Events.Core.PropertyContext.ValueOf(typeof(SOLDAFEN.EDSDK.EdsTv), model.propertyTv.StrValue, 0), 1 / 30.0, 1 / 10.0);
             Assert.Equal("f8", model.propertyAv.StrValue);
         }
         [Fact]

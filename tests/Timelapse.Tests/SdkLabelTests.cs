@@ -23,8 +23,8 @@ namespace Timelapse.Tests
         [InlineData(null, "T1_125", "T1_125")]
         public void Names_become_labels_and_labels_stay_as_they_are(Type type, string name, string label)
         {
-            Assert.Equal(label, PropertyContext.Z(type, name));
-            Assert.Equal(label, PropertyContext.Z(type, label));
+            Assert.Equal(label, PropertyContext.LabelOf(type, name));
+            Assert.Equal(label, PropertyContext.LabelOf(type, label));
         }
 
         [Theory]
@@ -38,22 +38,22 @@ namespace Timelapse.Tests
         [InlineData(typeof(EDSDK.EdsTv), "Bulb", -1.0)]
         public void Labels_and_names_give_their_number_or_the_default(Type type, string nameOrLabel, double value)
         {
-            Assert.Equal(value, PropertyContext.Z(type, nameOrLabel, -1.0), 6);
+            Assert.Equal(value, PropertyContext.ValueOf(type, nameOrLabel, -1.0), 6);
         }
 
         [Fact]
         public void Value_tables_accept_any_type_and_undefined_values()
         {
             var sdk = new PropertyContext();
-            Assert.Empty(sdk.Y(null));
-            Assert.Empty(sdk.Y(typeof(EDSDK.EdsPoint)));
-            Assert.Null(sdk.y(null, 1));
-            Assert.Null(sdk.y(typeof(EDSDK.EdsFocusInfo), 1));
-            Assert.Null(sdk.y(typeof(EDSDK.EdsTv), 0x01));
-            Assert.Equal("T1_125", sdk.y(typeof(EDSDK.EdsTv), 0x70));
-            Assert.Equal("Unknown", sdk.y(typeof(EDSDK.EdsAEMode), -1));
-            Assert.Equal(-1, sdk.Y(typeof(EDSDK.EdsAEMode))["Unknown"]);
-            Assert.Equal(0xFD, sdk.Y(typeof(EDSDK.EdsExposureCompensation))["M1_3"]);
+            Assert.Empty(sdk.GetEnumMap(null));
+            Assert.Empty(sdk.GetEnumMap(typeof(EDSDK.EdsPoint)));
+            Assert.Null(sdk.GetEnumName(null, 1));
+            Assert.Null(sdk.GetEnumName(typeof(EDSDK.EdsFocusInfo), 1));
+            Assert.Null(sdk.GetEnumName(typeof(EDSDK.EdsTv), 0x01));
+            Assert.Equal("T1_125", sdk.GetEnumName(typeof(EDSDK.EdsTv), 0x70));
+            Assert.Equal("Unknown", sdk.GetEnumName(typeof(EDSDK.EdsAEMode), -1));
+            Assert.Equal(-1, sdk.GetEnumMap(typeof(EDSDK.EdsAEMode))["Unknown"]);
+            Assert.Equal(0xFD, sdk.GetEnumMap(typeof(EDSDK.EdsExposureCompensation))["M1_3"]);
         }
 
         [Fact]
@@ -61,12 +61,12 @@ namespace Timelapse.Tests
         {
             PropertyContext sdk = new PropertyContext(), facade = new EdsSdkWrapper();
             const int smallJpeg = 0x0E13FF0F;
-            Assert.Equal("S1JF", sdk.y(typeof(EDSDK.EdsImageQuality), smallJpeg));
-            Assert.Null(facade.y(typeof(EDSDK.EdsImageQuality), smallJpeg));
-            Assert.True(sdk.Y(typeof(EDSDK.EdsImageQuality)).ContainsKey("S1JF"));
-            Assert.False(facade.Y(typeof(EDSDK.EdsImageQuality)).ContainsKey("S1JF"));
-            Assert.Equal("LJF", facade.y(typeof(EDSDK.EdsImageQuality1Dx), 0x0013FF0F));
-            Assert.Null(facade.y(typeof(EDSDK.EdsImageQuality1Dx), 0x1013FF0F));
+            Assert.Equal("S1JF", sdk.GetEnumName(typeof(EDSDK.EdsImageQuality), smallJpeg));
+            Assert.Null(facade.GetEnumName(typeof(EDSDK.EdsImageQuality), smallJpeg));
+            Assert.True(sdk.GetEnumMap(typeof(EDSDK.EdsImageQuality)).ContainsKey("S1JF"));
+            Assert.False(facade.GetEnumMap(typeof(EDSDK.EdsImageQuality)).ContainsKey("S1JF"));
+            Assert.Equal("LJF", facade.GetEnumName(typeof(EDSDK.EdsImageQuality1Dx), 0x0013FF0F));
+            Assert.Null(facade.GetEnumName(typeof(EDSDK.EdsImageQuality1Dx), 0x1013FF0F));
         }
 
         [Fact]

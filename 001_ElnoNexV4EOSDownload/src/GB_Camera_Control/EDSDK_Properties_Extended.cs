@@ -224,7 +224,7 @@ namespace App.Events.Shutdown
 				foreach ( KeyValuePair<string, int> kvp in EnumValues )
 					if ( rawValue == kvp.Value )
 					{
-						return ( PropertyContext.Z( ValueType, kvp.Key ) );
+						return ( PropertyContext.LabelOf( ValueType, kvp.Key ) );
 					}
 				if ( EnumValues.Count > 0 )
 					return ( String.Format( "{0:x} (undefined)", rawValue ) );
@@ -242,7 +242,7 @@ namespace App.Events.Shutdown
 
         private bool LoadDictionary( Type enumType )
 		{
-			EnumValues = Session.Y( enumType );
+			EnumValues = Session.GetEnumMap( enumType );
 			HasPropDesc = true;
 			NewDictionary = true;
 			return ( true );
@@ -285,9 +285,9 @@ namespace App.Events.Shutdown
 				WasBusy = false;
 
 				if ( IDAlternate != 0 && ID != 0x104 )
-					error = 0xffff & Session.H( context, IDAlternate, (int)InParam, out rawValue );
+					error = 0xffff & Session.GetPropertyData( context, IDAlternate, (int)InParam, out rawValue );
 				else
-					error = 0xffff & Session.H( context, ID, (int)InParam, out rawValue );
+					error = 0xffff & Session.GetPropertyData( context, ID, (int)InParam, out rawValue );
 				if ( error == 0 )
 				{
 					readUndefined = ( rawValue == 0xffffffff ) ? true : false;
@@ -389,9 +389,9 @@ namespace App.Events.Shutdown
             if ( ID == EDSDK.PropID_AEMode ) isMultiConstraint = true;
 
             if ( IDAlternate != 0 )
-				error = context.o( handle, IDAlternate, out desc );
+				error = context.GetPropertyDesc( handle, IDAlternate, out desc );
 			else
-				error = context.o( handle, ID, out desc );
+				error = context.GetPropertyDesc( handle, ID, out desc );
 			if ( error == 0 )
 			{
 				lock ( EnumValues )
@@ -414,7 +414,7 @@ namespace App.Events.Shutdown
                     for (int index = 0; index < desc.NumElements; index++ )
 					{
 						int rawValue = desc.PropDesc[index];
-						label = context.y( Type, rawValue );
+						label = context.GetEnumName( Type, rawValue );
 						if ( label == null )
 						{
 							if ( ID == EDSDK.PropID_ImageQuality )
@@ -424,13 +424,13 @@ namespace App.Events.Shutdown
 						}
 						else
 						{
-							label = PropertyContext.Z( Type, context.y( Type, rawValue ) );
+							label = PropertyContext.LabelOf( Type, context.GetEnumName( Type, rawValue ) );
 							if ( label == null )
 								label = String.Format( "no_enum{0}", rawValue );
                                 try
                                 {
                                     EnumValues.Add(label, rawValue);
-                                    double scaled = PropertyContext.Z( Type, context.y( Type, rawValue ), DefaultValue );
+                                    double scaled = PropertyContext.ValueOf( Type, context.GetEnumName( Type, rawValue ), DefaultValue );
                                     ScaledValues.Add( scaled );
                                     if ( ID == EDSDK.PropID_Tv || ID == EDSDK.PropID_Av )
                                         LogScaledValues.Add(Math.Log(scaled, 2));
@@ -445,7 +445,7 @@ namespace App.Events.Shutdown
 
                     EnumNames = new System.Collections.ArrayList();
                     foreach (KeyValuePair<string, int> kvp in EnumValues)
-						if ( context.y( Type, kvp.Value ) != null )
+						if ( context.GetEnumName( Type, kvp.Value ) != null )
 							EnumNames.Add( kvp.Key );
 				}
 
@@ -482,9 +482,9 @@ namespace App.Events.Shutdown
 					WasBusy = false;
 
 					if ( IDAlternate != 0 )
-						error = context.O( handle, IDAlternate, (int)InParam, 4, NewRawValue );
+						error = context.SetPropertyData( handle, IDAlternate, (int)InParam, 4, NewRawValue );
 					else
-						error = context.O( handle, ID, (int)InParam, 4, NewRawValue );
+						error = context.SetPropertyData( handle, ID, (int)InParam, 4, NewRawValue );
 					if ( error == 0 )
 					{
 						NeedsReading = true;
@@ -673,18 +673,18 @@ namespace App.Events.Shutdown
                 foreach ( KeyValuePair<string, int> kvp in EnumValues )
                     if ( rawValue == kvp.Value )
                     {
-                        return ( PropertyContext.Z( ValueType, kvp.Key, DefaultValue ) );
+                        return ( PropertyContext.ValueOf( ValueType, kvp.Key, DefaultValue ) );
                     }
                 if ( EnumValues.Count > 0 )
                 {	//String conversion failed, attempt known defaults
                     if ( ID == EDSDK.PropID_Av && rawValue == 0 )
                     {
-                        return ( PropertyContext.Z( ValueType, "", DefaultValue ) );
+                        return ( PropertyContext.ValueOf( ValueType, "", DefaultValue ) );
                     }
                     return ( base.ToDouble() );
                 }
                 if ( ValueType != null )
-                    return ( PropertyContext.Z( ValueType, this.StrValue, DefaultValue ) );
+                    return ( PropertyContext.ValueOf( ValueType, this.StrValue, DefaultValue ) );
             }
             return ( base.ToDouble() );    //String did not match a known value
         }
@@ -704,7 +704,7 @@ namespace App.Events.Shutdown
                     return ( first );
                 }
                 if ( ValueType != null )
-                    return ( PropertyContext.Z( ValueType, this.StrValue, DefaultValue ) );
+                    return ( PropertyContext.ValueOf( ValueType, this.StrValue, DefaultValue ) );
             }
             return ( base.ToDouble() );
         }
@@ -719,7 +719,7 @@ namespace App.Events.Shutdown
                 if ( ScaledValues.Count > 0 )
                     return ( (double)ScaledValues[ ScaledValues.Count - 1 ] );
                 if ( ValueType != null )
-                    return ( PropertyContext.Z( ValueType, this.StrValue, DefaultValue ) );
+                    return ( PropertyContext.ValueOf( ValueType, this.StrValue, DefaultValue ) );
             }
             return ( base.ToDouble() );
         }
@@ -741,12 +741,12 @@ namespace App.Events.Shutdown
                 foreach ( KeyValuePair<string, int> kvp in EnumValues )
                     if ( rawValue == kvp.Value )
                     {
-                        return ( PropertyContext.Z( ValueType, kvp.Key, DefaultValue ) );
+                        return ( PropertyContext.ValueOf( ValueType, kvp.Key, DefaultValue ) );
                     }
                 if ( EnumValues.Count > 0 )
                     return ( base.ToDouble() );
                 if ( ValueType != null )
-                    return ( PropertyContext.Z( ValueType, this.StrValue, DefaultValue ) );
+                    return ( PropertyContext.ValueOf( ValueType, this.StrValue, DefaultValue ) );
             }
             return ( base.ToDouble() );
         }

@@ -6,7 +6,7 @@ namespace SOLDAFEN
 {
     /// <summary>
     ///     Canon EDSDK definitions: error codes, property IDs, callbacks, structures and the value tables
-    ///     whose member names become the labels shown for camera settings (see PropertyContext.Z).
+    ///     whose member names become the labels shown for camera settings (see PropertyContext.LabelOf).
     /// </summary>
     public class EDSDK
     {

@@ -218,73 +218,73 @@ namespace App.Events.Items
             IntPtr inStreamRef,
             out ulong outLength);
         // EDSDK Instance init
-        public override uint A()
+        public override uint InitializeSdk()
         {
             return EdsInitializeSDK();
         }
         // EDSDK instance Terminate
-        public override uint a()
+        public override uint TerminateSdk()
         {
             return EdsTerminateSDK();
         }
         // set detection event handler of camera
-        public override uint B(EdsCameraAddedHandler handler, IntPtr context)
+        public override uint SetCameraAddedHandler(EdsCameraAddedHandler handler, IntPtr context)
         {
             return EdsSetCameraAddedHandler(handler, IntPtr.Zero);
         }
         // property event handler
-        public override uint b(IntPtr cameraRef, uint inEvent, EDSDK.EdsPropertyEventHandler handler, IntPtr context)
+        public override uint SetPropertyEventHandler(IntPtr cameraRef, uint inEvent, EDSDK.EdsPropertyEventHandler handler, IntPtr context)
         {
             return EdsSetPropertyEventHandler(cameraRef, inEvent, handler, context);
         }
         // object event handler
-        public override uint C(IntPtr cameraRef, uint inEvent, EdsObjectEventHandler handler, IntPtr context)
+        public override uint SetObjectEventHandler(IntPtr cameraRef, uint inEvent, EdsObjectEventHandler handler, IntPtr context)
         {
             return EdsSetObjectEventHandler(cameraRef, inEvent, handler, context);
         }
         // state event handler
-        public override uint c(IntPtr cameraRef, uint inEvent, EdsStateEventHandler handler, IntPtr context)
+        public override uint SetCameraStateEventHandler(IntPtr cameraRef, uint inEvent, EdsStateEventHandler handler, IntPtr context)
         {
             return EdsSetCameraStateEventHandler(cameraRef, inEvent, handler, context);
         }
-        public override uint D(out IntPtr cameraListPtr)
+        public override uint GetCameraList(out IntPtr cameraListPtr)
         {
             return EdsGetCameraList(out cameraListPtr);
         }
-        public override uint d(IntPtr listPtr, out int count)
+        public override uint GetChildCount(IntPtr listPtr, out int count)
         {
             return EdsGetChildCount(listPtr, out count);
         }
-        public override uint E(IntPtr listPtr, int index, out IntPtr cameraPtr)
+        public override uint GetChildAtIndex(IntPtr listPtr, int index, out IntPtr cameraPtr)
         {
             return EdsGetChildAtIndex(listPtr, index, out cameraPtr);
         }
         // get the camera information
-        public override uint e(IntPtr cameraRef, out EDSDK.EdsDeviceInfo deviceInfo)
+        public override uint GetDeviceInfo(IntPtr cameraRef, out EDSDK.EdsDeviceInfo deviceInfo)
         {
             return EdsGetDeviceInfo(cameraRef, out deviceInfo);
         }
         // to open a session with the camera
-        public override uint F(IntPtr cameraRef)
+        public override uint OpenSession(IntPtr cameraRef)
         {
             return EdsOpenSession(cameraRef);
         }
         // close the session with the camera
-        public override uint f(IntPtr cameraRef)
+        public override uint CloseSession(IntPtr cameraRef)
         {
             return EdsCloseSession(cameraRef);
         }
         // free the object
-        public override uint G(IntPtr reference)
+        public override uint Release(IntPtr reference)
         {
             return EdsRelease(reference);
         }
-        public override uint g(IntPtr cameraRef, uint propertyID, Int32 param, out EDSDK.EdsDataType dataType, out Int32 size)
+        public override uint GetPropertySize(IntPtr cameraRef, uint propertyID, Int32 param, out EDSDK.EdsDataType dataType, out Int32 size)
         {
             return EdsGetPropertySize(cameraRef, propertyID, param, out dataType, out size);
 
         }
-        public override uint H(IntPtr cameraRef, uint propertyID, Int32 param, out uint data)
+        public override uint GetPropertyData(IntPtr cameraRef, uint propertyID, Int32 param, out uint data)
         {
             Int32 size = Marshal.SizeOf(typeof(uint));
             IntPtr IntPtrdata = Marshal.AllocHGlobal(size);
@@ -293,7 +293,7 @@ namespace App.Events.Items
             Marshal.FreeHGlobal(IntPtrdata);
             return err;
         }
-        public override uint h(IntPtr cameraRef, uint propertyID, Int32 param, out EdsTime dateTime)
+        public override uint GetPropertyData(IntPtr cameraRef, uint propertyID, Int32 param, out EdsTime dateTime)
         {
             Int32 size = Marshal.SizeOf(typeof(EdsTime));
             IntPtr IntPtrdata = Marshal.AllocHGlobal(size);
@@ -302,7 +302,7 @@ namespace App.Events.Items
             Marshal.FreeHGlobal(IntPtrdata);
             return err;
         }
-        public override uint I(IntPtr cameraRef, uint propertyID, Int32 param, out string data)
+        public override uint GetPropertyString(IntPtr cameraRef, uint propertyID, Int32 param, out string data)
         {
             int size = 0;
             EdsDataType dataType;
@@ -315,7 +315,7 @@ namespace App.Events.Items
             Marshal.FreeHGlobal(propertyData);
             return err;
         }
-        public override uint i(IntPtr cameraRef, uint propertyID, Int32 param, out String name)
+        public override uint GetPropertyStringAlloc(IntPtr cameraRef, uint propertyID, Int32 param, out String name)
         {
 
             int size = 0;
@@ -329,7 +329,7 @@ namespace App.Events.Items
             Marshal.FreeHGlobal(propertyData);
             return err;
         }
-        public override uint J(IntPtr cameraRef, uint propertyID, Int32 param, out EdsFocusInfo focusInfo)
+        public override uint GetPropertyData(IntPtr cameraRef, uint propertyID, Int32 param, out EdsFocusInfo focusInfo)
         {
             int size = 0;
             EdsDataType dataType;
@@ -343,7 +343,7 @@ namespace App.Events.Items
             Marshal.FreeHGlobal(propertyData);
             return err;
         }
-        public override uint K(IntPtr cameraRef, uint propertyID, Int32 param, out EdsRational rational)
+        public override uint GetPropertyData(IntPtr cameraRef, uint propertyID, Int32 param, out EdsRational rational)
         {
             Int32 size = Marshal.SizeOf(typeof(EdsRational)); ;
             IntPtr IntPtrdata = Marshal.AllocHGlobal(size);
@@ -352,7 +352,7 @@ namespace App.Events.Items
             Marshal.FreeHGlobal(IntPtrdata);
             return err;
         }
-        public override uint k(IntPtr cameraRef, uint propertyID, Int32 param, out EdsPoint point)
+        public override uint GetPropertyData(IntPtr cameraRef, uint propertyID, Int32 param, out EdsPoint point)
         {
             Int32 size = Marshal.SizeOf(typeof(EdsPoint)); ;
             IntPtr IntPtrdata = Marshal.AllocHGlobal(size);
@@ -361,7 +361,7 @@ namespace App.Events.Items
             Marshal.FreeHGlobal(IntPtrdata);
             return err;
         }
-        public override uint L(IntPtr cameraRef, uint propertyID, Int32 param, out EdsRect rect)
+        public override uint GetPropertyData(IntPtr cameraRef, uint propertyID, Int32 param, out EdsRect rect)
         {
             Int32 size = Marshal.SizeOf(typeof(EdsRect)); ;
             IntPtr IntPtrdata = Marshal.AllocHGlobal(size);
@@ -370,7 +370,7 @@ namespace App.Events.Items
             Marshal.FreeHGlobal(IntPtrdata);
             return err;
         }
-        public override uint l(IntPtr cameraRef, uint propertyID, Int32 param, out EdsSize size)
+        public override uint GetPropertyData(IntPtr cameraRef, uint propertyID, Int32 param, out EdsSize size)
         {
             Int32 sizeSt = Marshal.SizeOf(typeof(EdsSize)); ;
             IntPtr IntPtrdata = Marshal.AllocHGlobal(sizeSt);
@@ -379,7 +379,7 @@ namespace App.Events.Items
             Marshal.FreeHGlobal(IntPtrdata);
             return err;
         }
-        public override uint M(IntPtr cameraRef, uint propertyID, Int32 param, out EdsHistogram histogram)
+        public override uint GetPropertyData(IntPtr cameraRef, uint propertyID, Int32 param, out EdsHistogram histogram)
         {
             Int32 size = Marshal.SizeOf(typeof(EdsHistogram));
             IntPtr IntPtrdata = Marshal.AllocHGlobal(size);
@@ -388,7 +388,7 @@ namespace App.Events.Items
             Marshal.FreeHGlobal(IntPtrdata);
             return err;
         }
-        public override uint m(IntPtr directoryItem, out EdsDirectoryItemInfo dirItemInfo)
+        public override uint GetDirectoryItemInfo(IntPtr directoryItem, out EdsDirectoryItemInfo dirItemInfo)
         {
             EdsDirectoryItemInfo64 info64;
             uint err = EdsGetDirectoryItemInfo(directoryItem, out info64);
@@ -400,117 +400,117 @@ namespace App.Events.Items
             return err;
         }
         // send a command to the camera
-        public override uint N(IntPtr cameraRef, uint inCommand, int inParam)
+        public override uint SendCommand(IntPtr cameraRef, uint inCommand, int inParam)
         {
             return EdsSendCommand(cameraRef, inCommand, inParam);
         }
         // send a status command to the camera
-        public override uint n(IntPtr cameraRef, uint inCommand, int inParam)
+        public override uint SendStatusCommand(IntPtr cameraRef, uint inCommand, int inParam)
         {
             return EdsSendStatusCommand(cameraRef, inCommand, inParam);
         }
-         public override uint O(IntPtr cameraRef, uint propertyID, Int32 param, Int32 propertySize, [In, MarshalAs(UnmanagedType.AsAny)] object propertyData)
+         public override uint SetPropertyData(IntPtr cameraRef, uint propertyID, Int32 param, Int32 propertySize, [In, MarshalAs(UnmanagedType.AsAny)] object propertyData)
         {
             return EdsSetPropertyData(cameraRef, propertyID, param, propertySize, propertyData);
         }
 
-         public override uint o(IntPtr cameraRef, uint propertyID, out EDSDK.EdsPropertyDesc pd)
+         public override uint GetPropertyDesc(IntPtr cameraRef, uint propertyID, out EDSDK.EdsPropertyDesc pd)
                   {
             return EdsGetPropertyDesc(cameraRef, propertyID, out pd);
         }
 
         // File Stream creation
-        public override uint P(string fileName, EDSDK.EdsFileCreateDisposition fileCreateDisposition, EDSDK.EdsAccess desiredAccess, out IntPtr stream)
+        public override uint CreateFileStream(string fileName, EDSDK.EdsFileCreateDisposition fileCreateDisposition, EDSDK.EdsAccess desiredAccess, out IntPtr stream)
         {
             return EdsCreateFileStream(fileName, fileCreateDisposition, desiredAccess, out stream);
         }
 
-        public override uint p(IntPtr streamRef, EDSDK.EdsProgressCallback callback, EDSDK.EdsProgressOption option, IntPtr context)
+        public override uint SetProgressCallback(IntPtr streamRef, EDSDK.EdsProgressCallback callback, EDSDK.EdsProgressOption option, IntPtr context)
         {
             return EdsSetProgressCallback(streamRef, callback, option, context);
         }
         // image ref creation
-        public override uint q(IntPtr streamRef, out IntPtr imageRef)
+        public override uint CreateImageRef(IntPtr streamRef, out IntPtr imageRef)
         {
             return EdsCreateImageRef(streamRef, out imageRef);
         }
         // Getting image information
-        public override uint R(IntPtr inImageRef, EDSDK.EdsImageSource inImageSource, out EDSDK.EdsImageInfo imageInfo)
+        public override uint GetImageInfo(IntPtr inImageRef, EDSDK.EdsImageSource inImageSource, out EDSDK.EdsImageInfo imageInfo)
         {
             return EdsGetImageInfo(inImageRef, inImageSource, out imageInfo);
         }
 
-        public override uint S(IntPtr inImageRef, EDSDK.EdsImageSource inImageSource, EDSDK.EdsTargetImageType inImageType, EDSDK.EdsRect inSrcRect, EDSDK.EdsSize inDstSize, IntPtr outStreamRef)
+        public override uint GetImage(IntPtr inImageRef, EDSDK.EdsImageSource inImageSource, EDSDK.EdsTargetImageType inImageType, EDSDK.EdsRect inSrcRect, EDSDK.EdsSize inDstSize, IntPtr outStreamRef)
         {
             return EdsGetImage(inImageRef, inImageSource, inImageType, inSrcRect, inDstSize, outStreamRef);
         }
         // Get the data pointer of the stream
-        public override uint s(IntPtr streamRef, out IntPtr pointer)
+        public override uint GetPointer(IntPtr streamRef, out IntPtr pointer)
         {
             return EdsGetPointer(streamRef, out pointer);
         }
 
         // Thumbnail download
 
-        public override uint T(IntPtr inDirItemRef, IntPtr outStream)
+        public override uint DownloadThumbnail(IntPtr inDirItemRef, IntPtr outStream)
         {
             return EdsDownloadThumbnail(inDirItemRef, outStream);
         }
 
 
         // live view image ref creation
-        public override uint u(IntPtr streamRef, out IntPtr evfImageRef)
+        public override uint CreateEvfImageRef(IntPtr streamRef, out IntPtr evfImageRef)
         {
             return EdsCreateEvfImageRef(streamRef, out evfImageRef);
         }
 
         // live view image download
-        public override uint V(IntPtr streamRef, IntPtr evfImageRef)
+        public override uint DownloadEvfImage(IntPtr streamRef, IntPtr evfImageRef)
         {
             return EdsDownloadEvfImage(streamRef, evfImageRef);
         }
-        public override uint v(IntPtr reference)
+        public override uint DownloadCancel(IntPtr reference)
         {
             return EdsDownloadCancel(reference);
         }
 
-        public override uint W(IntPtr reference)
+        public override uint DownloadComplete(IntPtr reference)
         {
             return EdsDownloadComplete(reference);
         }
 
-        public override uint w(IntPtr cameraRef, EDSDK.EdsCapacity capacity)
+        public override uint SetCapacity(IntPtr cameraRef, EDSDK.EdsCapacity capacity)
         {
             return EdsSetCapacity(cameraRef, capacity);
         }
 
         // get volume information
-        public override uint X(IntPtr volumeRef, out EDSDK.EdsVolumeInfo volumeInfo)
+        public override uint GetVolumeInfo(IntPtr volumeRef, out EDSDK.EdsVolumeInfo volumeInfo)
         {
             return EdsGetVolumeInfo(volumeRef, out volumeInfo);
         }
-        public override uint x(IntPtr directoryItemRef)
+        public override uint DeleteDirectoryItem(IntPtr directoryItemRef)
         {
             return EdsDeleteDirectoryItem(directoryItemRef);
         }
 
-        public override uint Q(IntPtr dirItemRef, uint size, IntPtr stream)
+        public override uint Download(IntPtr dirItemRef, uint size, IntPtr stream)
         {
             return EdsDownload(dirItemRef, size, stream);
         }
 
-        public override uint U(uint bufferSize, out IntPtr stream)
+        public override uint CreateMemoryStream(uint bufferSize, out IntPtr stream)
         {
             return EdsCreateMemoryStream(bufferSize, out stream);
         }
 
-        public override uint r(IntPtr buffer, uint bufferSize, out IntPtr stream)
+        public override uint CreateMemoryStreamFromPointer(IntPtr buffer, uint bufferSize, out IntPtr stream)
         {
             return EdsCreateMemoryStreamFromPointer(buffer, bufferSize, out stream);
         }
 
 
-        public override uint t(IntPtr sreamRef, out uint length)
+        public override uint GetLength(IntPtr sreamRef, out uint length)
         {
             ulong l = 0L;
             uint err = EdsGetLength(sreamRef, out l);
@@ -524,7 +524,7 @@ namespace App.Events.Items
             nn = "EDSDK 3.11.0";
             no = 3;
         }
-        public override Dictionary<string, int> Y(Type t)
+        public override Dictionary<string, int> GetEnumMap(Type t)
         {
             if (t == typeof(EdsImageQuality))
                 t = typeof(Eds29ImageQuality);
@@ -535,10 +535,10 @@ namespace App.Events.Items
             else if (t == typeof(EdsImageQuality1DsMkIII))
                 t = typeof(Eds29ImageQuality1DsMkIII);
 
-			return base.Y(t);
+			return base.GetEnumMap(t);
         }
 
-        public override string y(Type t, int value)
+        public override string GetEnumName(Type t, int value)
         {
             if (t == typeof(EdsImageQuality))
                 t = typeof(Eds29ImageQuality);
@@ -549,7 +549,7 @@ namespace App.Events.Items
             else if (t == typeof(EdsImageQuality1DsMkIII))
                 t = typeof(Eds29ImageQuality1DsMkIII);
 
-			return base.y(t, value);
+			return base.GetEnumName(t, value);
         }
     }
 }

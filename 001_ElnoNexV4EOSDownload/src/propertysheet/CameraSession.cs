@@ -357,7 +357,7 @@ namespace App.Events.Commands
         {
 
             propertyEventHandler = new EDSDK.EdsPropertyEventHandler(OnPropertyEvent);
-            uint edError = host.b(cameraHandle, PropertyEventAll, propertyEventHandler, cameraHandle);
+            uint edError = host.SetPropertyEventHandler(cameraHandle, PropertyEventAll, propertyEventHandler, cameraHandle);
 
             if (edError != EDSDK.EDS_ERR_OK)
             {
@@ -366,14 +366,14 @@ namespace App.Events.Commands
 
 
             stateEventHandler = new EDSDK.EdsStateEventHandler(OnStateEvent);
-            edError = host.c(cameraHandle, StateEventAll, stateEventHandler, cameraHandle);
+            edError = host.SetCameraStateEventHandler(cameraHandle, StateEventAll, stateEventHandler, cameraHandle);
             if (edError != EDSDK.EDS_ERR_OK)
             {
                 throw new CameraException(Resources.EDSDK_CantRegisterStateEvents, edError);
             }
 
             objectEventHandler = new EDSDK.EdsObjectEventHandler(HandleObjectEvent);
-            edError = host.C(cameraHandle, ObjectEventAll, objectEventHandler, IntPtr.Zero);
+            edError = host.SetObjectEventHandler(cameraHandle, ObjectEventAll, objectEventHandler, IntPtr.Zero);
             if (edError != EDSDK.EDS_ERR_OK)
             {
                 throw new CameraException(Resources.EDSDK_CantRegisterObjEvent, edError);

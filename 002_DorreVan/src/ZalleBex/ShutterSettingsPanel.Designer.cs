@@ -21,7 +21,7 @@ namespace TordeVex
                 Type propType = typeof(SOLDAFEN.EDSDK.EdsExposureCompensation);
                 foreach(uint v in Enum.GetValues(propType))
                 {
-                    checkedListBoxExposure.Items.Add(App.Events.Core.PropertyContext.Z(propType, propType.GetEnumName(v)));
+                    checkedListBoxExposure.Items.Add(App.Events.Core.PropertyContext.LabelOf(propType, propType.GetEnumName(v)));
                 }
                 foreach(String s in settings.exposures)
                 {
@@ -34,7 +34,7 @@ namespace TordeVex
                 foreach (uint v in Enum.GetValues(propType))
                 {
                     if (v <= 9u)
-                        checkedListBoxWhiteBalance.Items.Add(App.Events.Core.PropertyContext.Z(propType, propType.GetEnumName(v)));
+                        checkedListBoxWhiteBalance.Items.Add(App.Events.Core.PropertyContext.LabelOf(propType, propType.GetEnumName(v)));
                 }
                 foreach (String s in settings.whitebalances)
                 {

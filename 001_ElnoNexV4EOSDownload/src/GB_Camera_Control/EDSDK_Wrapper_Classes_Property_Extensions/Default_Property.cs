@@ -21,7 +21,7 @@ namespace App.Events.Items
 
 		private bool LoadFallbackValues()
 		{
-			fallbackValues = Session.Y( Type );
+			fallbackValues = Session.GetEnumMap( Type );
 			
 			return ( true );
 		}
@@ -38,7 +38,7 @@ namespace App.Events.Items
 						foreach ( KeyValuePair<string, int> kvp in EnumValues )
 							if ( rawValue == kvp.Value )
 							{
-								return ( PropertyContext.Z( ValueType, kvp.Key ) );
+								return ( PropertyContext.LabelOf( ValueType, kvp.Key ) );
 							}
 					}
 				}
@@ -48,7 +48,7 @@ namespace App.Events.Items
 					foreach ( KeyValuePair<string, int> kvp in fallbackValues )
 						if ( rawValue == kvp.Value )
 						{
-							return ( PropertyContext.Z( ValueType, kvp.Key ) );
+							return ( PropertyContext.LabelOf( ValueType, kvp.Key ) );
 						}
 				}
 

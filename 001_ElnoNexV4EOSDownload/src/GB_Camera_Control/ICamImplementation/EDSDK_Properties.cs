@@ -570,7 +570,7 @@ namespace CameraSdk
             {
                 if ( doLock )
                 {
-                    uint lockError = context.n( handle, 0, 0 );
+                    uint lockError = context.SendStatusCommand( handle, 0, 0 );
                     if ( lockError == 0 )
                     {
                         IsLocked = true;
@@ -580,7 +580,7 @@ namespace CameraSdk
                 }
                 else
                 {
-                    uint unlockError = context.n( handle, 1, 0 );
+                    uint unlockError = context.SendStatusCommand( handle, 1, 0 );
                     if ( unlockError == 0 )
                     {
                         IsLocked = false;

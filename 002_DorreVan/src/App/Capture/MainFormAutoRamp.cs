@@ -42,9 +42,9 @@ namespace App.Capture
                     ramper.RamperLuminanceMinSunAngle, AppOptions.camLocationOpts.CurrentLocation.SunElevationAngle(DateTime.Now));
             CameraModel model = camera.cameraModel;
             bool bulb = camera.shutter.Action == CameraShutter.ShutterAction.BulbRelease;
-            double tv = bulb ? camera.shutter.BulbDurationMilliseconds / 1000.0 : PropertyContext.Z(typeof(EDSDK.EdsTv), model.propertyTv.StrValue, 1 / 125.0);
-            double iso = PropertyContext.Z(typeof(EDSDK.EdsISO), model.propertyISO.StrValue, 100);
-            double av = PropertyContext.Z(typeof(EDSDK.EdsAv), model.propertyAv.StrValue, 8);
+            double tv = bulb ? camera.shutter.BulbDurationMilliseconds / 1000.0 : PropertyContext.ValueOf(typeof(EDSDK.EdsTv), model.propertyTv.StrValue, 1 / 125.0);
+            double iso = PropertyContext.ValueOf(typeof(EDSDK.EdsISO), model.propertyISO.StrValue, 100);
+            double av = PropertyContext.ValueOf(typeof(EDSDK.EdsAv), model.propertyAv.StrValue, 8);
             // following the plan's TEV script, the exposure goes to the script's TEV for now
             double stops = ScheduleState.FollowPlan && ScheduleState.HasScript
                 ? Math.Log(av * av / tv, 2) - Math.Log(iso / 100, 2) - ScheduleState.GetTevAt(DateTime.Now)
@@ -128,9 +128,9 @@ namespace App.Capture
         {
             CameraModel model = camera.cameraModel;
             info.Tv = camera.shutter.Action == CameraShutter.ShutterAction.BulbRelease ? camera.shutter.BulbDurationMilliseconds / 1000.0
-                : PropertyContext.Z(typeof(EDSDK.EdsTv), model.propertyTv.StrValue, 0);
-            info.Av = PropertyContext.Z(typeof(EDSDK.EdsAv), model.propertyAv.StrValue, 0);
-            info.ISO = PropertyContext.Z(typeof(EDSDK.EdsISO), model.propertyISO.StrValue, 0);
+                : PropertyContext.ValueOf(typeof(EDSDK.EdsTv), model.propertyTv.StrValue, 0);
+            info.Av = PropertyContext.ValueOf(typeof(EDSDK.EdsAv), model.propertyAv.StrValue, 0);
+            info.ISO = PropertyContext.ValueOf(typeof(EDSDK.EdsISO), model.propertyISO.StrValue, 0);
             if (!image.IsRawFile && camera.lastImage != null)
             {
                 Histogram meter = new Histogram();
@@ -224,11 +224,11 @@ namespace App.Capture
         /// </summary>
         private static double Nearest(CameraProperty property, Type type, double wanted)
         {
-            double nearest = PropertyContext.Z(type, property.StrValue, wanted);
+            double nearest = PropertyContext.ValueOf(type, property.StrValue, wanted);
             lock (property.EnumValues)
                 foreach (string label in property.EnumNames)
                 {
-                    double value = PropertyContext.Z(type, label, -1);
+                    double value = PropertyContext.ValueOf(type, label, -1);
                     if (value > 0 && Math.Abs(Math.Log(value / wanted)) < Math.Abs(Math.Log(nearest / wanted)))
                         nearest = value;
                 }
@@ -243,7 +243,7 @@ namespace App.Capture
             double wanted = Nearest(property, type, value);
             lock (property.EnumValues)
                 foreach (string label in property.EnumNames)
-                    if (PropertyContext.Z(type, label, -1) == wanted && label != property.StrValue)
+                    if (PropertyContext.ValueOf(type, label, -1) == wanted && label != property.StrValue)
                     {
                         property.NewStrValue = label;
                         camera.shutterController.WriteProperty(camera, property);

@@ -161,44 +161,44 @@ namespace App.Events.Core
 
         #region SDK functions, as the facades override them
 
-        public virtual uint x(IntPtr item) { return Native.EdsDeleteDirectoryItem(item); }
+        public virtual uint DeleteDirectoryItem(IntPtr item) { return Native.EdsDeleteDirectoryItem(item); }
 
-        public virtual uint A() { return Native.EdsInitializeSDK(); }
+        public virtual uint InitializeSdk() { return Native.EdsInitializeSDK(); }
 
-        public virtual uint a() { return Native.EdsTerminateSDK(); }
+        public virtual uint TerminateSdk() { return Native.EdsTerminateSDK(); }
 
-        public virtual uint B(EDSDK.EdsCameraAddedHandler handler, IntPtr context) { return Native.EdsSetCameraAddedHandler(handler, IntPtr.Zero); }
+        public virtual uint SetCameraAddedHandler(EDSDK.EdsCameraAddedHandler handler, IntPtr context) { return Native.EdsSetCameraAddedHandler(handler, IntPtr.Zero); }
 
-        public virtual uint b(IntPtr camera, uint propEvent, EDSDK.EdsPropertyEventHandler handler, IntPtr context) { return Native.EdsSetPropertyEventHandler(camera, propEvent, handler, context); }
+        public virtual uint SetPropertyEventHandler(IntPtr camera, uint propEvent, EDSDK.EdsPropertyEventHandler handler, IntPtr context) { return Native.EdsSetPropertyEventHandler(camera, propEvent, handler, context); }
 
-        public virtual uint C(IntPtr camera, uint objEvent, EDSDK.EdsObjectEventHandler handler, IntPtr context) { return Native.EdsSetObjectEventHandler(camera, objEvent, handler, context); }
+        public virtual uint SetObjectEventHandler(IntPtr camera, uint objEvent, EDSDK.EdsObjectEventHandler handler, IntPtr context) { return Native.EdsSetObjectEventHandler(camera, objEvent, handler, context); }
 
-        public virtual uint c(IntPtr camera, uint stateEvent, EDSDK.EdsStateEventHandler handler, IntPtr context) { return Native.EdsSetCameraStateEventHandler(camera, stateEvent, handler, context); }
+        public virtual uint SetCameraStateEventHandler(IntPtr camera, uint stateEvent, EDSDK.EdsStateEventHandler handler, IntPtr context) { return Native.EdsSetCameraStateEventHandler(camera, stateEvent, handler, context); }
 
-        public virtual uint D(out IntPtr list) { return Native.EdsGetCameraList(out list); }
+        public virtual uint GetCameraList(out IntPtr list) { return Native.EdsGetCameraList(out list); }
 
-        public virtual uint d(IntPtr reference, out int count) { return Native.EdsGetChildCount(reference, out count); }
+        public virtual uint GetChildCount(IntPtr reference, out int count) { return Native.EdsGetChildCount(reference, out count); }
 
-        public virtual uint E(IntPtr reference, int index, out IntPtr child) { return Native.EdsGetChildAtIndex(reference, index, out child); }
+        public virtual uint GetChildAtIndex(IntPtr reference, int index, out IntPtr child) { return Native.EdsGetChildAtIndex(reference, index, out child); }
 
-        public virtual uint e(IntPtr camera, out EDSDK.EdsDeviceInfo info) { return Native.EdsGetDeviceInfo(camera, out info); }
+        public virtual uint GetDeviceInfo(IntPtr camera, out EDSDK.EdsDeviceInfo info) { return Native.EdsGetDeviceInfo(camera, out info); }
 
-        public virtual uint F(IntPtr camera) { return Native.EdsOpenSession(camera); }
+        public virtual uint OpenSession(IntPtr camera) { return Native.EdsOpenSession(camera); }
 
-        public virtual uint f(IntPtr camera) { return Native.EdsCloseSession(camera); }
+        public virtual uint CloseSession(IntPtr camera) { return Native.EdsCloseSession(camera); }
 
         /// <summary>
         ///     Releases a reference; returns the remaining reference count.
         /// </summary>
-        public virtual uint G(IntPtr reference) { return Native.EdsRelease(reference); }
+        public virtual uint Release(IntPtr reference) { return Native.EdsRelease(reference); }
 
-        public virtual uint g(IntPtr reference, uint propID, int param, out EDSDK.EdsDataType type, out int size) { return Native.EdsGetPropertySize(reference, propID, param, out type, out size); }
+        public virtual uint GetPropertySize(IntPtr reference, uint propID, int param, out EDSDK.EdsDataType type, out int size) { return Native.EdsGetPropertySize(reference, propID, param, out type, out size); }
 
-        public virtual uint H(IntPtr reference, uint propID, int param, out uint property) { return Read(reference, propID, param, out property); }
+        public virtual uint GetPropertyData(IntPtr reference, uint propID, int param, out uint property) { return Read(reference, propID, param, out property); }
 
-        public virtual uint h(IntPtr reference, uint propID, int param, out EDSDK.EdsTime property) { return Read(reference, propID, param, out property); }
+        public virtual uint GetPropertyData(IntPtr reference, uint propID, int param, out EDSDK.EdsTime property) { return Read(reference, propID, param, out property); }
 
-        public virtual uint I(IntPtr reference, uint propID, int param, out string property)
+        public virtual uint GetPropertyString(IntPtr reference, uint propID, int param, out string property)
         {
             EDSDK.EdsDataType type;
             int size;
@@ -211,26 +211,26 @@ namespace App.Events.Core
             return result;
         }
 
-        public virtual uint i(IntPtr reference, uint propID, int param, out string property) { return I(reference, propID, param, out property); }
+        public virtual uint GetPropertyStringAlloc(IntPtr reference, uint propID, int param, out string property) { return GetPropertyString(reference, propID, param, out property); }
 
-        public virtual uint J(IntPtr reference, uint propID, int param, out EDSDK.EdsFocusInfo property) { return Read(reference, propID, param, out property); }
+        public virtual uint GetPropertyData(IntPtr reference, uint propID, int param, out EDSDK.EdsFocusInfo property) { return Read(reference, propID, param, out property); }
 
         /// <summary>
         ///     Focus information of EDSDK 2.10, with 128 focus points.
         /// </summary>
         public virtual uint GetFocusInfo(IntPtr reference, uint propID, int param, out EDSDK.EdsFocusInfo210 property) { return Read(reference, propID, param, out property); }
 
-        public virtual uint K(IntPtr reference, uint propID, int param, out EDSDK.EdsRational property) { return Read(reference, propID, param, out property); }
+        public virtual uint GetPropertyData(IntPtr reference, uint propID, int param, out EDSDK.EdsRational property) { return Read(reference, propID, param, out property); }
 
-        public virtual uint k(IntPtr reference, uint propID, int param, out EDSDK.EdsPoint property) { return Read(reference, propID, param, out property); }
+        public virtual uint GetPropertyData(IntPtr reference, uint propID, int param, out EDSDK.EdsPoint property) { return Read(reference, propID, param, out property); }
 
-        public virtual uint L(IntPtr reference, uint propID, int param, out EDSDK.EdsRect property) { return Read(reference, propID, param, out property); }
+        public virtual uint GetPropertyData(IntPtr reference, uint propID, int param, out EDSDK.EdsRect property) { return Read(reference, propID, param, out property); }
 
-        public virtual uint l(IntPtr reference, uint propID, int param, out EDSDK.EdsSize property) { return Read(reference, propID, param, out property); }
+        public virtual uint GetPropertyData(IntPtr reference, uint propID, int param, out EDSDK.EdsSize property) { return Read(reference, propID, param, out property); }
 
-        public virtual uint M(IntPtr reference, uint propID, int param, out EDSDK.EdsHistogram property) { return Read(reference, propID, param, out property); }
+        public virtual uint GetPropertyData(IntPtr reference, uint propID, int param, out EDSDK.EdsHistogram property) { return Read(reference, propID, param, out property); }
 
-        public virtual uint m(IntPtr item, out EDSDK.EdsDirectoryItemInfo info)
+        public virtual uint GetDirectoryItemInfo(IntPtr item, out EDSDK.EdsDirectoryItemInfo info)
         {
             DirectoryItemRecord record;
             var result = Native.EdsGetDirectoryItemInfo(item, out record);
@@ -242,47 +242,47 @@ namespace App.Events.Core
             return result;
         }
 
-        public virtual uint N(IntPtr camera, uint command, int param) { return Native.EdsSendCommand(camera, command, param); }
+        public virtual uint SendCommand(IntPtr camera, uint command, int param) { return Native.EdsSendCommand(camera, command, param); }
 
-        public virtual uint n(IntPtr camera, uint command, int param) { return Native.EdsSendStatusCommand(camera, command, param); }
+        public virtual uint SendStatusCommand(IntPtr camera, uint command, int param) { return Native.EdsSendStatusCommand(camera, command, param); }
 
-        public virtual uint O(IntPtr reference, uint propID, int param, int size, [In, MarshalAs(UnmanagedType.AsAny)] object value) { return Native.EdsSetPropertyData(reference, propID, param, size, value); }
+        public virtual uint SetPropertyData(IntPtr reference, uint propID, int param, int size, [In, MarshalAs(UnmanagedType.AsAny)] object value) { return Native.EdsSetPropertyData(reference, propID, param, size, value); }
 
-        public virtual uint o(IntPtr reference, uint propID, out EDSDK.EdsPropertyDesc desc) { return Native.EdsGetPropertyDesc(reference, propID, out desc); }
+        public virtual uint GetPropertyDesc(IntPtr reference, uint propID, out EDSDK.EdsPropertyDesc desc) { return Native.EdsGetPropertyDesc(reference, propID, out desc); }
 
-        public virtual uint P(string file, EDSDK.EdsFileCreateDisposition disposition, EDSDK.EdsAccess access, out IntPtr stream) { return Native.EdsCreateFileStream(file, disposition, access, out stream); }
+        public virtual uint CreateFileStream(string file, EDSDK.EdsFileCreateDisposition disposition, EDSDK.EdsAccess access, out IntPtr stream) { return Native.EdsCreateFileStream(file, disposition, access, out stream); }
 
-        public virtual uint p(IntPtr reference, EDSDK.EdsProgressCallback callback, EDSDK.EdsProgressOption option, IntPtr context) { return Native.EdsSetProgressCallback(reference, callback, option, context); }
+        public virtual uint SetProgressCallback(IntPtr reference, EDSDK.EdsProgressCallback callback, EDSDK.EdsProgressOption option, IntPtr context) { return Native.EdsSetProgressCallback(reference, callback, option, context); }
 
-        public virtual uint Q(IntPtr item, uint size, IntPtr stream) { return Native.EdsDownload(item, size, stream); }
+        public virtual uint Download(IntPtr item, uint size, IntPtr stream) { return Native.EdsDownload(item, size, stream); }
 
-        public virtual uint q(IntPtr stream, out IntPtr image) { return Native.EdsCreateImageRef(stream, out image); }
+        public virtual uint CreateImageRef(IntPtr stream, out IntPtr image) { return Native.EdsCreateImageRef(stream, out image); }
 
-        public virtual uint R(IntPtr image, EDSDK.EdsImageSource source, out EDSDK.EdsImageInfo info) { return Native.EdsGetImageInfo(image, source, out info); }
+        public virtual uint GetImageInfo(IntPtr image, EDSDK.EdsImageSource source, out EDSDK.EdsImageInfo info) { return Native.EdsGetImageInfo(image, source, out info); }
 
-        public virtual uint r(IntPtr buffer, uint size, out IntPtr stream) { return Native.EdsCreateMemoryStreamFromPointer(buffer, size, out stream); }
+        public virtual uint CreateMemoryStreamFromPointer(IntPtr buffer, uint size, out IntPtr stream) { return Native.EdsCreateMemoryStreamFromPointer(buffer, size, out stream); }
 
-        public virtual uint S(IntPtr image, EDSDK.EdsImageSource source, EDSDK.EdsTargetImageType type, EDSDK.EdsRect rect, EDSDK.EdsSize size, IntPtr stream) { return Native.EdsGetImage(image, source, type, rect, size, stream); }
+        public virtual uint GetImage(IntPtr image, EDSDK.EdsImageSource source, EDSDK.EdsTargetImageType type, EDSDK.EdsRect rect, EDSDK.EdsSize size, IntPtr stream) { return Native.EdsGetImage(image, source, type, rect, size, stream); }
 
-        public virtual uint s(IntPtr stream, out IntPtr pointer) { return Native.EdsGetPointer(stream, out pointer); }
+        public virtual uint GetPointer(IntPtr stream, out IntPtr pointer) { return Native.EdsGetPointer(stream, out pointer); }
 
-        public virtual uint T(IntPtr item, IntPtr stream) { return Native.EdsDownloadThumbnail(item, stream); }
+        public virtual uint DownloadThumbnail(IntPtr item, IntPtr stream) { return Native.EdsDownloadThumbnail(item, stream); }
 
-        public virtual uint t(IntPtr stream, out uint length) { return Native.EdsGetLength(stream, out length); }
+        public virtual uint GetLength(IntPtr stream, out uint length) { return Native.EdsGetLength(stream, out length); }
 
-        public virtual uint U(uint size, out IntPtr stream) { return Native.EdsCreateMemoryStream(size, out stream); }
+        public virtual uint CreateMemoryStream(uint size, out IntPtr stream) { return Native.EdsCreateMemoryStream(size, out stream); }
 
-        public virtual uint u(IntPtr stream, out IntPtr evfImage) { return Native.EdsCreateEvfImageRef(stream, out evfImage); }
+        public virtual uint CreateEvfImageRef(IntPtr stream, out IntPtr evfImage) { return Native.EdsCreateEvfImageRef(stream, out evfImage); }
 
-        public virtual uint V(IntPtr camera, IntPtr evfImage) { return Native.EdsDownloadEvfImage(camera, evfImage); }
+        public virtual uint DownloadEvfImage(IntPtr camera, IntPtr evfImage) { return Native.EdsDownloadEvfImage(camera, evfImage); }
 
-        public virtual uint v(IntPtr item) { return Native.EdsDownloadCancel(item); }
+        public virtual uint DownloadCancel(IntPtr item) { return Native.EdsDownloadCancel(item); }
 
-        public virtual uint W(IntPtr item) { return Native.EdsDownloadComplete(item); }
+        public virtual uint DownloadComplete(IntPtr item) { return Native.EdsDownloadComplete(item); }
 
-        public virtual uint w(IntPtr camera, EDSDK.EdsCapacity capacity) { return Native.EdsSetCapacity(camera, capacity); }
+        public virtual uint SetCapacity(IntPtr camera, EDSDK.EdsCapacity capacity) { return Native.EdsSetCapacity(camera, capacity); }
 
-        public virtual uint X(IntPtr volume, out EDSDK.EdsVolumeInfo info) { return Native.EdsGetVolumeInfo(volume, out info); }
+        public virtual uint GetVolumeInfo(IntPtr volume, out EDSDK.EdsVolumeInfo info) { return Native.EdsGetVolumeInfo(volume, out info); }
 
         private static uint Read<T>(IntPtr reference, uint propID, int param, out T property)
         {
@@ -298,30 +298,18 @@ namespace App.Events.Core
 
         #region The same functions under the names the controller, the storage browser and the property types use
 
-        public uint Initialize() { return A(); }
-        public uint SendCommand(IntPtr camera, uint command, int param) { return N(camera, command, param); }
-        public uint GetPropertySize(IntPtr reference, uint propID, int param, out EDSDK.EdsDataType type, out int size) { return g(reference, propID, param, out type, out size); }
-        public uint GetPropertyUInt(IntPtr reference, uint propID, int param, out uint value) { return H(reference, propID, param, out value); }
-        public uint SetPropertyValue(IntPtr reference, uint propID, int param, int size, object value) { return O(reference, propID, param, size, value); }
-        public uint ReleaseRef(IntPtr reference) { return G(reference); }
+        public uint Initialize() { return InitializeSdk(); }
+        public uint GetPropertyUInt(IntPtr reference, uint propID, int param, out uint value) { return GetPropertyData(reference, propID, param, out value); }
+        public uint SetPropertyValue(IntPtr reference, uint propID, int param, int size, object value) { return SetPropertyData(reference, propID, param, size, value); }
+        public uint ReleaseRef(IntPtr reference) { return Release(reference); }
 
-        public uint EdsGetChildCount(IntPtr reference, out int count) { return d(reference, out count); }
-        public uint EdsGetChildAtIndex(IntPtr reference, int index, out IntPtr child) { return E(reference, index, out child); }
-        public uint EdsRelease(IntPtr reference) { return G(reference); }
-        public uint EdsGetVolumeInfo(IntPtr volume, out EDSDK.EdsVolumeInfo info) { return X(volume, out info); }
-        public uint EdsGetDirectoryItemInfo(IntPtr item, out EDSDK.EdsDirectoryItemInfo info) { return m(item, out info); }
+        public uint EdsGetChildCount(IntPtr reference, out int count) { return GetChildCount(reference, out count); }
+        public uint EdsGetChildAtIndex(IntPtr reference, int index, out IntPtr child) { return GetChildAtIndex(reference, index, out child); }
+        public uint EdsRelease(IntPtr reference) { return Release(reference); }
+        public uint EdsGetVolumeInfo(IntPtr volume, out EDSDK.EdsVolumeInfo info) { return GetVolumeInfo(volume, out info); }
+        public uint EdsGetDirectoryItemInfo(IntPtr item, out EDSDK.EdsDirectoryItemInfo info) { return GetDirectoryItemInfo(item, out info); }
 
-        public uint GetPropertyData(IntPtr reference, uint propID, int param, out uint value) { return H(reference, propID, param, out value); }
-        public uint GetPropertyData(IntPtr reference, uint propID, int param, out EDSDK.EdsTime value) { return h(reference, propID, param, out value); }
-        public uint GetPropertyData(IntPtr reference, uint propID, int param, out EDSDK.EdsRational value) { return K(reference, propID, param, out value); }
-        public uint GetPropertyData(IntPtr reference, uint propID, int param, out EDSDK.EdsFocusInfo value) { return J(reference, propID, param, out value); }
         public uint GetPropertyData(IntPtr reference, uint propID, int param, out EDSDK.EdsFocusInfo210 value) { return GetFocusInfo(reference, propID, param, out value); }
-        public uint GetPropertyData(IntPtr reference, uint propID, int param, out EDSDK.EdsRect value) { return L(reference, propID, param, out value); }
-        public uint GetPropertyData(IntPtr reference, uint propID, int param, out EDSDK.EdsPoint value) { return k(reference, propID, param, out value); }
-        public uint GetPropertyData(IntPtr reference, uint propID, int param, out EDSDK.EdsSize value) { return l(reference, propID, param, out value); }
-        public uint GetPropertyData(IntPtr reference, uint propID, int param, out EDSDK.EdsHistogram value) { return M(reference, propID, param, out value); }
-        public uint SetPropertyData(IntPtr reference, uint propID, int param, int size, object value) { return O(reference, propID, param, size, value); }
-        public uint SetCapacity(IntPtr camera, EDSDK.EdsCapacity capacity) { return w(camera, capacity); }
 
         #endregion
 
@@ -393,7 +381,7 @@ namespace App.Events.Core
         public void Start()
         {
             cameraAddedHandler = new EDSDK.EdsCameraAddedHandler(OnCameraAdded);
-            uint error = B(cameraAddedHandler, IntPtr.Zero);
+            uint error = SetCameraAddedHandler(cameraAddedHandler, IntPtr.Zero);
             if (error != EDSDK.EDS_ERR_OK)
                 throw new CameraException(Resources.EDSDK_InitializeFailed + Resources.EDSDK_CameraAddedHandler, error);
         }
@@ -405,7 +393,7 @@ namespace App.Events.Core
 
         public void Stop()
         {
-            uint error = a();
+            uint error = TerminateSdk();
             if (error != EDSDK.EDS_ERR_OK)
                 throw new CameraException(Resources.EDSDK_TerminateFailed, error);
         }
@@ -417,12 +405,12 @@ namespace App.Events.Core
         {
             IntPtr list;
             int count;
-            uint error = D(out list);
+            uint error = GetCameraList(out list);
             if (error != EDSDK.EDS_ERR_OK)
                 throw new CameraException(string.Format(Resources.EDSDK_NoCameraList, error), error);
             try
             {
-                error = d(list, out count);
+                error = GetChildCount(list, out count);
                 if (error != EDSDK.EDS_ERR_OK)
                     throw new CameraException(string.Format(Resources.EDSDK_CantGetCameraCount, error), error);
                 var found = new ArrayList();
@@ -430,9 +418,9 @@ namespace App.Events.Core
                 {
                     IntPtr camera;
                     EDSDK.EdsDeviceInfo info;
-                    error = E(list, index, out camera);
+                    error = GetChildAtIndex(list, index, out camera);
                     if (error == EDSDK.EDS_ERR_OK)
-                        error = e(camera, out info);
+                        error = GetDeviceInfo(camera, out info);
                     else
                         info = new EDSDK.EdsDeviceInfo();
                     if (error != EDSDK.EDS_ERR_OK)
@@ -444,7 +432,7 @@ namespace App.Events.Core
                                 known = descriptor;
                     if (known != null)
                     {
-                        G(camera);
+                        Release(camera);
                         found.Add(known);
                     }
                     else
@@ -454,7 +442,7 @@ namespace App.Events.Core
                 {
                     foreach (CameraDescriptor descriptor in Cameras)
                         if (descriptor.IsAvailable && !found.Contains(descriptor))
-                            G(descriptor.Handle);
+                            Release(descriptor.Handle);
                     Cameras.Clear();
                     Cameras.AddRange(found);
                 }
@@ -463,7 +451,7 @@ namespace App.Events.Core
             }
             finally
             {
-                G(list);
+                Release(list);
             }
         }
 
@@ -472,11 +460,11 @@ namespace App.Events.Core
         /// </summary>
         public bool Connect(CameraDescriptor info)
         {
-            uint error = F(info.Handle);
+            uint error = OpenSession(info.Handle);
             if (error != EDSDK.EDS_ERR_OK)
                 throw new CameraException(string.Format(Resources.EDSDK_CantGetCameraAtIndex, Cameras.IndexOf(info), error), error);
             string serial;
-            if (I(info.Handle, 0x15, 0, out serial) == EDSDK.EDS_ERR_OK)
+            if (GetPropertyString(info.Handle, 0x15, 0, out serial) == EDSDK.EDS_ERR_OK)
                 info.B = serial;
             var session = new CameraSession(this, info);
             if (!session.Open(info.Handle, OwnerForm, no))
@@ -489,7 +477,7 @@ namespace App.Events.Core
         public void Disconnect(CameraSession session)
         {
             session.Disconnect();
-            uint error = f(session.cameraHandle);
+            uint error = CloseSession(session.cameraHandle);
             lock (Cameras)
                 foreach (CameraDescriptor descriptor in Cameras)
                     if (descriptor.Session == session)
@@ -513,21 +501,21 @@ namespace App.Events.Core
         {
             var image = new ImageFile();
             EDSDK.EdsDirectoryItemInfo info;
-            uint error = m(item, out info);
+            uint error = GetDirectoryItemInfo(item, out info);
             if (error == EDSDK.EDS_ERR_OK)
             {
                 string folder = string.IsNullOrEmpty(session.lastFolderName) ? Path.GetTempPath() : session.lastFolderName;
                 string path = Path.Combine(folder, info.szFileName);
                 IntPtr stream;
-                error = P(path, EDSDK.EdsFileCreateDisposition.CreateAlways, EDSDK.EdsAccess.ReadWrite, out stream);
+                error = CreateFileStream(path, EDSDK.EdsFileCreateDisposition.CreateAlways, EDSDK.EdsAccess.ReadWrite, out stream);
                 if (error == EDSDK.EDS_ERR_OK)
                 {
-                    error = Q(item, info.Size, stream);
+                    error = Download(item, info.Size, stream);
                     if (error == EDSDK.EDS_ERR_OK)
-                        error = W(item);
+                        error = DownloadComplete(item);
                     else
-                        v(item);
-                    G(stream);
+                        DownloadCancel(item);
+                    Release(stream);
                 }
                 image.Name = info.szFileName;
                 image.Size = info.Size;
@@ -567,14 +555,14 @@ namespace App.Events.Core
             IntPtr stream, evf, pointer;
             uint length;
             ImageFile image = null;
-            uint error = U(0, out stream);
+            uint error = CreateMemoryStream(0, out stream);
             if (error != EDSDK.EDS_ERR_OK)
                 throw new SdkFailure("Can't create a live view stream", error);
-            error = u(stream, out evf);
+            error = CreateEvfImageRef(stream, out evf);
             if (error == EDSDK.EDS_ERR_OK)
             {
-                if (V(session.cameraHandle, evf) == EDSDK.EDS_ERR_OK && s(stream, out pointer) == EDSDK.EDS_ERR_OK
-                    && t(stream, out length) == EDSDK.EDS_ERR_OK)
+                if (DownloadEvfImage(session.cameraHandle, evf) == EDSDK.EDS_ERR_OK && GetPointer(stream, out pointer) == EDSDK.EDS_ERR_OK
+                    && GetLength(stream, out length) == EDSDK.EDS_ERR_OK)
                 {
                     image = new ImageFile(this);
                     var bytes = new byte[length];
@@ -586,9 +574,9 @@ namespace App.Events.Core
                     foreach (CameraSdk.PropertyBase property in image.EvfSettings)
                         property.ReadValue(evf);
                 }
-                G(evf);
+                Release(evf);
             }
-            G(stream);
+            Release(stream);
             return image;
         }
 
@@ -599,7 +587,7 @@ namespace App.Events.Core
         /// <summary>
         ///     Member names and values of a value table; empty for a type that is not an enum.
         /// </summary>
-        public virtual Dictionary<string, int> Y(Type enumType)
+        public virtual Dictionary<string, int> GetEnumMap(Type enumType)
         {
             var map = new Dictionary<string, int>();
             if (enumType != null && enumType.IsEnum)
@@ -611,7 +599,7 @@ namespace App.Events.Core
         /// <summary>
         ///     Member name of a raw value, or null when the table has none.
         /// </summary>
-        public virtual string y(Type t, int value)
+        public virtual string GetEnumName(Type t, int value)
         {
             if (t == null || !t.IsEnum)
                 return null;
@@ -624,7 +612,7 @@ namespace App.Events.Core
         ///     M1_1_3 is "-1 1/3"; a half-stop name (_1_2) has the label of its third-stop twin. Labels and
         ///     other names are returned as they are.
         /// </summary>
-        public static string Z(Type t, string name)
+        public static string LabelOf(Type t, string name)
         {
             if (name == null || name.Length < 2 || !char.IsDigit(name[1]) && !name.StartsWith("ISO_"))
                 return name;
@@ -659,9 +647,9 @@ namespace App.Events.Core
         ///     The number behind a member name or label: Tv in seconds, Av as an f-number, ISO, exposure
         ///     compensation in EV. dflt where there is none ("Bulb", "Auto", "").
         /// </summary>
-        public static double Z(Type t, string nameOrLabel, double dflt)
+        public static double ValueOf(Type t, string nameOrLabel, double dflt)
         {
-            string label = Z(t, nameOrLabel);
+            string label = LabelOf(t, nameOrLabel);
             if (label == null)
                 return dflt;
             if (string.Compare(label, "Zero", true) == 0)

@@ -199,7 +199,7 @@ namespace App.Events.Shutdown
         /// <summary>
         ///     Deletes the given directory item from the memory card.
         /// </summary>
-        public override uint x(IntPtr ImageRef)
+        public override uint DeleteDirectoryItem(IntPtr ImageRef)
         {
             return EdsDeleteDirectoryItem(ImageRef);
         }
@@ -208,12 +208,12 @@ namespace App.Events.Shutdown
 
         #region sdk
 
-        public override uint A()
+        public override uint InitializeSdk()
         {
             return EdsInitializeSDK();
         }
 
-        public override uint a()
+        public override uint TerminateSdk()
         {
             return EdsTerminateSDK();
         }
@@ -222,22 +222,22 @@ namespace App.Events.Shutdown
 
         #region event
 
-        public override uint B(EDSDK.EdsCameraAddedHandler handler, IntPtr context)
+        public override uint SetCameraAddedHandler(EDSDK.EdsCameraAddedHandler handler, IntPtr context)
         {
             return EdsSetCameraAddedHandler(handler, IntPtr.Zero);
         }
 
-        public override uint b(IntPtr camera, uint propEvent, EDSDK.EdsPropertyEventHandler handler, IntPtr context)
+        public override uint SetPropertyEventHandler(IntPtr camera, uint propEvent, EDSDK.EdsPropertyEventHandler handler, IntPtr context)
         {
             return EdsSetPropertyEventHandler(camera, propEvent, handler, context);
         }
 
-        public override uint C(IntPtr camera, uint objEvent, EDSDK.EdsObjectEventHandler handler, IntPtr context)
+        public override uint SetObjectEventHandler(IntPtr camera, uint objEvent, EDSDK.EdsObjectEventHandler handler, IntPtr context)
         {
             return EdsSetObjectEventHandler(camera, objEvent, handler, context);
         }
 
-        public override uint c(IntPtr camera, uint stateEvent, EDSDK.EdsStateEventHandler handler, IntPtr context)
+        public override uint SetCameraStateEventHandler(IntPtr camera, uint stateEvent, EDSDK.EdsStateEventHandler handler, IntPtr context)
         {
             return EdsSetCameraStateEventHandler(camera, stateEvent, handler, context);
         }
@@ -246,47 +246,47 @@ namespace App.Events.Shutdown
 
         #region list
 
-        public override uint D(out IntPtr list)
+        public override uint GetCameraList(out IntPtr list)
         {
             return EdsGetCameraList(out list);
         }
 
-        public override uint d(IntPtr camera, out int count)
+        public override uint GetChildCount(IntPtr camera, out int count)
         {
             return EdsGetChildCount(camera, out count);
         }
 
-        public override uint E(IntPtr camera, int index, out IntPtr reference)
+        public override uint GetChildAtIndex(IntPtr camera, int index, out IntPtr reference)
         {
             return EdsGetChildAtIndex(camera, index, out reference);
         }
 
-        public override uint e(IntPtr camera, out EDSDK.EdsDeviceInfo info)
+        public override uint GetDeviceInfo(IntPtr camera, out EDSDK.EdsDeviceInfo info)
         {
             return EdsGetDeviceInfo(camera, out info);
         }
 
-        public override uint F(IntPtr camera)
+        public override uint OpenSession(IntPtr camera)
         {
             return EdsOpenSession(camera);
         }
 
-        public override uint f(IntPtr camera)
+        public override uint CloseSession(IntPtr camera)
         {
             return EdsCloseSession(camera);
         }
 
-        public override uint G(IntPtr reference)
+        public override uint Release(IntPtr reference)
         {
             return EdsRelease(reference);
         }
 
-        public override uint g(IntPtr camera, uint propID, int param, out EDSDK.EdsDataType type, out int size)
+        public override uint GetPropertySize(IntPtr camera, uint propID, int param, out EDSDK.EdsDataType type, out int size)
         {
             return EdsGetPropertySize(camera, propID, param, out type, out size);
         }
 
-        public override uint H(IntPtr camera, uint propID, int param, out uint property)
+        public override uint GetPropertyData(IntPtr camera, uint propID, int param, out uint property)
         {
             var size = Marshal.SizeOf(typeof(uint));
             var ptr = Marshal.AllocHGlobal(size);
@@ -296,7 +296,7 @@ namespace App.Events.Shutdown
             return result;
         }
 
-        public override uint h(IntPtr camera, uint propID, int param, out EDSDK.EdsTime property)
+        public override uint GetPropertyData(IntPtr camera, uint propID, int param, out EDSDK.EdsTime property)
         {
             var size = Marshal.SizeOf(typeof(EDSDK.EdsTime));
             var ptr = Marshal.AllocHGlobal(size);
@@ -306,7 +306,7 @@ namespace App.Events.Shutdown
             return result;
         }
 
-        public override uint I(IntPtr camera, uint propID, int param, out string property)
+        public override uint GetPropertyString(IntPtr camera, uint propID, int param, out string property)
         {
             var size = 0;
             EDSDK.EdsDataType type;
@@ -319,7 +319,7 @@ namespace App.Events.Shutdown
             return result;
         }
 
-        public override uint i(IntPtr camera, uint propID, int param, out string property)
+        public override uint GetPropertyStringAlloc(IntPtr camera, uint propID, int param, out string property)
         {
             var size = 0;
             EDSDK.EdsDataType type;
@@ -332,7 +332,7 @@ namespace App.Events.Shutdown
             return result;
         }
 
-        public override uint J(IntPtr camera, uint propID, int param, out EDSDK.EdsFocusInfo property)
+        public override uint GetPropertyData(IntPtr camera, uint propID, int param, out EDSDK.EdsFocusInfo property)
         {
             var size = 0;
             EDSDK.EdsDataType type;
@@ -345,7 +345,7 @@ namespace App.Events.Shutdown
             return result;
         }
 
-        public override uint K(IntPtr camera, uint propID, int param, out EDSDK.EdsRational property)
+        public override uint GetPropertyData(IntPtr camera, uint propID, int param, out EDSDK.EdsRational property)
         {
             var size = Marshal.SizeOf(typeof(EDSDK.EdsRational));
             var ptr = Marshal.AllocHGlobal(size);
@@ -355,7 +355,7 @@ namespace App.Events.Shutdown
             return result;
         }
 
-        public override uint k(IntPtr camera, uint propID, int param, out EDSDK.EdsPoint property)
+        public override uint GetPropertyData(IntPtr camera, uint propID, int param, out EDSDK.EdsPoint property)
         {
             var size = Marshal.SizeOf(typeof(EDSDK.EdsPoint));
             var ptr = Marshal.AllocHGlobal(size);
@@ -365,7 +365,7 @@ namespace App.Events.Shutdown
             return result;
         }
 
-        public override uint L(IntPtr camera, uint propID, int param, out EDSDK.EdsRect property)
+        public override uint GetPropertyData(IntPtr camera, uint propID, int param, out EDSDK.EdsRect property)
         {
             var size = Marshal.SizeOf(typeof(EDSDK.EdsRect));
             var ptr = Marshal.AllocHGlobal(size);
@@ -375,7 +375,7 @@ namespace App.Events.Shutdown
             return result;
         }
 
-        public override uint l(IntPtr camera, uint propID, int param, out EDSDK.EdsSize property)
+        public override uint GetPropertyData(IntPtr camera, uint propID, int param, out EDSDK.EdsSize property)
         {
             var size = Marshal.SizeOf(typeof(EDSDK.EdsSize));
             var ptr = Marshal.AllocHGlobal(size);
@@ -385,7 +385,7 @@ namespace App.Events.Shutdown
             return result;
         }
 
-        public override uint M(IntPtr camera, uint propID, int param, out EDSDK.EdsHistogram property)
+        public override uint GetPropertyData(IntPtr camera, uint propID, int param, out EDSDK.EdsHistogram property)
         {
             var size = Marshal.SizeOf(typeof(EDSDK.EdsHistogram));
             var ptr = Marshal.AllocHGlobal(size);
@@ -395,7 +395,7 @@ namespace App.Events.Shutdown
             return result;
         }
 
-        public override uint m(IntPtr camera, out EDSDK.EdsDirectoryItemInfo info)
+        public override uint GetDirectoryItemInfo(IntPtr camera, out EDSDK.EdsDirectoryItemInfo info)
         {
             DirectoryItemRecord info2;
             var result = EdsGetDirectoryItemInfo(camera, out info2);
@@ -407,61 +407,61 @@ namespace App.Events.Shutdown
             return result;
         }
 
-        public override uint N(IntPtr camera, uint propID, int param)
+        public override uint SendCommand(IntPtr camera, uint propID, int param)
         {
             return EdsSendCommand(camera, propID, param);
         }
 
-        public override uint n(IntPtr camera, uint propID, int param)
+        public override uint SendStatusCommand(IntPtr camera, uint propID, int param)
         {
             return EdsSendStatusCommand(camera, propID, param);
         }
 
-        public override uint O(IntPtr camera, uint propID, int param, int size, [In, MarshalAs(UnmanagedType.AsAny)] object value)
+        public override uint SetPropertyData(IntPtr camera, uint propID, int param, int size, [In, MarshalAs(UnmanagedType.AsAny)] object value)
         {
             return EdsSetPropertyData(camera, propID, param, size, value);
         }
 
-        public override uint o(IntPtr camera, uint propID, out EDSDK.EdsPropertyDesc desc)
+        public override uint GetPropertyDesc(IntPtr camera, uint propID, out EDSDK.EdsPropertyDesc desc)
         {
             return EdsGetPropertyDesc(camera, propID, out desc);
         }
 
-        public override uint P(string file, EDSDK.EdsFileCreateDisposition disposition,
+        public override uint CreateFileStream(string file, EDSDK.EdsFileCreateDisposition disposition,
                                                        EDSDK.EdsAccess access,
                                                        out IntPtr stream)
         {
             return EdsCreateFileStream(file, disposition, access, out stream);
         }
 
-        public override uint p(IntPtr stream, EDSDK.EdsProgressCallback callback,
+        public override uint SetProgressCallback(IntPtr stream, EDSDK.EdsProgressCallback callback,
                                                              EDSDK.EdsProgressOption option,
                                                               IntPtr context)
         {
             return EdsSetProgressCallback(stream, callback, option, context);
         }
 
-        public override uint Q(IntPtr item, uint size, IntPtr stream)
+        public override uint Download(IntPtr item, uint size, IntPtr stream)
         {
             return EdsDownload(item, size, stream);
         }
 
-        public override uint q(IntPtr memref, out IntPtr imgref)
+        public override uint CreateImageRef(IntPtr memref, out IntPtr imgref)
         {
             return EdsCreateImageRef(memref, out imgref);
         }
 
-        public override uint R(IntPtr imgref, EDSDK.EdsImageSource src, out EDSDK.EdsImageInfo info)
+        public override uint GetImageInfo(IntPtr imgref, EDSDK.EdsImageSource src, out EDSDK.EdsImageInfo info)
         {
             return EdsGetImageInfo(imgref, src, out info);
         }
 
-        public override uint r(IntPtr vptr, uint size, out IntPtr stream)
+        public override uint CreateMemoryStreamFromPointer(IntPtr vptr, uint size, out IntPtr stream)
         {
             return EdsCreateMemoryStreamFromPointer(vptr, size, out stream);
         }
 
-        public override uint S(IntPtr imgref, EDSDK.EdsImageSource src,
+        public override uint GetImage(IntPtr imgref, EDSDK.EdsImageSource src,
                                                EDSDK.EdsTargetImageType imgtype,
                                                EDSDK.EdsRect rct, EDSDK.EdsSize size,
                                                IntPtr stream)
@@ -469,52 +469,52 @@ namespace App.Events.Shutdown
             return EdsGetImage(imgref, src, imgtype, rct, size, stream);
         }
 
-        public override uint s(IntPtr stream, out IntPtr ptr)
+        public override uint GetPointer(IntPtr stream, out IntPtr ptr)
         {
             return EdsGetPointer(stream, out ptr);
         }
 
-        public override uint T(IntPtr imgref, IntPtr stream)
+        public override uint DownloadThumbnail(IntPtr imgref, IntPtr stream)
         {
             return EdsDownloadThumbnail(imgref, stream);
         }
 
-        public override uint t(IntPtr imgref, out uint length)
+        public override uint GetLength(IntPtr imgref, out uint length)
         {
             return EdsGetLength(imgref, out length);
         }
 
-        public override uint U(uint buffer, out IntPtr stream)
+        public override uint CreateMemoryStream(uint buffer, out IntPtr stream)
         {
             return EdsCreateMemoryStream(buffer, out stream);
         }
 
-        public override uint u(IntPtr imgref, out IntPtr stream)
+        public override uint CreateEvfImageRef(IntPtr imgref, out IntPtr stream)
         {
             return EdsCreateEvfImageRef(imgref, out stream);
         }
 
-        public override uint V(IntPtr imgref, IntPtr stream)
+        public override uint DownloadEvfImage(IntPtr imgref, IntPtr stream)
         {
             return EdsDownloadEvfImage(imgref, stream);
         }
 
-        public override uint v(IntPtr stream)
+        public override uint DownloadCancel(IntPtr stream)
         {
             return EdsDownloadCancel(stream);
         }
 
-        public override uint W(IntPtr stream)
+        public override uint DownloadComplete(IntPtr stream)
         {
             return EdsDownloadComplete(stream);
         }
 
-        public override uint w(IntPtr camera, EDSDK.EdsCapacity cap)
+        public override uint SetCapacity(IntPtr camera, EDSDK.EdsCapacity cap)
         {
             return EdsSetCapacity(camera, cap);
         }
 
-        public override uint X(IntPtr camera, out EDSDK.EdsVolumeInfo info)
+        public override uint GetVolumeInfo(IntPtr camera, out EDSDK.EdsVolumeInfo info)
         {
             return EdsGetVolumeInfo(camera, out info);
         }
@@ -553,7 +553,7 @@ namespace App.Events.Shutdown
         #region Overrides
 
         /// <inheritdoc />
-        public override Dictionary<string, int> Y(Type EnumType)
+        public override Dictionary<string, int> GetEnumMap(Type EnumType)
         {
             if (EnumType == typeof(EDSDK.EdsImageQuality))
                 EnumType = typeof(EDSDK.Eds29ImageQuality);
@@ -564,11 +564,11 @@ namespace App.Events.Shutdown
             else if (EnumType == typeof(EDSDK.EdsImageQuality1DsMkIII))
                 EnumType = typeof(EDSDK.Eds29ImageQuality1DsMkIII);
 
-            return base.Y(EnumType);
+            return base.GetEnumMap(EnumType);
         }
 
         /// <inheritdoc />
-        public override string y(Type t, int Val)
+        public override string GetEnumName(Type t, int Val)
         {
             if (t == typeof(EDSDK.EdsImageQuality))
                 t = typeof(EDSDK.Eds29ImageQuality);
@@ -579,7 +579,7 @@ namespace App.Events.Shutdown
             else if (t == typeof(EDSDK.EdsImageQuality1DsMkIII))
                 t = typeof(EDSDK.Eds29ImageQuality1DsMkIII);
 
-            return base.y(t, Val);
+            return base.GetEnumName(t, Val);
         }
 
         #endregion

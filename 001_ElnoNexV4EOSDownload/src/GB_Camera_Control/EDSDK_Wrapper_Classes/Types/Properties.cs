@@ -35,7 +35,7 @@ namespace App.Events.Core
             WasBusy = false;
 			if ( TryLock( Session, context, true ) )
 			{	//Lock
-				error = 0xffff & Session.I( context, ID, (int)InParam, out text );
+				error = 0xffff & Session.GetPropertyString( context, ID, (int)InParam, out text );
 				if ( error == 0 )
 				{
 					WasRead = true;
@@ -92,7 +92,7 @@ namespace App.Events.Core
 				uint error = 0;
 				int length = NewStrValue.Length + 1;	//Add one for NULL character
 				string text = NewStrValue;
-				error = context.O( handle, ID, (int)InParam, length, text );
+				error = context.SetPropertyData( handle, ID, (int)InParam, length, text );
 				if ( error == 0 )
 				{
 					StrValue = text;

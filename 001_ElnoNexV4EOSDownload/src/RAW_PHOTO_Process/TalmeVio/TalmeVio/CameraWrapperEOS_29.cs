@@ -257,7 +257,7 @@ namespace App.Events.Core
         /// <summary>
         /// Delete directory item
         /// </summary>
-        public override uint x(IntPtr inDirItemRef)
+        public override uint DeleteDirectoryItem(IntPtr inDirItemRef)
         {
             return EdsDeleteDirectoryItem(inDirItemRef);
         }
@@ -265,7 +265,7 @@ namespace App.Events.Core
         /// <summary>
         /// Initialize EDSDK library
         /// </summary>
-        public override uint A()
+        public override uint InitializeSdk()
         {
             return EdsInitializeSDK();
         }
@@ -273,7 +273,7 @@ namespace App.Events.Core
         /// <summary>
         /// Terminate EDSDK library
         /// </summary>
-        public override uint a()
+        public override uint TerminateSdk()
         {
             return EdsTerminateSDK();
         }
@@ -281,7 +281,7 @@ namespace App.Events.Core
         /// <summary>
         /// Register camera added event handler
         /// </summary>
-        public override uint B(EdsCameraAddedHandler inHandler, IntPtr inContext)
+        public override uint SetCameraAddedHandler(EdsCameraAddedHandler inHandler, IntPtr inContext)
         {
             return EdsSetCameraAddedHandler(inHandler, IntPtr.Zero);
         }
@@ -289,7 +289,7 @@ namespace App.Events.Core
         /// <summary>
         /// Register property event handler
         /// </summary>
-        public override uint b(IntPtr inCameraRef, uint inEvent,
+        public override uint SetPropertyEventHandler(IntPtr inCameraRef, uint inEvent,
             EdsPropertyEventHandler inHandler, IntPtr inContext)
         {
             return EdsSetPropertyEventHandler(inCameraRef, inEvent, inHandler, inContext);
@@ -298,7 +298,7 @@ namespace App.Events.Core
         /// <summary>
         /// Register object event handler
         /// </summary>
-        public override uint C(IntPtr inCameraRef, uint inEvent,
+        public override uint SetObjectEventHandler(IntPtr inCameraRef, uint inEvent,
             EdsObjectEventHandler inHandler, IntPtr inContext)
         {
             return EdsSetObjectEventHandler(inCameraRef, inEvent, inHandler, inContext);
@@ -307,7 +307,7 @@ namespace App.Events.Core
         /// <summary>
         /// Register camera state event handler
         /// </summary>
-        public override uint c(IntPtr inCameraRef, uint inEvent,
+        public override uint SetCameraStateEventHandler(IntPtr inCameraRef, uint inEvent,
             EdsStateEventHandler inHandler, IntPtr inContext)
         {
             return EdsSetCameraStateEventHandler(inCameraRef, inEvent, inHandler, inContext);
@@ -316,7 +316,7 @@ namespace App.Events.Core
         /// <summary>
         /// Get camera list
         /// </summary>
-        public override uint D(out IntPtr outCameraList)
+        public override uint GetCameraList(out IntPtr outCameraList)
         {
             return EdsGetCameraList(out outCameraList);
         }
@@ -324,7 +324,7 @@ namespace App.Events.Core
         /// <summary>
         /// Get child count
         /// </summary>
-        public override uint d(IntPtr inRef, out int outCount)
+        public override uint GetChildCount(IntPtr inRef, out int outCount)
         {
             return EdsGetChildCount(inRef, out outCount);
         }
@@ -332,7 +332,7 @@ namespace App.Events.Core
         /// <summary>
         /// Get child at index
         /// </summary>
-        public override uint E(IntPtr inRef, int inIndex, out IntPtr outRef)
+        public override uint GetChildAtIndex(IntPtr inRef, int inIndex, out IntPtr outRef)
         {
             return EdsGetChildAtIndex(inRef, inIndex, out outRef);
         }
@@ -340,7 +340,7 @@ namespace App.Events.Core
         /// <summary>
         /// Get device info
         /// </summary>
-        public override uint e(IntPtr inCameraRef, out EdsDeviceInfo outDeviceInfo)
+        public override uint GetDeviceInfo(IntPtr inCameraRef, out EdsDeviceInfo outDeviceInfo)
         {
             return EdsGetDeviceInfo(inCameraRef, out outDeviceInfo);
         }
@@ -348,7 +348,7 @@ namespace App.Events.Core
         /// <summary>
         /// Open session
         /// </summary>
-        public override uint F(IntPtr inCameraRef)
+        public override uint OpenSession(IntPtr inCameraRef)
         {
             return EdsOpenSession(inCameraRef);
         }
@@ -356,7 +356,7 @@ namespace App.Events.Core
         /// <summary>
         /// Close session
         /// </summary>
-        public override uint f(IntPtr inCameraRef)
+        public override uint CloseSession(IntPtr inCameraRef)
         {
             return EdsCloseSession(inCameraRef);
         }
@@ -364,7 +364,7 @@ namespace App.Events.Core
         /// <summary>
         /// Release reference
         /// </summary>
-        public override uint G(IntPtr inRef)
+        public override uint Release(IntPtr inRef)
         {
             return EdsRelease(inRef);
         }
@@ -372,7 +372,7 @@ namespace App.Events.Core
         /// <summary>
         /// Get property size
         /// </summary>
-        public override uint g(IntPtr inRef, uint inPropertyID, int inParam,
+        public override uint GetPropertySize(IntPtr inRef, uint inPropertyID, int inParam,
             out EdsDataType outDataType, out int outSize)
         {
             return EdsGetPropertySize(inRef, inPropertyID, inParam, out outDataType, out outSize);
@@ -381,7 +381,7 @@ namespace App.Events.Core
         /// <summary>
         /// Get property (uint)
         /// </summary>
-        public override uint H(IntPtr inRef, uint inPropertyID, int inParam, out uint outProperty)
+        public override uint GetPropertyData(IntPtr inRef, uint inPropertyID, int inParam, out uint outProperty)
         {
             int size = Marshal.SizeOf(typeof(uint));
             IntPtr ptr = Marshal.AllocHGlobal(size);
@@ -394,7 +394,7 @@ namespace App.Events.Core
         /// <summary>
         /// Get property (EdsTime)
         /// </summary>
-        public override uint h(IntPtr inRef, uint inPropertyID, int inParam, out EdsTime outProperty)
+        public override uint GetPropertyData(IntPtr inRef, uint inPropertyID, int inParam, out EdsTime outProperty)
         {
             int size = Marshal.SizeOf(typeof(EdsTime));
             IntPtr ptr = Marshal.AllocHGlobal(size);
@@ -407,7 +407,7 @@ namespace App.Events.Core
         /// <summary>
         /// Get property (string)
         /// </summary>
-        public override uint I(IntPtr inRef, uint inPropertyID, int inParam, out string outProperty)
+        public override uint GetPropertyString(IntPtr inRef, uint inPropertyID, int inParam, out string outProperty)
         {
             int size = 256;
             IntPtr ptr = Marshal.AllocHGlobal(size);
@@ -445,7 +445,7 @@ namespace App.Events.Core
         /// <summary>
         /// Get property (EdsRational)
         /// </summary>
-        public override uint K(IntPtr inRef, uint inPropertyID, int inParam, out EdsRational outProperty)
+        public override uint GetPropertyData(IntPtr inRef, uint inPropertyID, int inParam, out EdsRational outProperty)
         {
             int size = Marshal.SizeOf(typeof(EdsRational));
             IntPtr ptr = Marshal.AllocHGlobal(size);
@@ -458,7 +458,7 @@ namespace App.Events.Core
         /// <summary>
         /// Get property (EdsPoint)
         /// </summary>
-        public override uint k(IntPtr inRef, uint inPropertyID, int inParam, out EdsPoint outProperty)
+        public override uint GetPropertyData(IntPtr inRef, uint inPropertyID, int inParam, out EdsPoint outProperty)
         {
             int size = Marshal.SizeOf(typeof(EdsPoint));
             IntPtr ptr = Marshal.AllocHGlobal(size);
@@ -471,7 +471,7 @@ namespace App.Events.Core
         /// <summary>
         /// Get property (EdsRect)
         /// </summary>
-        public override uint L(IntPtr inRef, uint inPropertyID, int inParam, out EdsRect outProperty)
+        public override uint GetPropertyData(IntPtr inRef, uint inPropertyID, int inParam, out EdsRect outProperty)
         {
             int size = Marshal.SizeOf(typeof(EdsRect));
             IntPtr ptr = Marshal.AllocHGlobal(size);
@@ -484,7 +484,7 @@ namespace App.Events.Core
         /// <summary>
         /// Get property (EdsSize)
         /// </summary>
-        public override uint l(IntPtr inRef, uint inPropertyID, int inParam, out EdsSize outProperty)
+        public override uint GetPropertyData(IntPtr inRef, uint inPropertyID, int inParam, out EdsSize outProperty)
         {
             int size = Marshal.SizeOf(typeof(EdsSize));
             IntPtr ptr = Marshal.AllocHGlobal(size);
@@ -497,7 +497,7 @@ namespace App.Events.Core
         /// <summary>
         /// Get property (EdsHistogram)
         /// </summary>
-        public override uint M(IntPtr inRef, uint inPropertyID, int inParam, out EdsHistogram outProperty)
+        public override uint GetPropertyData(IntPtr inRef, uint inPropertyID, int inParam, out EdsHistogram outProperty)
         {
             int size = Marshal.SizeOf(typeof(EdsHistogram));
             IntPtr ptr = Marshal.AllocHGlobal(size);
@@ -510,7 +510,7 @@ namespace App.Events.Core
         /// <summary>
         /// Get directory item info
         /// </summary>
-        public override uint m(IntPtr inDirItemRef, out EdsDirectoryItemInfo outDirItemInfo)
+        public override uint GetDirectoryItemInfo(IntPtr inDirItemRef, out EdsDirectoryItemInfo outDirItemInfo)
         {
             DirectoryItemRecord outDirItemRecord;
             uint result = EdsGetDirectoryItemInfo(inDirItemRef, out outDirItemRecord);
@@ -525,7 +525,7 @@ namespace App.Events.Core
         /// <summary>
         /// Send command
         /// </summary>
-        public override uint N(IntPtr inCameraRef, uint inCommand, int inParam)
+        public override uint SendCommand(IntPtr inCameraRef, uint inCommand, int inParam)
         {
             return EdsSendCommand(inCameraRef, inCommand, inParam);
         }
@@ -533,7 +533,7 @@ namespace App.Events.Core
         /// <summary>
         /// Send status command
         /// </summary>
-        public override uint n(IntPtr inCameraRef, uint inStatusCommand, int inParam)
+        public override uint SendStatusCommand(IntPtr inCameraRef, uint inStatusCommand, int inParam)
         {
             return EdsSendStatusCommand(inCameraRef, inStatusCommand, inParam);
         }
@@ -541,7 +541,7 @@ namespace App.Events.Core
         /// <summary>
         /// Set property data
         /// </summary>
-        public override uint O(IntPtr inRef, uint inPropertyID, int inParam,
+        public override uint SetPropertyData(IntPtr inRef, uint inPropertyID, int inParam,
             int inPropertySize, [In, MarshalAs(UnmanagedType.AsAny)] object inPropertyData)
         {
             return EdsSetPropertyData(inRef, inPropertyID, inParam, inPropertySize, inPropertyData);
@@ -550,7 +550,7 @@ namespace App.Events.Core
         /// <summary>
         /// Get property description
         /// </summary>
-        public override uint o(IntPtr inRef, uint inPropertyID, out EdsPropertyDesc outPropertyDesc)
+        public override uint GetPropertyDesc(IntPtr inRef, uint inPropertyID, out EdsPropertyDesc outPropertyDesc)
         {
             return EdsGetPropertyDesc(inRef, inPropertyID, out outPropertyDesc);
         }
@@ -558,7 +558,7 @@ namespace App.Events.Core
         /// <summary>
         /// Create file stream
         /// </summary>
-        public override uint P(string inFileName, EdsFileCreateDisposition inCreateDisposition,
+        public override uint CreateFileStream(string inFileName, EdsFileCreateDisposition inCreateDisposition,
             EdsAccess inDesiredAccess, out IntPtr outStream)
         {
             return EdsCreateFileStream(inFileName, inCreateDisposition, inDesiredAccess, out outStream);
@@ -567,7 +567,7 @@ namespace App.Events.Core
         /// <summary>
         /// Set progress callback
         /// </summary>
-        public override uint p(IntPtr inRef, EdsProgressCallback inProgressCallback,
+        public override uint SetProgressCallback(IntPtr inRef, EdsProgressCallback inProgressCallback,
             EdsProgressOption inProgressOption, IntPtr inContext)
         {
             return EdsSetProgressCallback(inRef, inProgressCallback, inProgressOption, inContext);
@@ -576,7 +576,7 @@ namespace App.Events.Core
         /// <summary>
         /// Download
         /// </summary>
-        public override uint Q(IntPtr inDirItemRef, uint inReadSize, IntPtr outStream)
+        public override uint Download(IntPtr inDirItemRef, uint inReadSize, IntPtr outStream)
         {
             return EdsDownload(inDirItemRef, inReadSize, outStream);
         }
@@ -584,7 +584,7 @@ namespace App.Events.Core
         /// <summary>
         /// Create image reference
         /// </summary>
-        public override uint q(IntPtr inStreamRef, out IntPtr outImageRef)
+        public override uint CreateImageRef(IntPtr inStreamRef, out IntPtr outImageRef)
         {
             return EdsCreateImageRef(inStreamRef, out outImageRef);
         }
@@ -592,7 +592,7 @@ namespace App.Events.Core
         /// <summary>
         /// Get image info
         /// </summary>
-        public override uint R(IntPtr inImageRef, EdsImageSource inImageSource,
+        public override uint GetImageInfo(IntPtr inImageRef, EdsImageSource inImageSource,
             out EdsImageInfo outImageInfo)
         {
             return EdsGetImageInfo(inImageRef, inImageSource, out outImageInfo);
@@ -601,7 +601,7 @@ namespace App.Events.Core
         /// <summary>
         /// Create memory stream from pointer
         /// </summary>
-        public override uint r(IntPtr inUserBuffer, uint inBufferSize,
+        public override uint CreateMemoryStreamFromPointer(IntPtr inUserBuffer, uint inBufferSize,
             out IntPtr outStream)
         {
             return EdsCreateMemoryStreamFromPointer(inUserBuffer, inBufferSize, out outStream);
@@ -610,7 +610,7 @@ namespace App.Events.Core
         /// <summary>
         /// Get image
         /// </summary>
-        public override uint S(IntPtr inImageRef, EdsImageSource inImageSource,
+        public override uint GetImage(IntPtr inImageRef, EdsImageSource inImageSource,
             EdsTargetImageType inImageType, EdsRect inSrcRect, EdsSize inDstImageSize, IntPtr outStream)
         {
             return EdsGetImage(inImageRef, inImageSource, inImageType, inSrcRect, inDstImageSize, outStream);
@@ -619,7 +619,7 @@ namespace App.Events.Core
         /// <summary>
         /// Get pointer
         /// </summary>
-        public override uint s(IntPtr inStreamRef, out IntPtr outPointer)
+        public override uint GetPointer(IntPtr inStreamRef, out IntPtr outPointer)
         {
             return EdsGetPointer(inStreamRef, out outPointer);
         }
@@ -627,7 +627,7 @@ namespace App.Events.Core
         /// <summary>
         /// Download thumbnail
         /// </summary>
-        public override uint T(IntPtr inDirItemRef, IntPtr outStream)
+        public override uint DownloadThumbnail(IntPtr inDirItemRef, IntPtr outStream)
         {
             return EdsDownloadThumbnail(inDirItemRef, outStream);
         }
@@ -635,7 +635,7 @@ namespace App.Events.Core
         /// <summary>
         /// Get length
         /// </summary>
-        public override uint t(IntPtr inStreamRef, out UInt32 pLength)
+        public override uint GetLength(IntPtr inStreamRef, out UInt32 pLength)
         {
             return EdsGetLength(inStreamRef, out pLength);
         }
@@ -643,7 +643,7 @@ namespace App.Events.Core
         /// <summary>
         /// Create memory stream
         /// </summary>
-        public override uint U(uint inBufferSize, out IntPtr outStream)
+        public override uint CreateMemoryStream(uint inBufferSize, out IntPtr outStream)
         {
             return EdsCreateMemoryStream(inBufferSize, out outStream);
         }
@@ -651,7 +651,7 @@ namespace App.Events.Core
         /// <summary>
         /// Create evf image reference
         /// </summary>
-        public override uint u(IntPtr inStreamRef, out IntPtr outEvfImageRef)
+        public override uint CreateEvfImageRef(IntPtr inStreamRef, out IntPtr outEvfImageRef)
         {
             return EdsCreateEvfImageRef(inStreamRef, out outEvfImageRef);
         }
@@ -659,7 +659,7 @@ namespace App.Events.Core
         /// <summary>
         /// Download evf image
         /// </summary>
-        public override uint V(IntPtr inCameraRef, IntPtr outEvfImageRef)
+        public override uint DownloadEvfImage(IntPtr inCameraRef, IntPtr outEvfImageRef)
         {
             return EdsDownloadEvfImage(inCameraRef, outEvfImageRef);
         }
@@ -667,7 +667,7 @@ namespace App.Events.Core
         /// <summary>
         /// Download cancel
         /// </summary>
-        public override uint v(IntPtr inDirItemRef)
+        public override uint DownloadCancel(IntPtr inDirItemRef)
         {
             return EdsDownloadCancel(inDirItemRef);
         }
@@ -675,7 +675,7 @@ namespace App.Events.Core
         /// <summary>
         /// Download complete
         /// </summary>
-        public override uint W(IntPtr inDirItemRef)
+        public override uint DownloadComplete(IntPtr inDirItemRef)
         {
             return EdsDownloadComplete(inDirItemRef);
         }
@@ -683,7 +683,7 @@ namespace App.Events.Core
         /// <summary>
         /// Set capacity
         /// </summary>
-        public override uint w(IntPtr inCameraRef, EdsCapacity inCapacity)
+        public override uint SetCapacity(IntPtr inCameraRef, EdsCapacity inCapacity)
         {
             return EdsSetCapacity(inCameraRef, inCapacity);
         }
@@ -691,7 +691,7 @@ namespace App.Events.Core
         /// <summary>
         /// Get volume info
         /// </summary>
-        public override uint X(IntPtr inVolumeRef, out EdsVolumeInfo outVolumeInfo)
+        public override uint GetVolumeInfo(IntPtr inVolumeRef, out EdsVolumeInfo outVolumeInfo)
         {
             return EdsGetVolumeInfo(inVolumeRef, out outVolumeInfo);
         }
@@ -725,7 +725,7 @@ namespace App.Events.Core
         /// <summary>
         /// Get supported values
         /// </summary>
-        public override Dictionary<string, int> Y(Type type)
+        public override Dictionary<string, int> GetEnumMap(Type type)
         {
 
             if (type == typeof(EdsImageQuality))
@@ -737,13 +737,13 @@ namespace App.Events.Core
             else if (type == typeof(EdsImageQuality1DsMkIII))
                 type = typeof(Eds29ImageQuality1DsMkIII);
 
-            return base.Y(type);
+            return base.GetEnumMap(type);
         }
 
         /// <summary>
         /// Get string for property value
         /// </summary>
-        public override string y(Type type, int value)
+        public override string GetEnumName(Type type, int value)
         {
 
             if (type == typeof(EdsImageQuality))
@@ -755,7 +755,7 @@ namespace App.Events.Core
             else if (type == typeof(EdsImageQuality1DsMkIII))
                 type = typeof(Eds29ImageQuality1DsMkIII);
 
-            return base.y(type, value);
+            return base.GetEnumName(type, value);
         }
 
     }
