@@ -489,9 +489,7 @@ namespace App.Capture
 
             if (SaveProjectDialog.ShowDialog() == DialogResult.OK)
             {
-                //Get the path of specified file
-                FileInfo fi = new FileInfo(SaveProjectDialog.FileName);
-                SaveLogFile(fi.FullName, LogTextBox.Text);
+                SaveLogFile(SaveProjectDialog.FileName, LogTextBox.Text);
             }
         }
 
