@@ -495,6 +495,11 @@ namespace TalmeVio
 		            value = EOSModel.EOS_Kiss_N_REBEL_XT_350D;
 		            found = true;
 		        }
+		        if (!found && cameraNameFormat.ToUpper().Contains("X70"))
+		        {
+		            value = EOSModel.EOS_REBEL_T5;
+		            found = true;
+		        }
 		        if (!found && cameraNameFormat.ToUpper().Contains("KISS_X7I"))
 		        {
 		            value = EOSModel.EOS_REBEL_T5i;
@@ -530,11 +535,6 @@ namespace TalmeVio
 		            value = EOSModel.EOS_DIGITAL_REBEL_XSi;
 		            found = true;
 		        }
-		        if (!found && cameraNameFormat.ToUpper().Contains("KISS_X"))
-		        {
-		            value = EOSModel.EOS_DIGITAL_REBEL_XTi;
-		            found = true;
-		        }
 		        if (!found && cameraNameFormat.ToUpper().Contains("KISS_DIGITAL_X3"))
 		        {
 		            value = EOSModel.EOS_REBEL_T1i;
@@ -543,11 +543,6 @@ namespace TalmeVio
 		        if (!found && cameraNameFormat.ToUpper().Contains("KISS_F"))
 		        {
 		            value = EOSModel.EOS_DIGITAL_REBEL_XS;
-		            found = true;
-		        }
-		        if (!found && cameraNameFormat.ToUpper().Contains("X70"))
-		        {
-		            value = EOSModel.EOS_REBEL_T5;
 		            found = true;
 		        }
 
@@ -585,6 +580,11 @@ namespace TalmeVio
 		        if (!found && cameraNameFormat.ToUpper().Contains("KISS_X9"))
 		        {
 		            value = EOSModel.EOS_REBEL_SL2;
+		            found = true;
+		        }
+		        if (!found && cameraNameFormat.ToUpper().Contains("KISS_X"))
+		        {
+		            value = EOSModel.EOS_DIGITAL_REBEL_XTi;
 		            found = true;
 		        }
 		        if (!found && cameraNameFormat.ToUpper().Contains("EOS_9000D"))

@@ -106,6 +106,8 @@ namespace Timelapse.Tests
         [InlineData("Canon EOS 5D Mark III", "EOS_5D_Mark_III")]
         [InlineData("Canon EOS 5D Mark II", "EOS_5D_Mark_II")]
         [InlineData("Canon EOS 400D DIGITAL", "EOS_DIGITAL_REBEL_XTi")]
+        [InlineData("Canon EOS Kiss X8i", "EOS_REBEL_T6i")]
+        [InlineData("Canon EOS Kiss X70", "EOS_REBEL_T5")]
         [InlineData("Some other camera", "EOS_Unknown")]
         public void A_camera_name_gives_its_model(string cameraName, string model)
         {
