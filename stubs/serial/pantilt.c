@@ -13,7 +13,7 @@
  * zeroes the aux axis. The TB3's master program runs while "o" is 1 (as its start button, "o1", sets it): every
  * "i" tenths of a second it waits, "w" 1, for the program to shoot, which clears the wait ("w0"); that shot is
  * counted in "cf", from 0 at each start, and after "cx" shots the program stops. These changes are told unasked,
- * as answers.
+ * as answers. The points of its three-point move ("p0" to "z2") are read as numbers with a decimal point.
  * A bulb exposure, "b<milliseconds>" (a number the line's pause may end), closes the camera port's release for that
  * time, then answers "b *OK=true"; the port's cable goes to the camera stand-in's remote release terminal, the
  * socket EDSDK_REMOTE names (stubs/EDSDK/edsdk.c), when it names one.
@@ -42,7 +42,9 @@ static struct axis axes[] = {
     { "ph", "REGULAR" }, { "th", "REGULAR" }, { "pm", "REGULAR" }, { "tm", "HIGH" },
     { "m", "0" }, { "ed", "" }, { "ee", "" },
     { "o", "0" }, { "w", "0" }, { "i", "10" }, { "cx", "0" }, { "cf", "0" }, { "lr", "0" }, { "li", "0" },
-    { "lo", "0" }, { "s", "0" },
+    { "lo", "0" }, { "s", "0" }, { "n", "00" },
+    { "p0", "0" }, { "p1", "0" }, { "p2", "0" }, { "t0", "0" }, { "t1", "0" }, { "t2", "0" },   /* move points, steps */
+    { "z0", "0" }, { "z1", "0" }, { "z2", "0" },
 };
 static const char *version = "PAN-TILT CONTROLLER v3.1 (stand-in)";
 static int fd;
@@ -135,6 +137,8 @@ static void command(const char *c)
         move(key, atol(value));
     else if (a && key[1] && strchr("hm", key[1]) && key[0] != 'z')
         strcpy(a->value, power(value[0]));
+    else if (a && key[1] >= '0' && key[1] <= '2')   /* a move point, read as a number: "p1194.44" */
+        snprintf(a->value, sizeof a->value, "%.2f", strtod(value, NULL));
     else if (a)
         snprintf(a->value, sizeof a->value, "%s", value);
     if (!strcmp(c, "o1"))                       /* the start begins a new series */

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -9,6 +10,7 @@ using AutoRamp;
 using GBOptions;
 using TalmeVio;
 using TordeVex;
+using ValreNix;
 using Xunit;
 
 namespace Timelapse.Tests
@@ -87,6 +89,8 @@ namespace Timelapse.Tests
             Assert.True(At(12, -8));
             head.OffsetPan(-2);
             Assert.True(At(10, -8));
+            head.SetPanTiltPosition(new Position(12, -8));
+            Assert.True(At(12, -8));
             // Tools ▸ Pan/Tilt Settings: the pan speed set there goes to the head, which answers it when asked again
             Ui.Answer<App.PanTiltUi.PanTiltOptionsDialog>(() => Tool("Pan/Tilt Settings").PerformClick(),
                 d => { Ui.Get<NumericUpDown>(d, "numericUpDownPanSpeed").Value = 20; d.Close(); });
@@ -358,6 +362,41 @@ namespace Timelapse.Tests
             }
             finally
             {
+                tb3.Kill();
+                File.Delete(port + "TB3");
+            }
+        }
+
+        [Fact]
+        public void The_TB3_gets_its_aux_limits_and_three_point_move_as_sent()
+        {
+            var tb3 = StartTB3();
+            var culture = CultureInfo.CurrentCulture;
+            try
+            {
+                bool opened = false;
+                head.OnPortOpened += () => opened = true;
+                head.EnableAvControl = true;
+                Assert.Null(head.Connect());
+                Assert.True(Ui.PumpUntil(() => head.IsEmotimo && opened, 10000), "open");
+                // with the aux axis, its setup sets the axis's limits again: 0 at the bottom
+                head.SetZLimits(1, -1);
+                Assert.True(Ui.PumpUntil(() => head.Minimum.Aux < 0), "limits");
+                head.ApplyDefaultSetup();
+                Assert.True(Ui.PumpUntil(() => head.Minimum.Aux == 0), head.Minimum.Aux.ToString());
+                // a three-point move, on a system with a decimal comma: the head reads and answers its points as numbers
+                CultureInfo.CurrentCulture = CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("de-DE");
+                var move = new TB3MasterSettings { TB3_3PointMove = true };
+                move.Axis[0].Motor_pt[1] = 10;
+                head.SendMasterSettings(move);
+                Assert.True(Ui.PumpUntil(() => head.TB3MasterSettings.TB3_3PointMove && !head.TB3MasterSettings.TB3_ReverseOrder
+                    && Math.Abs(head.TB3MasterSettings.Axis[0].Motor_pt[1] - 10) < 0.01), head.TB3MasterSettings.Axis[0].Motor_pt[1].ToString());
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+                CultureInfo.DefaultThreadCurrentCulture = null;
+                head.EnableAvControl = false;
                 tb3.Kill();
                 File.Delete(port + "TB3");
             }

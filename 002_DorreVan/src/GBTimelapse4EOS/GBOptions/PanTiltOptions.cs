@@ -1674,7 +1674,7 @@ namespace GBOptions
                         {
                             int row = 0;
                             int column = 0;
-                            double steps = double.Parse(message[1]);
+                            double steps = double.Parse(message[1], System.Globalization.CultureInfo.InvariantCulture);
                             double stepsToDegrees = 1.0;
                             double sign = 1.0;
                             if (currentSetup.ReverseAux)
@@ -2071,7 +2071,9 @@ namespace GBOptions
         {
             positionCurrentCommanded.Pan = position.Pan;
             positionCurrentCommanded.Tilt = position.Tilt;
-            SendCommandIfEnabled(PanTiltOffsetCommand(position));
+            if (doAvControl)
+                positionCurrentCommanded.Aux = position.Aux;
+            SendCommandIfEnabled(PanTiltToCommand(position));
         }
         public void OffsetPan(double degrees)
         {
@@ -2226,9 +2228,9 @@ namespace GBOptions
             if (this.isEmotimo && enableAvControl) // Set up the Z axis too
             {
                 if (pts.AuxCCW)
-                    sb.Append(String.Format("zx0 zn-{0}", this.MaxSteps));
+                    sb.Append(String.Format("zx0 zn-{0} ", this.MaxSteps));
                 else
-                    sb.Append(String.Format("zx{0} zn0", this.MaxSteps));
+                    sb.Append(String.Format("zx{0} zn0 ", this.MaxSteps));
             }
             sb.Append("a ");
             sb.Append("ps ");
@@ -2501,7 +2503,7 @@ namespace GBOptions
                 prefix = 'z';
             }
             double steps = degrees / degreesPerStep;
-            return String.Format("{0}{1}{2:0.00} {0}{1} ", prefix, point, steps);
+            return String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}{1}{2:0.00} {0}{1} ", prefix, point, steps);
         }
         public void SendAxisPoint(int axis, int point, double degrees)
         {
@@ -2528,7 +2530,7 @@ namespace GBOptions
             s.Append(BuildLeadInText(settings.TB3_LeadIn));
             s.Append(BuildLeadOutText(settings.TB3_LeadOut));
             s.Append(BuildStaticTimeText(settings.TB3_StaticTime));
-            s.Append(BuildOrderText(settings.TB3_3PointMove));
+            s.Append(BuildPointMoveText(settings.TB3_3PointMove, settings.TB3_ReverseOrder));
             s.Append(BuildZEngagedText(settings.TB3_ZEngaged));
             for (int row = 0; row < 3; row++)
             {
