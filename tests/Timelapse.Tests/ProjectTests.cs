@@ -98,6 +98,19 @@ namespace Timelapse.Tests
             Assert.Equal("NIGHT_", Current.Capture.FilePrefix);
             Assert.Equal(ProgramSettings.EndWhen.AtStep, Current.Program.EndCondition);
             Assert.True(Current.changed);
+            // behind the gate, the schedule's even interval times stay as set when an interval is edited after them
+            form.ProVersionEnabled = true;
+            Ui.Answer<SettingsDialog>(() => Ui.Click(form, "OnProjectSettingsClick"), dialog =>
+            {
+                Find<CheckBox>(dialog, "checkBoxUseVariableInterval").Checked = true;
+                Find<NumericUpDown>(dialog, "numericUpDownMinimumEvenIntervalMinutes").Value = 15;
+                Find<CheckBox>(dialog, "checkBoxUseEvenIntervalTimes").Checked = false;
+                Find<NumericUpDown>(dialog, "numericUpDownMinutes").Value = 5;
+                MainFormTests.ClickButton(dialog, "OK");
+            });
+            form.ProVersionEnabled = false;
+            Assert.False(Current.IntervalSettings.UseEvenIntervalTimes);
+            Assert.Equal(15, Current.IntervalSettings.MinimumEvenIntervalMinutes);
             // the copies' folder preview began no session: saving the logs makes no session folder
             Ui.Click(form, "OnFormCloseSaveLogs");
             Assert.DoesNotContain(Directory.GetFileSystemEntries(Path.GetTempPath()), entry => entry.StartsWith(folder + "\\"));

@@ -122,6 +122,7 @@ namespace TordeVex
             0,
             0,
             0});
+          this.numericUpDownMinimumEvenIntervalMinutes.ValueChanged += new System.EventHandler(this.EvenInterval_Changed);
           // 
           // checkBoxUseEvenIntervalTimes
           // 
@@ -132,6 +133,7 @@ namespace TordeVex
           this.checkBoxUseEvenIntervalTimes.TabIndex = 3;
           this.checkBoxUseEvenIntervalTimes.Text = "Capture at times even to the nearest";
           this.checkBoxUseEvenIntervalTimes.UseVisualStyleBackColor = true;
+          this.checkBoxUseEvenIntervalTimes.CheckedChanged += new System.EventHandler(this.EvenInterval_Changed);
           // 
           // labelUseEvenIntervalTimes
           // 

@@ -301,6 +301,21 @@ namespace TordeVex
         }
 
         /// <summary>
+        /// Keeps the even interval times setting, which the other items reset the UI from
+        /// </summary>
+        /// <param name="sender0"></param>
+        /// <param name="e0"></param>
+        private void EvenInterval_Changed(object sender0, EventArgs e0)
+        {
+            if (m_BusyUpdatingTable == false)
+            {
+                m_ixSettings.UseEvenIntervalTimes = checkBoxUseEvenIntervalTimes.Checked;
+                m_ixSettings.MinimumEvenIntervalMinutes = (long)numericUpDownMinimumEvenIntervalMinutes.Value;
+                SetUI();
+            }
+        }
+
+        /// <summary>
         /// Clears the schedule list down to a single entry
         /// </summary>
         /// <param name="sender0"></param>
