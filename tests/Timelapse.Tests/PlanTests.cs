@@ -86,6 +86,12 @@ namespace Timelapse.Tests
             var series = new Script();
             Assert.True(series.ReadSeries(script));
             Assert.Equal(300, series.SimSceneLum.Count);
+            // a series followed sets the camera setting it is of: the shutter series' 2nd step 1/4 s, the aperture left
+            var camera = MainFormTests.Camera(form);
+            string aperture = camera.cameraModel.propertyAv.StrValue;
+            series.LookupValue(camera, series.TvSeries, 1, DateTime.Now, DateTime.Now, new StatusCodes.CameraLUM(camera), true);
+            Assert.True(Ui.PumpUntil(() => camera.cameraModel.propertyTv.StrValue == "1/4"), camera.cameraModel.propertyTv.StrValue);
+            Assert.Equal(aperture, camera.cameraModel.propertyAv.StrValue);
 
             // following the script asks first; No leaves the auto-ramp to the images' luminance
             var follow = Ui.Get<CheckBox>(form, "MonitorLogCheck");

@@ -1,9 +1,12 @@
 using App.Events.Commands;
+using App.Events.Shutdown;
+using TordeVex;
 
 namespace StatusCodes
 {
     /// <summary>
-    /// A camera's aperture, as a script sets it: the nearest f-stop the camera has, its current one, and setting one.
+    /// The camera setting a script series is of, as a script sets it: the nearest value the camera has, its current one,
+    /// and setting one. A luminance series is of no camera setting.
     /// </summary>
     public class CameraLUM
     {
@@ -14,19 +17,38 @@ namespace StatusCodes
             this.camera = camera;
         }
 
-        public string SomeNearestCameraValueToThis(double fNumber)
+        private CameraProperty PropertyOf(Script.Kind kind)
         {
-            return camera.cameraModel.propertyAv.FindNearestName(fNumber);
+            switch (kind)
+            {
+                case Script.Kind.AEMODE:
+                    return camera.cameraModel.propertyAEMode;
+                case Script.Kind.AV:
+                    return camera.cameraModel.propertyAv;
+                case Script.Kind.TV:
+                    return camera.cameraModel.propertyTv;
+                case Script.Kind.ISO:
+                    return camera.cameraModel.propertyISO;
+                default:
+                    return null;
+            }
         }
 
-        public string GetCurrentAvValueString()
+        public string SomeNearestCameraValueToThis(Script.Kind kind, double value)
         {
-            return camera.cameraModel.propertyAv.StrValue;
+            CameraProperty property = PropertyOf(kind);
+            return property == null ? "" : property.FindNearestName(value);
         }
 
-        public void SetCameraAv(string label)
+        public string GetCurrentValueString(Script.Kind kind)
         {
-            camera.cameraModel.SetByNameAndValue(camera, camera.cameraModel.propertyAv.Name, label);
+            CameraProperty property = PropertyOf(kind);
+            return property == null ? "" : property.StrValue;
+        }
+
+        public void SetCameraValue(Script.Kind kind, string label)
+        {
+            camera.cameraModel.SetByNameAndValue(camera, PropertyOf(kind).Name, label);
         }
     }
 }

@@ -743,10 +743,10 @@ namespace TordeVex
                 {
                     if (curveSplines.Param != Kind.AEMODE)
                     {
-                        v = cam.SomeNearestCameraValueToThis(s.Value);
+                        v = cam.SomeNearestCameraValueToThis(curveSplines.Param, s.Value);
                     }
-                    if (string.Compare(v, cam.GetCurrentAvValueString(), true) != 0)
-                        cam.SetCameraAv(v);
+                    if (string.Compare(v, cam.GetCurrentValueString(curveSplines.Param), true) != 0)
+                        cam.SetCameraValue(curveSplines.Param, v);
                 }
                 #endregion CameraControls
                 value = s.Value;
