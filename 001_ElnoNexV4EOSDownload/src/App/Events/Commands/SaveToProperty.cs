@@ -53,6 +53,10 @@ namespace App.Events.Commands
                         this.WasBusy = true;
                         retVal = PropertyResult.Busy;
                     }
+                    else
+                    {
+                        retVal = PropertyResult.Unknown_error;
+                    }
                     this.TryLock(api, cameraref, false);
                 }
                 else
